@@ -1,0 +1,11 @@
+namespace Core.UI
+{
+    /// <summary>
+    /// Keyboard themes, used by the iOS keyboard setting in GeneralConfig.
+    /// </summary>
+    public enum KeyboardAppearanceStyle
+    {
+        Light,
+        Dark
+    }
+}
