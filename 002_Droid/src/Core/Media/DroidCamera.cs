@@ -69,10 +69,10 @@ namespace Core.Media {
                     CaptureImageEventDelegate(this, new CaptureImageEventArgs(true, imageUri));
                     break;
                 case Result.Canceled:
-                    CaptureImageEventDelegate(this, new CaptureImageEventArgs(true));
+                    CaptureImageEventDelegate(this, new CaptureImageEventArgs(true, null));
                     break;
                 default:
-                    CaptureImageEventDelegate(this, new CaptureImageEventArgs(false));
+                    CaptureImageEventDelegate(this, new CaptureImageEventArgs(false, null));
                     break;
             }
         }

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.OS;
 using AndroidX.Core.Content;
 using System;
-using System.Diagnostics;
 using System.IO;
 using Java.IO;
 using Java.Lang;

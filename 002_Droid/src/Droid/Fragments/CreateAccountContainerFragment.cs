@@ -4,7 +4,7 @@ using AndroidX.Fragment.App;
 using Droid.Activities;
 using Droid.Task;
 using MobileApp.Shared.Network.API;
-using MobileApp.Shared.Network.API.AccountController;
+using static MobileApp.Shared.Network.API.AccountController;
 using MobileApp.Shared.Network.API.Model;
 using Newtonsoft.Json;
 using System.Collections.Generic;
