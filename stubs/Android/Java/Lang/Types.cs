@@ -18,3 +18,35 @@ namespace Java.Lang
         public int IntValue() => Value;
     }
 }
+
+namespace Java.Lang
+{
+    public interface IRunnable : Android.Runtime.IJavaObject
+    {
+        void Run();
+    }
+
+    public class Runnable : Object, IRunnable
+    {
+        readonly System.Action action;
+
+        public Runnable(System.Action action)
+        {
+            this.action = action;
+        }
+
+        public void Run() => action();
+    }
+
+    public class String : Object
+    {
+        readonly string value;
+
+        public String(string value)
+        {
+            this.value = value;
+        }
+
+        public override string ToString() => value;
+    }
+}
