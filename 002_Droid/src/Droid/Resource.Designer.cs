@@ -13,12 +13,33 @@ namespace Droid {
         /// </summary>
         public partial class Drawable {
 
+            // aapt resource value: 0x7f080000
+            public const int notification = 2131230720;
+
             static Drawable()
             {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
 
             private Drawable()
+            {
+            }
+        }
+
+        public partial class Animation {
+
+            // aapt resource value: 0x7f010000
+            public const int anim_slide_in_left = 2130771968;
+
+            // aapt resource value: 0x7f010001
+            public const int anim_slide_out_left = 2130771969;
+
+            static Animation()
+            {
+                Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+
+            private Animation()
             {
             }
         }
@@ -61,6 +82,147 @@ namespace Droid {
 
 		
 		public partial class Id {
+			
+			// aapt resource value: 0x7f0a0000
+			public const int fragment_container = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int create_account_button = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int sign_in_button = 2131361794;
+			
+			// aapt resource value: 0x7f0a0003
+			public const int skip_button = 2131361795;
+			
+			// aapt resource value: 0x7f0a0004
+			public const int content_frame = 2131361796;
+			
+			// aapt resource value: 0x7f0a0005
+			public const int back_arrow = 2131361797;
+			
+			// aapt resource value: 0x7f0a0006
+			public const int username = 2131361798;
+			
+			// aapt resource value: 0x7f0a0007
+			public const int password = 2131361799;
+			
+			// aapt resource value: 0x7f0a0008
+			public const int forgot_password_button = 2131361800;
+			
+			// aapt resource value: 0x7f0a0009
+			public const int createAccount_frameLayout = 2131361801;
+			
+			// aapt resource value: 0x7f0a000a
+			public const int actionBar_backArrow = 2131361802;
+			
+			// aapt resource value: 0x7f0a000b
+			public const int first_name = 2131361803;
+			
+			// aapt resource value: 0x7f0a000c
+			public const int last_name = 2131361804;
+			
+			// aapt resource value: 0x7f0a000d
+			public const int email = 2131361805;
+			
+			// aapt resource value: 0x7f0a000e
+			public const int phone = 2131361806;
+			
+			// aapt resource value: 0x7f0a000f
+			public const int campus = 2131361807;
+			
+			// aapt resource value: 0x7f0a0010
+			public const int continue_button = 2131361808;
+			
+			// aapt resource value: 0x7f0a0011
+			public const int createAccountSecond_learnMoreView = 2131361809;
+			
+			// aapt resource value: 0x7f0a0012
+			public const int createAccountSecond_passwordEdit = 2131361810;
+			
+			// aapt resource value: 0x7f0a0013
+			public const int createAccountSecond_confirmPasswordEdit = 2131361811;
+			
+			// aapt resource value: 0x7f0a0014
+			public const int createAccountSecond_doneButton = 2131361812;
+			
+			// aapt resource value: 0x7f0a0015
+			public const int number_box_1 = 2131361813;
+			
+			// aapt resource value: 0x7f0a0016
+			public const int number_box_2 = 2131361814;
+			
+			// aapt resource value: 0x7f0a0017
+			public const int number_box_3 = 2131361815;
+			
+			// aapt resource value: 0x7f0a0018
+			public const int number_box_4 = 2131361816;
+			
+			// aapt resource value: 0x7f0a0019
+			public const int number_box_5 = 2131361817;
+			
+			// aapt resource value: 0x7f0a001a
+			public const int number_box_6 = 2131361818;
+			
+			// aapt resource value: 0x7f0a001b
+			public const int back_button = 2131361819;
+			
+			// aapt resource value: 0x7f0a001c
+			public const int done_button = 2131361820;
+			
+			// aapt resource value: 0x7f0a001d
+			public const int passwordEdit = 2131361821;
+			
+			// aapt resource value: 0x7f0a001e
+			public const int confirmPasswordEdit = 2131361822;
+			
+			// aapt resource value: 0x7f0a001f
+			public const int resetButton = 2131361823;
+			
+			// aapt resource value: 0x7f0a0020
+			public const int first_name_box = 2131361824;
+			
+			// aapt resource value: 0x7f0a0021
+			public const int last_name_box = 2131361825;
+			
+			// aapt resource value: 0x7f0a0022
+			public const int email_box = 2131361826;
+			
+			// aapt resource value: 0x7f0a0023
+			public const int next_button = 2131361827;
+			
+			// aapt resource value: 0x7f0a0024
+			public const int numberbox1 = 2131361828;
+			
+			// aapt resource value: 0x7f0a0025
+			public const int numberbox2 = 2131361829;
+			
+			// aapt resource value: 0x7f0a0026
+			public const int numberbox3 = 2131361830;
+			
+			// aapt resource value: 0x7f0a0027
+			public const int numberbox4 = 2131361831;
+			
+			// aapt resource value: 0x7f0a0028
+			public const int numberbox5 = 2131361832;
+			
+			// aapt resource value: 0x7f0a0029
+			public const int numberbox6 = 2131361833;
+			
+			// aapt resource value: 0x7f0a002a
+			public const int new_password_box = 2131361834;
+			
+			// aapt resource value: 0x7f0a002b
+			public const int confirm_password_box = 2131361835;
+			
+			// aapt resource value: 0x7f0a002c
+			public const int recycler_view = 2131361836;
+			
+			// aapt resource value: 0x7f0a002d
+			public const int item_label = 2131361837;
+			
+			// aapt resource value: 0x7f0a002e
+			public const int web_view = 2131361838;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -339,7 +501,7 @@ namespace Droid {
 			public const int ActivityGroupDetail = 2131558437;
 			
 			// aapt resource value: 0x7f0d0026
-			public const int ActivityHome = 2131558438;
+			public const int activity_home = 2131558438;
 			
 			// aapt resource value: 0x7f0d0027
 			public const int ActivityImageCrop = 2131558439;
@@ -372,10 +534,10 @@ namespace Droid {
 			public const int ActivityVideoPlayer = 2131558448;
 			
 			// aapt resource value: 0x7f0d0031
-			public const int ActivityWebView = 2131558449;
+			public const int activity_web_view = 2131558449;
 			
 			// aapt resource value: 0x7f0d0032
-			public const int ActivityWelcome = 2131558450;
+			public const int activity_welcome = 2131558450;
 			
 			// aapt resource value: 0x7f0d0033
 			public const int custom_dialog = 2131558451;
@@ -474,28 +636,28 @@ namespace Droid {
 			public const int FragmentChildDetail = 2131558482;
 			
 			// aapt resource value: 0x7f0d0053
-			public const int FragmentConfirmAccount = 2131558483;
+			public const int fragment_confirm_account = 2131558483;
 			
 			// aapt resource value: 0x7f0d0054
 			public const int FragmentConfirmEmail = 2131558484;
 			
 			// aapt resource value: 0x7f0d0055
-			public const int FragmentCreateAccountContainer = 2131558485;
+			public const int fragment_create_account_container = 2131558485;
 			
 			// aapt resource value: 0x7f0d0056
-			public const int FragmentCreateAccountFirst = 2131558486;
+			public const int fragment_create_account_first = 2131558486;
 			
 			// aapt resource value: 0x7f0d0057
-			public const int FragmentCreateAccountSecond = 2131558487;
+			public const int fragment_create_account_second = 2131558487;
 			
 			// aapt resource value: 0x7f0d0058
 			public const int FragmentEditProfile = 2131558488;
 			
 			// aapt resource value: 0x7f0d0059
-			public const int FragmentForgotPassword = 2131558489;
+			public const int fragment_forgot_password = 2131558489;
 			
 			// aapt resource value: 0x7f0d005a
-			public const int FragmentForgotPasswordContainer = 2131558490;
+			public const int fragment_container = 2131558490;
 			
 			// aapt resource value: 0x7f0d005b
 			public const int FragmentGive = 2131558491;
@@ -522,7 +684,7 @@ namespace Droid {
 			public const int FragmentLifeTrainingTopicDetail = 2131558498;
 			
 			// aapt resource value: 0x7f0d0063
-			public const int FragmentListDialog = 2131558499;
+			public const int list_dialog = 2131558499;
 			
 			// aapt resource value: 0x7f0d0064
 			public const int FragmentMessages = 2131558500;
@@ -543,16 +705,16 @@ namespace Droid {
 			public const int FragmentPromoDetails = 2131558505;
 			
 			// aapt resource value: 0x7f0d006a
-			public const int FragmentResetPassword = 2131558506;
+			public const int fragment_reset_password = 2131558506;
 			
 			// aapt resource value: 0x7f0d006b
-			public const int FragmentResetPasswordForgot = 2131558507;
+			public const int fragment_reset_password_forgot = 2131558507;
 			
 			// aapt resource value: 0x7f0d006c
-			public const int FragmentSignIn = 2131558508;
+			public const int fragment_sign_in = 2131558508;
 			
 			// aapt resource value: 0x7f0d006d
-			public const int FragmentSignInContainer = 2131558509;
+			public const int fragment_sign_in_container = 2131558509;
 			
 			// aapt resource value: 0x7f0d006e
 			public const int FragmentStringPicker = 2131558510;
@@ -567,7 +729,7 @@ namespace Droid {
 			public const int FragmentWebNotes = 2131558513;
 			
 			// aapt resource value: 0x7f0d0072
-			public const int FragmentWelcome = 2131558514;
+			public const int fragment_welcome = 2131558514;
 			
 			// aapt resource value: 0x7f0d0073
 			public const int ImageCrop = 2131558515;
@@ -900,7 +1062,7 @@ namespace Droid {
 			public const int ViewHolderBaptismTime = 2131558624;
 			
 			// aapt resource value: 0x7f0d00e1
-			public const int ViewHolderListDialogFragment = 2131558625;
+			public const int list_dialog_item = 2131558625;
 			
 			// aapt resource value: 0x7f0d00e2
 			public const int ViewLifeTrainingListHolder = 2131558626;
@@ -1828,6 +1990,10 @@ namespace Droid {
 
         
         public partial class Style {
+
+            // aapt resource value: 0x7f120000
+            public const int AlertDialogCustom = 2131886080;
+
                 static Style() {
             global::Android.Runtime.ResourceIdManager.UpdateIdValues();
                 }

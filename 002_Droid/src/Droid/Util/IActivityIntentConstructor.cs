@@ -8,7 +8,7 @@ namespace Droid.Util
     /// </summary>
     public interface IActivityIntentConstructor
     {
-        Intent CreateIntent(bool useAccessToken, bool forceExternalBrowser, bool disableIdleTimer);
+        Intent CreateIntent(bool useAccessToken = false, bool forceExternalBrowser = false, bool disableIdleTimer = false);
         Intent CreateIntent(bool useAccessToken, bool forceExternalBrowser, bool disableIdleTimer, string webClientType);
     }
 }

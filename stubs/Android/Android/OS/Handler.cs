@@ -15,6 +15,7 @@ namespace Android.OS
         long seq;
         bool quit;
         bool running;
+        bool busy;
 
         public Thread Thread { get; private set; }
 
@@ -75,6 +76,7 @@ namespace Android.OS
                             {
                                 queue.RemoveAt(0);
                                 next = head.action;
+                                busy = true;
                                 break;
                             }
                             wait = (int)Math.Min(int.MaxValue, head.due - now);
@@ -95,7 +97,10 @@ namespace Android.OS
                 finally
                 {
                     lock (gate)
+                    {
+                        busy = false;
                         Monitor.PulseAll(gate);
+                    }
                 }
             }
         }
@@ -130,7 +135,7 @@ namespace Android.OS
         }
 
         /// <summary>
-        /// Waits until no message is due and the loop has been quiet for quietMillis, or the timeout passes.
+        /// Waits until no message is running or due and the loop has been quiet for quietMillis, or the timeout passes.
         /// Messages posted for later (PostDelayed) do not count as work. Returns false on timeout.
         /// </summary>
         public bool WaitForIdle(int quietMillis = 50, int timeoutMillis = 10000)
@@ -141,14 +146,14 @@ namespace Android.OS
                 while (true)
                 {
                     long now = Environment.TickCount64;
-                    bool due = queue.Count > 0 && queue[0].due <= now;
+                    bool due = busy || queue.Count > 0 && queue[0].due <= now;
                     if (!due)
                     {
                         // Quiet: nothing due now; wait quietMillis for anything new to arrive.
                         long before = seq;
                         Monitor.Wait(gate, quietMillis);
                         now = Environment.TickCount64;
-                        if (seq == before && !(queue.Count > 0 && queue[0].due <= now))
+                        if (seq == before && !busy && !(queue.Count > 0 && queue[0].due <= now))
                             return true;
                     }
                     else

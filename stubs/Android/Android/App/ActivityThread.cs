@@ -1,0 +1,200 @@
+// Stand-in for the Android platform: the system side of the app's process (android.app.ActivityThread and the
+// activity manager). It creates the Application, keeps the task of activities and runs their lifecycles on the
+// main looper, resolves intents through the app's [Activity]/[IntentFilter] attributes, and hands what leaves
+// the app (intents, toasts, notifications) to the phone.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Views.InputMethods;
+
+namespace Android.App
+{
+    public static class ActivityThread
+    {
+        static readonly List<Activity> task = new List<Activity>();
+        static readonly List<Dialog> dialogs = new List<Dialog>();
+        static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+
+        /// <summary>The app's assembly.</summary>
+        public static Assembly App { get; private set; }
+
+        /// <summary>The phone's folder for this app's files.</summary>
+        public static string DataDir { get; private set; }
+
+        public static Application Application { get; private set; }
+        public static Resources Resources { get; private set; }
+        public static PackageManager PackageManager { get; private set; }
+        public static ContentResolver ContentResolver { get; private set; }
+
+        /// <summary>Lines the phone prints besides the screen: intents that leave the app, toasts, notifications.</summary>
+        public static event Action<string> Output;
+
+        /// <summary>The task's activities, the one on screen last.</summary>
+        public static IReadOnlyList<Activity> Activities => task;
+
+        public static Activity TopActivity => task.Count == 0 ? null : task[task.Count - 1];
+
+        /// <summary>The dialogs on screen, the topmost last.</summary>
+        public static IReadOnlyList<Dialog> Dialogs => dialogs;
+
+        internal static void Print(string line) => Output?.Invoke(line);
+
+        /// <summary>
+        /// Starts the app's process as Android does: the Application is created through its (IntPtr, JniHandleOwnership)
+        /// constructor and gets OnCreate, then the launcher activity starts. Runs on the main thread.
+        /// </summary>
+        public static void Start(Assembly app, string dataDir)
+        {
+            Stop();
+            App = app;
+            DataDir = dataDir;
+            var root = Path.GetDirectoryName(app.Location);
+            var manifest = Path.Combine(root, "Properties", "AndroidManifest.xml");
+            PackageManager = new PackageManager(app, File.Exists(manifest) ? XDocument.Load(manifest) : null);
+            Resources = new Resources(app);
+            ContentResolver = new ContentResolver();
+            var type = app.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.IsDefined(typeof(ApplicationAttribute))) ?? typeof(Application);
+            Application = type.GetConstructor(new[] { typeof(IntPtr), typeof(JniHandleOwnership) }) is ConstructorInfo ctor
+                ? (Application)ctor.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer })
+                : (Application)Activator.CreateInstance(type);
+            Application.OnCreate();
+            var launcher = new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher).AddFlags(ActivityFlags.NewTask);
+            StartActivity(Application, launcher, -1);
+        }
+
+        /// <summary>Ends the process: its activities and dialogs are dropped without callbacks, as when Android kills it.</summary>
+        public static void Stop()
+        {
+            task.Clear();
+            dialogs.Clear();
+            services.Clear();
+            Application = null;
+        }
+
+        internal static Java.Lang.Object GetSystemService(Context context, string name)
+        {
+            switch (name)
+            {
+                case Context.LayoutInflaterService:
+                    return Android.Views.LayoutInflater.From(context);
+                case Context.InputMethodService:
+                    return Service(name, () => new InputMethodManager());
+                case Context.NotificationService:
+                    return Service(name, () => new NotificationManager());
+                default:
+                    return null;
+            }
+        }
+
+        static Java.Lang.Object Service(string name, Func<Java.Lang.Object> create) =>
+            services.TryGetValue(name, out var s) ? s : services[name] = create();
+
+        static void Post(Action action) => new Handler(Looper.MainLooper).Post(action);
+
+        /// <summary>
+        /// Starts what the intent names: an activity of the app (launched on the main looper), or an app of the
+        /// phone's (printed as "intent: ..."). Nothing on the phone handles it: ActivityNotFoundException.
+        /// </summary>
+        internal static void StartActivity(Context from, Intent intent, int requestCode)
+        {
+            var type = PackageManager.ActivityFor(intent);
+            if (type == null)
+            {
+                if (PackageManager.ResolveActivity(intent) == null)
+                    throw new ActivityNotFoundException("No Activity found to handle " + intent);
+                Print("intent: " + intent);
+                return;
+            }
+            var copy = new Intent(intent);
+            Post(() => Launch(type, copy, from as Activity, requestCode));
+        }
+
+        static void Launch(Type type, Intent intent, Activity caller, int requestCode)
+        {
+            var top = TopActivity;
+            var mode = type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode ?? LaunchMode.Multiple;
+            var existing = mode == LaunchMode.SingleInstance || mode == LaunchMode.SingleTask || (mode == LaunchMode.SingleTop && top?.GetType() == type)
+                ? task.LastOrDefault(a => a.GetType() == type && !a.IsFinishing) : null;
+            if (existing != null)
+            {
+                if (top.stage == Activity.Stage.Resumed)
+                    top.PerformPause();
+                task.Remove(existing);
+                task.Add(existing);
+                existing.PerformNewIntent(intent);
+                if (existing.stage < Activity.Stage.Started)
+                    existing.PerformStart();
+                existing.PerformResume();
+                if (top != existing)
+                    top.PerformStop();
+                return;
+            }
+            if (top?.stage == Activity.Stage.Resumed)
+                top.PerformPause();
+            var activity = (Activity)Activator.CreateInstance(type);
+            activity.Intent = intent;
+            activity.caller = requestCode >= 0 ? caller : null;
+            activity.requestCode = requestCode;
+            task.Add(activity);
+            activity.PerformCreate(null);
+            if (activity.IsFinishing)
+                return;
+            activity.PerformStart();
+            activity.PerformResume();
+            if (top != null && top.stage == Activity.Stage.Started)
+                top.PerformStop();
+        }
+
+        internal static void Finish(Activity activity) => Post(() =>
+        {
+            if (activity.IsDestroyed || !task.Contains(activity))
+                return;
+            bool wasTop = activity == TopActivity;
+            if (activity.stage == Activity.Stage.Resumed)
+                activity.PerformPause();
+            task.Remove(activity);
+            if (activity.caller != null)
+                activity.caller.pendingResults.Add((activity.requestCode, activity.resultCode, activity.resultData));
+            var next = TopActivity;
+            if (wasTop && next != null && next.stage != Activity.Stage.Resumed)
+            {
+                if (next.stage < Activity.Stage.Started)
+                    next.PerformStart();
+                next.PerformResume();
+            }
+            if (activity.stage >= Activity.Stage.Started)
+                activity.PerformStop();
+            foreach (var dialog in dialogs.Where(d => d.Context == activity).ToList())
+                dialog.Dismiss();
+            activity.PerformDestroy();
+            if (task.Count == 0)
+                Print("(the app has left the screen)");
+        });
+
+        /// <summary>The back button: the top dialog takes it first (when cancelable), then the top activity.</summary>
+        public static void BackPressed()
+        {
+            var dialog = dialogs.LastOrDefault(d => d.Context == TopActivity);
+            if (dialog != null)
+                dialog.OnBackPressed();
+            else
+                TopActivity?.OnBackPressed();
+        }
+
+        internal static void Shown(Dialog dialog)
+        {
+            dialogs.Remove(dialog);
+            dialogs.Add(dialog);
+        }
+
+        internal static void Hidden(Dialog dialog) => dialogs.Remove(dialog);
+    }
+}

@@ -1,0 +1,174 @@
+// Stand-in for the Android platform: android.app.Dialog and AlertDialog. A shown dialog is a window over its
+// activity that the phone prints; AlertDialog lays out its title, message, view and buttons (android:id/button1...).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public interface IDialogInterfaceOnShowListener : Android.Runtime.IJavaObject
+    {
+        void OnShow(IDialogInterface dialog);
+    }
+
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        bool cancelable = true;
+        IDialogInterfaceOnShowListener showListener;
+
+        public Dialog(Context context)
+        {
+            Context = context;
+            Window = new Window(context);
+        }
+
+        public Dialog(Context context, int themeResId) : this(context)
+        {
+        }
+
+        public Context Context { get; }
+        public Window Window { get; }
+        public bool IsShowing { get; private set; }
+
+        public event EventHandler CancelEvent;
+        public event EventHandler DismissEvent;
+        public event EventHandler ShowEvent;
+
+        public void SetCancelable(bool flag) => cancelable = flag;
+
+        public void SetContentView(View view) => Window.SetContentView(view);
+
+        public void SetOnShowListener(IDialogInterfaceOnShowListener listener) => showListener = listener;
+
+        public T FindViewById<T>(int id) where T : View => (T)Window.FindViewById(id);
+
+        public virtual void Show()
+        {
+            if (IsShowing)
+                return;
+            IsShowing = true;
+            ActivityThread.Shown(this);
+            ShowEvent?.Invoke(this, EventArgs.Empty);
+            showListener?.OnShow(this);
+        }
+
+        public void Hide()
+        {
+            IsShowing = false;
+            ActivityThread.Hidden(this);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing)
+                return;
+            Hide();
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public virtual void Cancel()
+        {
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+            Dismiss();
+        }
+
+        /// <summary>The back button while the dialog is up: a cancelable dialog is cancelled.</summary>
+        public virtual void OnBackPressed()
+        {
+            if (cancelable)
+                Cancel();
+        }
+
+        /// <summary>An alert's layout: title, message, the caller's view, then the buttons; a button click dismisses the dialog.</summary>
+        internal void SetAlertContent(string title, string message, View view, IEnumerable<(int which, string text, EventHandler<DialogClickEventArgs> handler)> buttons, bool cancelable)
+        {
+            this.cancelable = cancelable;
+            var layout = new LinearLayout(Context);
+            if (title != null)
+                layout.AddView(new TextView(Context) { Id = Android.Resource.Id.Title, Text = title });
+            if (message != null)
+                layout.AddView(new TextView(Context) { Id = Android.Resource.Id.Message, Text = message });
+            if (view != null)
+                layout.AddView(view);
+            foreach (var (which, text, handler) in buttons)
+            {
+                var button = new Button(Context) { Id = Android.Resource.Id.Button1 - 1 - which, Text = text };
+                button.Click += (s, e) =>
+                {
+                    handler?.Invoke(this, new DialogClickEventArgs(which));
+                    Dismiss();
+                };
+                layout.AddView(button);
+            }
+            SetContentView(layout);
+        }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        public const int ButtonPositive = -1, ButtonNegative = -2, ButtonNeutral = -3;
+
+        AlertDialog(Context context) : base(context)
+        {
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context context;
+            readonly List<(int, string, EventHandler<DialogClickEventArgs>)> buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
+            string title, message;
+            View view;
+            bool cancelable = true;
+
+            public Builder(Context context)
+            {
+                this.context = context;
+            }
+
+            public Builder(Context context, int themeResId) : this(context)
+            {
+            }
+
+            public Builder SetTitle(string title) { this.title = title; return this; }
+            public Builder SetMessage(string message) { this.message = message; return this; }
+            public Builder SetView(View view) { this.view = view; return this; }
+            public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonPositive, text, handler)); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNegative, text, handler)); return this; }
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNeutral, text, handler)); return this; }
+
+            public AlertDialog Create()
+            {
+                var dialog = new AlertDialog(context);
+                dialog.SetAlertContent(title, message, view, buttons, cancelable);
+                return dialog;
+            }
+
+            public AlertDialog Show()
+            {
+                var dialog = Create();
+                dialog.Show();
+                return dialog;
+            }
+        }
+    }
+}
+
+namespace Android
+{
+    /// <summary>The platform's own resources: the ids of the views an AlertDialog lays out.</summary>
+    public sealed class Resource
+    {
+        public sealed class Id
+        {
+            public const int Content = 16908290;
+            public const int Message = 16908299;
+            public const int Title = 16908310;
+            public const int Button1 = 16908313;
+            public const int Button2 = 16908314;
+            public const int Button3 = 16908315;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+// Stand-in for the Android platform: notification channels, notifications and pending intents. A posted
+// notification is kept for the phone, which prints it.
+using System.Collections.Generic;
+using Android.Content;
+
+namespace Android.App
+{
+    public enum NotificationImportance
+    {
+        Low = 2,
+        Default = 3,
+        High = 4,
+    }
+
+    [System.Flags]
+    public enum PendingIntentFlags
+    {
+        CancelCurrent = 0x10000000,
+        UpdateCurrent = 0x08000000,
+        Immutable = 0x04000000,
+    }
+
+    public class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance)
+        {
+            Id = id;
+            Name = name;
+            Importance = importance;
+        }
+
+        public string Id { get; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public NotificationImportance Importance { get; }
+    }
+
+    public class Notification : Java.Lang.Object
+    {
+        public string ChannelId { get; internal set; }
+        public string Title { get; internal set; }
+        public string Text { get; internal set; }
+        public PendingIntent ContentIntent { get; internal set; }
+        public bool AutoCancel { get; internal set; }
+    }
+
+    public class NotificationManager : Java.Lang.Object
+    {
+        readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+        /// <summary>Creating a channel whose id exists only updates its name and description.</summary>
+        public void CreateNotificationChannel(NotificationChannel channel)
+        {
+            if (channels.TryGetValue(channel.Id, out var existing))
+            {
+                existing.Name = channel.Name;
+                existing.Description = channel.Description;
+            }
+            else
+                channels[channel.Id] = channel;
+        }
+
+        public NotificationChannel GetNotificationChannel(string channelId) => channels.TryGetValue(channelId, out var c) ? c : null;
+
+        public void Notify(int id, Notification notification)
+        {
+            ActivityThread.Print($"notification: {notification.Title}: {notification.Text}");
+        }
+    }
+
+    public sealed class PendingIntent : Java.Lang.Object
+    {
+        PendingIntent(Context context, Intent intent)
+        {
+            Context = context;
+            Intent = intent;
+        }
+
+        internal Context Context { get; }
+        internal Intent Intent { get; }
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent));
+
+        /// <summary>Runs the intent as its creator would (a tapped notification opens its activity).</summary>
+        public void Send() => ActivityThread.StartActivity(Context, new Intent(Intent).AddFlags(ActivityFlags.NewTask), -1);
+    }
+
+    public class Service : ContextWrapper
+    {
+        public virtual void OnCreate()
+        {
+        }
+
+        public virtual void OnDestroy()
+        {
+        }
+    }
+}

@@ -1,0 +1,238 @@
+// Stand-in for the Android platform: android.view.View and ViewGroup, a real view tree (ids, visibility, focus, clicks).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.OS;
+using Android.Util;
+
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8,
+    }
+
+    public interface IViewParent : Android.Runtime.IJavaObject
+    {
+    }
+
+    public class View : Java.Lang.Object
+    {
+        public const int NoId = -1;
+
+        public View(Context context)
+        {
+            Context = context;
+        }
+
+        /// <summary>Built from a layout: reads android:id, android:visibility and android:enabled.</summary>
+        public View(Context context, IAttributeSet attrs) : this(context)
+        {
+            var id = attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "id");
+            if (id != null)
+                Id = Android.App.ActivityThread.Resources.Require(id.Substring(id.IndexOf('/') + 1), "id");
+            Visibility = attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "visibility") switch
+            {
+                "gone" => ViewStates.Gone,
+                "invisible" => ViewStates.Invisible,
+                _ => ViewStates.Visible,
+            };
+            Enabled = attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "enabled") != "false";
+        }
+
+        public Context Context { get; }
+        public int Id { get; set; } = NoId;
+        public IViewParent Parent { get; internal set; }
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public float Alpha { get; set; } = 1f;
+        public Java.Lang.Object Tag { get; set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        public event EventHandler Click;
+
+        public bool HasOnClickListeners => Click != null;
+
+        /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
+        public virtual bool PerformClick()
+        {
+            if (Click == null)
+                return false;
+            if (Enabled)
+                Click(this, EventArgs.Empty);
+            return true;
+        }
+
+        public View RootView
+        {
+            get
+            {
+                View v = this;
+                while (v.Parent is View p)
+                    v = p;
+                return v;
+            }
+        }
+
+        internal Window Window => (RootView as Window.DecorViewLayout)?.Owner;
+
+        /// <summary>True when this view and all its parents are visible and it sits in a window.</summary>
+        public bool IsShown
+        {
+            get
+            {
+                for (View v = this; v != null; v = v.Parent as View)
+                    if (v.Visibility != ViewStates.Visible)
+                        return false;
+                return Window != null;
+            }
+        }
+
+        public IBinder WindowToken => Window?.Token;
+
+        public bool IsFocused => Window?.CurrentFocus == this;
+
+        public bool RequestFocus()
+        {
+            var window = Window;
+            if (window == null || Visibility != ViewStates.Visible)
+                return false;
+            window.CurrentFocus = this;
+            return true;
+        }
+
+        public void ClearFocus()
+        {
+            if (IsFocused)
+                Window.CurrentFocus = null;
+        }
+
+        public View FindViewById(int id) => FindViewTraversal(id);
+
+        public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);
+
+        internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
+
+        /// <summary>What a view keeps when its fragment's view is destroyed for the back stack (an EditText's text...).</summary>
+        internal virtual object SaveViewState() => null;
+
+        internal virtual void RestoreViewState(object state)
+        {
+        }
+
+        internal virtual void SaveHierarchyState(Dictionary<int, object> container)
+        {
+            if (Id != NoId && SaveViewState() is object state)
+                container[Id] = state;
+        }
+
+        internal virtual void RestoreHierarchyState(Dictionary<int, object> container)
+        {
+            if (Id != NoId && container.TryGetValue(Id, out var state))
+                RestoreViewState(state);
+        }
+    }
+
+    public class ViewGroup : View, IViewParent
+    {
+        readonly List<View> children = new List<View>();
+
+        public ViewGroup(Context context) : base(context)
+        {
+        }
+
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public int ChildCount => children.Count;
+
+        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
+
+        public int IndexOfChild(View child) => children.IndexOf(child);
+
+        public virtual void AddView(View child) => AddView(child, -1);
+
+        public virtual void AddView(View child, LayoutParams @params)
+        {
+            child.LayoutParameters = @params;
+            AddView(child, -1);
+        }
+
+        public virtual void AddView(View child, int index)
+        {
+            if (child.Parent != null)
+                throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            child.Parent = this;
+            children.Insert(index < 0 ? children.Count : index, child);
+        }
+
+        public virtual void RemoveView(View view)
+        {
+            if (children.Remove(view))
+            {
+                view.ClearFocus();
+                view.Parent = null;
+            }
+        }
+
+        public virtual void RemoveAllViews()
+        {
+            foreach (var child in children.ToArray())
+                RemoveView(child);
+        }
+
+        internal override void SaveHierarchyState(Dictionary<int, object> container)
+        {
+            base.SaveHierarchyState(container);
+            foreach (var child in children)
+                child.SaveHierarchyState(container);
+        }
+
+        internal override void RestoreHierarchyState(Dictionary<int, object> container)
+        {
+            base.RestoreHierarchyState(container);
+            foreach (var child in children)
+                child.RestoreHierarchyState(container);
+        }
+
+        internal override View FindViewTraversal(int id)
+        {
+            if (Id == id)
+                return this;
+            foreach (var child in children)
+                if (child.FindViewTraversal(id) is View v)
+                    return v;
+            return null;
+        }
+
+        public class LayoutParams : Java.Lang.Object
+        {
+            public const int MatchParent = -1;
+            public const int WrapContent = -2;
+
+            public LayoutParams(int width, int height)
+            {
+                Width = width;
+                Height = height;
+            }
+
+            public int Width { get; set; }
+            public int Height { get; set; }
+        }
+
+        public class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int RightMargin { get; set; }
+            public int BottomMargin { get; set; }
+        }
+    }
+}

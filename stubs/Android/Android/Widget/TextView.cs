@@ -1,0 +1,123 @@
+// Stand-in for the Android platform: android.widget.TextView and the widgets built on it (EditText, Button, CompoundButton).
+using System;
+using Android.Content;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        string text = "";
+
+        public TextView(Context context) : base(context)
+        {
+        }
+
+        /// <summary>Built from a layout: also reads android:text and android:hint (@string/... looked up).</summary>
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            text = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "text") ?? "";
+            Hint = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "hint");
+        }
+
+        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        /// <summary>Setting the text runs the text watchers (before, on and after the change), as on Android.</summary>
+        public string Text
+        {
+            get => text;
+            set
+            {
+                var old = text;
+                value ??= "";
+                BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, value.Length));
+                text = value;
+                TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
+            }
+        }
+
+        public string Hint { get; set; }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context)
+        {
+        }
+
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        internal override object SaveViewState() => Text;
+
+        internal override void RestoreViewState(object state) => Text = (string)state;
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context)
+        {
+        }
+
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class CompoundButton : Button
+    {
+        bool isChecked;
+
+        public CompoundButton(Context context) : base(context)
+        {
+        }
+
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            isChecked = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "checked") == "true";
+        }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public bool Checked
+        {
+            get => isChecked;
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+            }
+        }
+
+        internal override object SaveViewState() => Checked;
+
+        internal override void RestoreViewState(object state) => Checked = (bool)state;
+
+        /// <summary>A tap toggles the button, then runs its click listeners.</summary>
+        public override bool PerformClick()
+        {
+            if (Enabled)
+                Checked = !Checked;
+            base.PerformClick();
+            return true;
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked)
+            {
+                IsChecked = isChecked;
+            }
+
+            public bool IsChecked { get; }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+// Stand-in for the Android platform: android.widget's layouts, ImageView, ProgressBar and Toast.
+using Android.App;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context)
+        {
+        }
+
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context)
+        {
+        }
+
+        public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context)
+        {
+        }
+
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context)
+        {
+        }
+
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context)
+        {
+        }
+
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            ImageSource = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "src");
+        }
+
+        /// <summary>What the view shows, as the phone prints it: "@drawable/name" or an image's address.</summary>
+        public string ImageSource { get; internal set; }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context)
+        {
+        }
+
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+
+    /// <summary>A toast is handed to the phone, which prints it.</summary>
+    public class Toast : Java.Lang.Object
+    {
+        readonly string text;
+
+        Toast(string text)
+        {
+            this.text = text;
+        }
+
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
+
+        public void Show() => ActivityThread.Print("toast: " + text);
+    }
+}

@@ -1,0 +1,385 @@
+// The phone: it runs the app's main looper, starts the app as Android does, prints the screen and plays the
+// user's taps, typing and back button. Tests drive it in-process; Program.cs reads the same commands from stdin.
+using System;
+using System.Collections.Generic;
+using DiagnosticListener = System.Diagnostics.DiagnosticListener;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Webkit;
+using Android.Widget;
+using Firebase.Messaging;
+
+namespace Device
+{
+    public sealed class Phone : IDisposable
+    {
+        readonly Looper looper = Looper.MainLooper;
+        readonly List<string> output = new List<string>();
+        Exception crash;
+
+        /// <summary>A phone whose app keeps its files in dataDir (the app is the "Droid" assembly unless another is given).</summary>
+        public Phone(string dataDir, Assembly app = null)
+        {
+            DataDir = Path.GetFullPath(dataDir);
+            App = app ?? Assembly.Load("Droid");
+            HttpWatch.Install();
+        }
+
+        public string DataDir { get; }
+        public Assembly App { get; }
+
+        /// <summary>The lines printed besides the screen since the last call: intents that left the app, toasts, notifications.</summary>
+        public IReadOnlyList<string> TakeOutput()
+        {
+            lock (output)
+            {
+                var lines = output.ToList();
+                output.Clear();
+                return lines;
+            }
+        }
+
+        public Activity TopActivity => ActivityThread.TopActivity;
+
+        /// <summary>Starts the app: the personal folder is DATA/Documents (HOME is DATA), the push token is the phone's.</summary>
+        public void Start()
+        {
+            Directory.CreateDirectory(Path.Combine(DataDir, "Documents"));
+            Environment.SetEnvironmentVariable("HOME", DataDir);
+            var tokenFile = Path.Combine(DataDir, "firebase-token");
+            if (!File.Exists(tokenFile))
+                File.WriteAllText(tokenFile, "phone-" + Guid.NewGuid().ToString("N"));
+            FirebaseMessaging.DeviceToken = File.ReadAllText(tokenFile);
+            ActivityThread.Output -= Print;
+            ActivityThread.Output += Print;
+            Looper.UncaughtException = e =>
+            {
+                crash ??= e;
+                Print("FATAL EXCEPTION: main " + e);
+            };
+            Looper.StartMainThread();
+            Run(() => ActivityThread.Start(App, DataDir));
+        }
+
+        void Print(string line)
+        {
+            lock (output)
+                output.Add(line);
+        }
+
+        /// <summary>Runs action on the app's main thread, then waits until the app is idle.</summary>
+        public void Run(Action action)
+        {
+            looper.Invoke(action);
+            WaitForIdle();
+        }
+
+        /// <summary>
+        /// Waits until the main thread has nothing to do and no HTTP request is in flight (a response's callbacks
+        /// may post more work, so both are checked again). A crash of the app is thrown here.
+        /// </summary>
+        public void WaitForIdle(int timeoutMillis = 30000)
+        {
+            var end = Environment.TickCount64 + timeoutMillis;
+            while (Environment.TickCount64 < end)
+            {
+                looper.WaitForIdle(50, timeoutMillis);
+                if (HttpWatch.InFlight == 0)
+                {
+                    Thread.Sleep(20);
+                    if (HttpWatch.InFlight == 0 && looper.WaitForIdle(30, 1000))
+                        break;
+                }
+                while (HttpWatch.InFlight > 0 && Environment.TickCount64 < end)
+                    Thread.Sleep(10);
+            }
+            if (crash != null)
+            {
+                var e = crash;
+                crash = null;
+                throw new InvalidOperationException("The app crashed", e);
+            }
+        }
+
+        /// <summary>Taps the Nth (1-based) visible view with that id: the nearest view up its parents that takes clicks gets it.</summary>
+        public void Tap(string id, int n = 1) => Run(() =>
+        {
+            var view = Find<View>(id, n);
+            if (view is EditText)
+                Focus(view);
+            for (var v = view; v != null; v = v.Parent as View)
+                if (v.PerformClick())
+                    break;
+        });
+
+        /// <summary>Types text into an EditText (replacing what it held), with the keyboard up.</summary>
+        public void Type(string id, string text, int n = 1) => Run(() =>
+        {
+            var edit = Find<EditText>(id, n);
+            Focus(edit);
+            edit.Text = text;
+        });
+
+        static void Focus(View view)
+        {
+            view.RequestFocus();
+            ((InputMethodManager)view.Context.GetSystemService(Context.InputMethodService)).ShowSoftInput(view, ShowFlags.Implicit);
+        }
+
+        /// <summary>The back button: it hides the keyboard when that is up, else the app gets it.</summary>
+        public void Back() => Run(() =>
+        {
+            var keyboard = Keyboard;
+            if (keyboard != null && keyboard.IsAcceptingText)
+                keyboard.HideSoftInputFromWindow(TopActivity.CurrentFocus?.WindowToken ?? ActivityThread.Dialogs.Last().Window.CurrentFocus?.WindowToken, 0);
+            else
+                ActivityThread.BackPressed();
+        });
+
+        static InputMethodManager Keyboard => ActivityThread.Application?.GetSystemService(Context.InputMethodService) as InputMethodManager;
+
+        /// <summary>A link opened from outside the app (e.g. midaria://login), routed by the app's intent filters.</summary>
+        public void Open(string uri) => Run(() =>
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri)).AddCategory(Intent.CategoryBrowsable).AddFlags(ActivityFlags.NewTask);
+            try
+            {
+                ActivityThread.Application.StartActivity(intent);
+            }
+            catch (ActivityNotFoundException)
+            {
+                Print("open: no app on the phone opens " + uri);
+            }
+        });
+
+        /// <summary>A push message: "title" and "body" make its notification, the other pairs are its data.</summary>
+        public void Push(IDictionary<string, string> pairs) => Run(() =>
+        {
+            var type = App.GetTypes().FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) &&
+                t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains("com.google.firebase.MESSAGING_EVENT")));
+            if (type == null)
+            {
+                Print("push: the app has no messaging service");
+                return;
+            }
+            pairs.TryGetValue("title", out var title);
+            pairs.TryGetValue("body", out var body);
+            var data = pairs.Where(p => p.Key != "title" && p.Key != "body").ToDictionary(p => p.Key, p => p.Value);
+            var service = (FirebaseMessagingService)Activator.CreateInstance(type);
+            service.OnCreate();
+            service.OnMessageReceived(new RemoteMessage(data, title, body));
+            service.OnDestroy();
+        });
+
+        public void Wait(int millis)
+        {
+            Thread.Sleep(millis);
+            WaitForIdle();
+        }
+
+        /// <summary>The Nth visible view with that id in the window that takes touches (the top dialog, else the top activity).</summary>
+        public T Find<T>(string id, int n = 1) where T : View
+        {
+            T found = null;
+            looper.Invoke(() =>
+            {
+                var number = IdNumber(id);
+                var matches = Views(TouchWindow?.DecorView).Where(v => v.Id == number).ToList();
+                if (matches.Count < n)
+                    throw new ArgumentException($"No view '{id}'{(n > 1 ? " #" + n : "")} on the screen:\n{ScreenText()}");
+                found = (T)matches[n - 1];
+            });
+            return found;
+        }
+
+        static Window TouchWindow =>
+            ActivityThread.Dialogs.LastOrDefault(d => d.Context == ActivityThread.TopActivity)?.Window ?? ActivityThread.TopActivity?.Window;
+
+        static IEnumerable<View> Views(View root)
+        {
+            if (root == null || root.Visibility != ViewStates.Visible)
+                yield break;
+            yield return root;
+            if (root is ViewGroup group)
+                for (int i = 0; i < group.ChildCount; i++)
+                    foreach (var v in Views(group.GetChildAt(i)))
+                        yield return v;
+        }
+
+        static int IdNumber(string name)
+        {
+            var id = ActivityThread.Resources.GetIdentifier(name, "id", null);
+            if (id != 0)
+                return id;
+            var field = typeof(Android.Resource.Id).GetField(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+            return field != null ? (int)field.GetRawConstantValue() : throw new ArgumentException($"The app has no id '{name}'");
+        }
+
+        static string IdName(int id)
+        {
+            if (id == View.NoId)
+                return "-";
+            var field = typeof(Android.Resource.Id).GetFields().FirstOrDefault(f => (int)f.GetRawConstantValue() == id);
+            if (field != null)
+                return field.Name.ToLowerInvariant();
+            try
+            {
+                return ActivityThread.Resources.GetResourceEntryName(id);
+            }
+            catch (Android.Content.Res.Resources.NotFoundException)
+            {
+                return "0x" + id.ToString("x");
+            }
+        }
+
+        /// <summary>The screen as the phone prints it: the top activity's visible views, then any dialog's, one a line.</summary>
+        public string Screen()
+        {
+            string text = null;
+            looper.Invoke(() => text = ScreenText());
+            return text;
+        }
+
+        static string ScreenText()
+        {
+            var top = ActivityThread.TopActivity;
+            var sb = new StringBuilder();
+            if (top == null)
+            {
+                sb.AppendLine("[home screen]");
+                return sb.ToString();
+            }
+            sb.AppendLine("[" + top.GetType().Name + "]");
+            Describe(top.Window.DecorView, sb);
+            foreach (var dialog in ActivityThread.Dialogs.Where(d => d.Context == top))
+            {
+                sb.AppendLine("[dialog]");
+                Describe(dialog.Window.DecorView, sb);
+            }
+            if (Keyboard?.IsAcceptingText == true)
+                sb.AppendLine("[keyboard]");
+            return sb.ToString();
+        }
+
+        static void Describe(View root, StringBuilder sb)
+        {
+            foreach (var v in Views(root))
+            {
+                var line = new StringBuilder(IdName(v.Id) + " " + v.GetType().Name);
+                switch (v)
+                {
+                    case CompoundButton c:
+                        line.Append($" \"{c.Text}\" [{(c.Checked ? "x" : " ")}]");
+                        break;
+                    case TextView t:
+                        line.Append($" \"{t.Text}\"");
+                        if (!string.IsNullOrEmpty(t.Hint))
+                            line.Append($" hint=\"{t.Hint}\"");
+                        break;
+                    case ImageView i when i.ImageSource != null:
+                        line.Append(" " + i.ImageSource);
+                        break;
+                    case WebView w:
+                        line.Append(" " + w.Url);
+                        break;
+                    case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
+                        continue;
+                    case ProgressBar:
+                        break;
+                    default:
+                        if (v.Id == View.NoId)
+                            continue;
+                        break;
+                }
+                if (!v.Enabled)
+                    line.Append(" (disabled)");
+                sb.AppendLine(line.ToString());
+            }
+        }
+
+        /// <summary>Runs one command line of the phone (see Program.cs) and returns what the phone prints after it.</summary>
+        public string Execute(string command)
+        {
+            var words = command.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#"))
+                return "";
+            var (id, n) = words.Length > 1 ? Target(words[1]) : ("", 1);
+            switch (words[0])
+            {
+                case "tap": Tap(id, n); break;
+                case "type": Type(id, string.Join(" ", words.Skip(2)), n); break;
+                case "back": Back(); break;
+                case "open": Open(words[1]); break;
+                case "push": Push(words.Skip(1).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1].Replace('_', ' ') : "")); break;
+                case "wait": Wait(int.Parse(words[1])); break;
+                case "screen": WaitForIdle(); break;
+                case "pick":
+                case "location": Print(words[0] + ": not supported by this phone yet"); break;
+                default: return $"unknown command: {words[0]}\n";
+            }
+            var sb = new StringBuilder();
+            foreach (var line in TakeOutput())
+                sb.AppendLine(line);
+            sb.Append(Screen());
+            return sb.ToString();
+        }
+
+        static (string, int) Target(string word)
+        {
+            var parts = word.Split('#');
+            return (parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 1);
+        }
+
+        /// <summary>Ends the app's process (its activities go away without callbacks, as when Android kills it).</summary>
+        public void Dispose()
+        {
+            looper.Invoke(ActivityThread.Stop);
+            ActivityThread.Output -= Print;
+        }
+
+        /// <summary>Counts the HTTP requests in flight through .NET's HttpClient diagnostics, whatever the app sends them with.</summary>
+        sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            static int inFlight;
+            static IDisposable subscription;
+
+            public static int InFlight => Volatile.Read(ref inFlight);
+
+            public static void Install()
+            {
+                if (subscription == null)
+                    subscription = DiagnosticListener.AllListeners.Subscribe(new HttpWatch());
+            }
+
+            public void OnNext(DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener")
+                    listener.Subscribe(this);
+            }
+
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+                    Interlocked.Increment(ref inFlight);
+                else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+                    Interlocked.Decrement(ref inFlight);
+            }
+
+            public void OnCompleted()
+            {
+            }
+
+            public void OnError(Exception error)
+            {
+            }
+        }
+    }
+}
