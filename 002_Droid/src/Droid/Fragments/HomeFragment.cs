@@ -745,10 +745,10 @@ namespace Droid.Fragments
 
                 switch (responseEnum)
                 {
-                    case PersonController.RecordAttendanceResponse.NoErrors:
+                    case PersonController.RecordAttendanceResponse.Success:
                     // An existing attendance record counts as success, so a repeated check-in
                     // still shows the confirmation and hides the button.
-                    case PersonController.RecordAttendanceResponse.AlreadyExists:
+                    case PersonController.RecordAttendanceResponse.AlreadyAttended:
                         {
                             checkInButton.Visibility = ViewStates.Gone;
 
@@ -810,7 +810,7 @@ namespace Droid.Fragments
                     requestingAttendance = false;
                     // Only a confirmed attendance hides the button. Any other response, errors
                     // included, falls through to the campus lookup.
-                    if (responseEnum == PersonController.CheckAttendanceResponse.YesIam)
+                    if (responseEnum == PersonController.CheckAttendanceResponse.Attended)
                     {
                         checkInButton.Visibility = ViewStates.Gone;
                     }
