@@ -13,6 +13,144 @@ namespace Droid {
         /// </summary>
         public partial class Drawable {
 
+			// aapt resource value: 0x7f080000
+			public const int background = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int btn_circular_step_colored = 2131230721;
+			
+			// aapt resource value: 0x7f080002
+			public const int btn_circular_step_white = 2131230722;
+			
+			// aapt resource value: 0x7f080003
+			public const int exo_icon_pause = 2131230723;
+			
+			// aapt resource value: 0x7f080004
+			public const int exo_icon_play = 2131230724;
+			
+			// aapt resource value: 0x7f080005
+			public const int featured_default = 2131230725;
+			
+			// aapt resource value: 0x7f080006
+			public const int gradient = 2131230726;
+			
+			// aapt resource value: 0x7f080007
+			public const int gradient_rounded_bg = 2131230727;
+			
+			// aapt resource value: 0x7f080008
+			public const int home_placeholder = 2131230728;
+			
+			// aapt resource value: 0x7f080009
+			public const int ic_coach = 2131230729;
+			
+			// aapt resource value: 0x7f08000a
+			public const int ic_complete = 2131230730;
+			
+			// aapt resource value: 0x7f08000b
+			public const int ic_connect = 2131230731;
+			
+			// aapt resource value: 0x7f08000c
+			public const int ic_give = 2131230732;
+			
+			// aapt resource value: 0x7f08000d
+			public const int ic_group_member_placeholder = 2131230733;
+			
+			// aapt resource value: 0x7f08000e
+			public const int ic_incomplete = 2131230734;
+			
+			// aapt resource value: 0x7f08000f
+			public const int ic_serve = 2131230735;
+			
+			// aapt resource value: 0x7f080010
+			public const int ic_share = 2131230736;
+			
+			// aapt resource value: 0x7f080011
+			public const int ic_waterdrop = 2131230737;
+			
+			// aapt resource value: 0x7f080012
+			public const int ic_worship = 2131230738;
+			
+			// aapt resource value: 0x7f080013
+			public const int image_church = 2131230739;
+			
+			// aapt resource value: 0x7f080014
+			public const int image_coach = 2131230740;
+			
+			// aapt resource value: 0x7f080015
+			public const int image_connect = 2131230741;
+			
+			// aapt resource value: 0x7f080016
+			public const int image_give = 2131230742;
+			
+			// aapt resource value: 0x7f080017
+			public const int image_group_placeholder = 2131230743;
+			
+			// aapt resource value: 0x7f080018
+			public const int image_serve = 2131230744;
+			
+			// aapt resource value: 0x7f080019
+			public const int image_share = 2131230745;
+			
+			// aapt resource value: 0x7f08001a
+			public const int image_waterdrop = 2131230746;
+			
+			// aapt resource value: 0x7f08001b
+			public const int nextsteps_exam_baptism = 2131230747;
+			
+			// aapt resource value: 0x7f08001c
+			public const int nextsteps_exam_coach = 2131230748;
+			
+			// aapt resource value: 0x7f08001d
+			public const int nextsteps_exam_connect = 2131230749;
+			
+			// aapt resource value: 0x7f08001e
+			public const int nextsteps_exam_give = 2131230750;
+			
+			// aapt resource value: 0x7f08001f
+			public const int nextsteps_exam_serve = 2131230751;
+			
+			// aapt resource value: 0x7f080020
+			public const int nextsteps_exam_share = 2131230752;
+			
+			// aapt resource value: 0x7f080021
+			public const int nextsteps_exam_worship = 2131230753;
+			
+			// aapt resource value: 0x7f080022
+			public const int nextsteps_icon_baptism = 2131230754;
+			
+			// aapt resource value: 0x7f080023
+			public const int nextsteps_icon_coach = 2131230755;
+			
+			// aapt resource value: 0x7f080024
+			public const int nextsteps_icon_connect = 2131230756;
+			
+			// aapt resource value: 0x7f080025
+			public const int nextsteps_icon_give = 2131230757;
+			
+			// aapt resource value: 0x7f080026
+			public const int nextsteps_icon_serve = 2131230758;
+			
+			// aapt resource value: 0x7f080027
+			public const int nextsteps_icon_share = 2131230759;
+			
+			// aapt resource value: 0x7f080028
+			public const int nextsteps_icon_worship = 2131230760;
+			
+			// aapt resource value: 0x7f080029
+			public const int notification = 2131230761;
+			
+			// aapt resource value: 0x7f08002a
+			public const int replacement = 2131230762;
+			
+			// aapt resource value: 0x7f08002b
+			public const int RoundedCornersPlaceholder = 2131230763;
+			
+			// aapt resource value: 0x7f08002c
+			public const int step_complete = 2131230764;
+			
+			// aapt resource value: 0x7f08002d
+			public const int step_incomplete = 2131230765;
+			
             static Drawable()
             {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -60,7 +198,1012 @@ namespace Droid {
         }
 
 		
+		/// <summary>
+		///   animation resource identifiers
+		/// </summary>
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f010000
+			public const int anim_slide_in_left = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public const int anim_slide_out_left = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public const int enter_from_right = 2130771970;
+			
+			// aapt resource value: 0x7f010003
+			public const int exit_to_left = 2130771971;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
+			}
+		}
+
+		/// <summary>
+		///   dimension resource identifiers
+		/// </summary>
+		public partial class Dimension {
+			
+			// aapt resource value: 0x7f070000
+			public const int circular_progress_stroke_width = 2131165184;
+			
+			// aapt resource value: 0x7f070001
+			public const int default_corner_radius = 2131165185;
+			
+			// aapt resource value: 0x7f070002
+			public const int familydetail_separator_height = 2131165186;
+			
+			// aapt resource value: 0x7f070003
+			public const int home_pager_page_margin = 2131165187;
+			
+			// aapt resource value: 0x7f070004
+			public const int home_promos_page_margin = 2131165188;
+			
+			// aapt resource value: 0x7f070005
+			public const int hor_divider_height_1dp = 2131165189;
+			
+			// aapt resource value: 0x7f070006
+			public const int nextsteps_viewpager_page_margin = 2131165190;
+			
+			// aapt resource value: 0x7f070007
+			public const int page_margin_width = 2131165191;
+			
+			// aapt resource value: 0x7f070008
+			public const int pager_margin = 2131165192;
+			
+			// aapt resource value: 0x7f070009
+			public const int pagerPageMargin = 2131165193;
+			
+			static Dimension() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Dimension() {
+			}
+		}
+
+		/// <summary>
+		///   mipmap resource identifiers
+		/// </summary>
+		public partial class Mipmap {
+			
+			// aapt resource value: 0x7f130000
+			public const int about_mipmap = 2131951616;
+			
+			// aapt resource value: 0x7f130001
+			public const int ic_launcher = 2131951617;
+			
+			static Mipmap() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap() {
+			}
+		}
+
 		public partial class Id {
+			
+			// aapt resource value: 0x7f0a0000
+			public const int actionBar_backArrow = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int activityIndicator = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int address = 2131361794;
+			
+			// aapt resource value: 0x7f0a0003
+			public const int address_horizontal_rule = 2131361795;
+			
+			// aapt resource value: 0x7f0a0004
+			public const int address_icon = 2131361796;
+			
+			// aapt resource value: 0x7f0a0005
+			public const int address_label = 2131361797;
+			
+			// aapt resource value: 0x7f0a0006
+			public const int addressDivider = 2131361798;
+			
+			// aapt resource value: 0x7f0a0007
+			public const int addressIcon = 2131361799;
+			
+			// aapt resource value: 0x7f0a0008
+			public const int age = 2131361800;
+			
+			// aapt resource value: 0x7f0a0009
+			public const int age_text = 2131361801;
+			
+			// aapt resource value: 0x7f0a000a
+			public const int ageTextView = 2131361802;
+			
+			// aapt resource value: 0x7f0a000b
+			public const int ap_board_associate_pastor_image = 2131361803;
+			
+			// aapt resource value: 0x7f0a000c
+			public const int ap_board_associate_pastor_name = 2131361804;
+			
+			// aapt resource value: 0x7f0a000d
+			public const int ap_board_background = 2131361805;
+			
+			// aapt resource value: 0x7f0a000e
+			public const int ap_board_date = 2131361806;
+			
+			// aapt resource value: 0x7f0a000f
+			public const int ap_board_guideline = 2131361807;
+			
+			// aapt resource value: 0x7f0a0010
+			public const int ap_board_layout = 2131361808;
+			
+			// aapt resource value: 0x7f0a0011
+			public const int ap_board_line_graphic = 2131361809;
+			
+			// aapt resource value: 0x7f0a0012
+			public const int ap_board_summary = 2131361810;
+			
+			// aapt resource value: 0x7f0a0013
+			public const int ap_board_tip_of_the_week = 2131361811;
+			
+			// aapt resource value: 0x7f0a0014
+			public const int ap_board_tip_of_the_week_text = 2131361812;
+			
+			// aapt resource value: 0x7f0a0015
+			public const int assistant_coaches = 2131361813;
+			
+			// aapt resource value: 0x7f0a0016
+			public const int associate_pastor_call = 2131361814;
+			
+			// aapt resource value: 0x7f0a0017
+			public const int associate_pastor_email = 2131361815;
+			
+			// aapt resource value: 0x7f0a0018
+			public const int associate_pastor_horizontal_rule = 2131361816;
+			
+			// aapt resource value: 0x7f0a0019
+			public const int associate_pastor_image = 2131361817;
+			
+			// aapt resource value: 0x7f0a001a
+			public const int associate_pastor_label = 2131361818;
+			
+			// aapt resource value: 0x7f0a001b
+			public const int associate_pastor_name = 2131361819;
+			
+			// aapt resource value: 0x7f0a001c
+			public const int at_midaria = 2131361820;
+			
+			// aapt resource value: 0x7f0a001d
+			public const int at_midaria_date = 2131361821;
+			
+			// aapt resource value: 0x7f0a001e
+			public const int at_midaria_description = 2131361822;
+			
+			// aapt resource value: 0x7f0a001f
+			public const int at_midaria_image = 2131361823;
+			
+			// aapt resource value: 0x7f0a0020
+			public const int at_midaria_title = 2131361824;
+			
+			// aapt resource value: 0x7f0a0021
+			public const int author = 2131361825;
+			
+			// aapt resource value: 0x7f0a0022
+			public const int back_arrow = 2131361826;
+			
+			// aapt resource value: 0x7f0a0023
+			public const int back_button = 2131361827;
+			
+			// aapt resource value: 0x7f0a0024
+			public const int back_button_container = 2131361828;
+			
+			// aapt resource value: 0x7f0a0025
+			public const int backArrow = 2131361829;
+			
+			// aapt resource value: 0x7f0a0026
+			public const int backArrowView = 2131361830;
+			
+			// aapt resource value: 0x7f0a0027
+			public const int background = 2131361831;
+			
+			// aapt resource value: 0x7f0a0028
+			public const int background_image = 2131361832;
+			
+			// aapt resource value: 0x7f0a0029
+			public const int BackgroundImageView = 2131361833;
+			
+			// aapt resource value: 0x7f0a002a
+			public const int backgroundImageView = 2131361834;
+			
+			// aapt resource value: 0x7f0a002b
+			public const int BaptismButton = 2131361835;
+			
+			// aapt resource value: 0x7f0a002c
+			public const int BaptismImage = 2131361836;
+			
+			// aapt resource value: 0x7f0a002d
+			public const int bible_done = 2131361837;
+			
+			// aapt resource value: 0x7f0a002e
+			public const int bibleMainLayout = 2131361838;
+			
+			// aapt resource value: 0x7f0a002f
+			public const int birthday = 2131361839;
+			
+			// aapt resource value: 0x7f0a0030
+			public const int body = 2131361840;
+			
+			// aapt resource value: 0x7f0a0031
+			public const int btnDPCamera = 2131361841;
+			
+			// aapt resource value: 0x7f0a0032
+			public const int btnDPLocation = 2131361842;
+			
+			// aapt resource value: 0x7f0a0033
+			public const int btnDPNotifications = 2131361843;
+			
+			// aapt resource value: 0x7f0a0034
+			public const int button_back = 2131361844;
+			
+			// aapt resource value: 0x7f0a0035
+			public const int button_save = 2131361845;
+			
+			// aapt resource value: 0x7f0a0036
+			public const int call_button = 2131361846;
+			
+			// aapt resource value: 0x7f0a0037
+			public const int campus = 2131361847;
+			
+			// aapt resource value: 0x7f0a0038
+			public const int campus_locations_btn = 2131361848;
+			
+			// aapt resource value: 0x7f0a0039
+			public const int CancelImageButton = 2131361849;
+			
+			// aapt resource value: 0x7f0a003a
+			public const int change_photo = 2131361850;
+			
+			// aapt resource value: 0x7f0a003b
+			public const int channel = 2131361851;
+			
+			// aapt resource value: 0x7f0a003c
+			public const int checkInButton = 2131361852;
+			
+			// aapt resource value: 0x7f0a003d
+			public const int child_image = 2131361853;
+			
+			// aapt resource value: 0x7f0a003e
+			public const int childcareIcon = 2131361854;
+			
+			// aapt resource value: 0x7f0a003f
+			public const int childname_text = 2131361855;
+			
+			// aapt resource value: 0x7f0a0040
+			public const int city = 2131361856;
+			
+			// aapt resource value: 0x7f0a0041
+			public const int close = 2131361857;
+			
+			// aapt resource value: 0x7f0a0042
+			public const int close_button = 2131361858;
+			
+			// aapt resource value: 0x7f0a0043
+			public const int closeButton = 2131361859;
+			
+			// aapt resource value: 0x7f0a0044
+			public const int coach_call = 2131361860;
+			
+			// aapt resource value: 0x7f0a0045
+			public const int coach_email = 2131361861;
+			
+			// aapt resource value: 0x7f0a0046
+			public const int coach_horizontal_rule = 2131361862;
+			
+			// aapt resource value: 0x7f0a0047
+			public const int coach_image = 2131361863;
+			
+			// aapt resource value: 0x7f0a0048
+			public const int coach_label = 2131361864;
+			
+			// aapt resource value: 0x7f0a0049
+			public const int coach_name = 2131361865;
+			
+			// aapt resource value: 0x7f0a004a
+			public const int CoachButton = 2131361866;
+			
+			// aapt resource value: 0x7f0a004b
+			public const int CoachImage = 2131361867;
+			
+			// aapt resource value: 0x7f0a004c
+			public const int confirm_password_box = 2131361868;
+			
+			// aapt resource value: 0x7f0a004d
+			public const int confirmPasswordEdit = 2131361869;
+			
+			// aapt resource value: 0x7f0a004e
+			public const int ConnectButton = 2131361870;
+			
+			// aapt resource value: 0x7f0a004f
+			public const int ConnectImage = 2131361871;
+			
+			// aapt resource value: 0x7f0a0050
+			public const int container = 2131361872;
+			
+			// aapt resource value: 0x7f0a0051
+			public const int content_frame = 2131361873;
+			
+			// aapt resource value: 0x7f0a0052
+			public const int createAccount_frameLayout = 2131361874;
+			
+			// aapt resource value: 0x7f0a0053
+			public const int createAccountButton = 2131361875;
+			
+			// aapt resource value: 0x7f0a0054
+			public const int createAccountSecond_confirmPasswordEdit = 2131361876;
+			
+			// aapt resource value: 0x7f0a0055
+			public const int createAccountSecond_doneButton = 2131361877;
+			
+			// aapt resource value: 0x7f0a0056
+			public const int createAccountSecond_learnMoreView = 2131361878;
+			
+			// aapt resource value: 0x7f0a0057
+			public const int createAccountSecond_passwordEdit = 2131361879;
+			
+			// aapt resource value: 0x7f0a0058
+			public const int current_message_title = 2131361880;
+			
+			// aapt resource value: 0x7f0a0059
+			public const int current_series_pager = 2131361881;
+			
+			// aapt resource value: 0x7f0a005a
+			public const int current_series_pager_indicator = 2131361882;
+			
+			// aapt resource value: 0x7f0a005b
+			public const int current_series_title = 2131361883;
+			
+			// aapt resource value: 0x7f0a005c
+			public const int current_series_title_wrapper = 2131361884;
+			
+			// aapt resource value: 0x7f0a005d
+			public const int curriculum = 2131361885;
+			
+			// aapt resource value: 0x7f0a005e
+			public const int cydeRoAccessWifiSettingsBtn = 2131361886;
+			
+			// aapt resource value: 0x7f0a005f
+			public const int cydeRoConnectDisconnectBtn = 2131361887;
+			
+			// aapt resource value: 0x7f0a0060
+			public const int cydeRoStatusTextView = 2131361888;
+			
+			// aapt resource value: 0x7f0a0061
+			public const int daterange = 2131361889;
+			
+			// aapt resource value: 0x7f0a0062
+			public const int daysLabel = 2131361890;
+			
+			// aapt resource value: 0x7f0a0063
+			public const int description = 2131361891;
+			
+			// aapt resource value: 0x7f0a0064
+			public const int description_horizontal_rule = 2131361892;
+			
+			// aapt resource value: 0x7f0a0065
+			public const int description_label = 2131361893;
+			
+			// aapt resource value: 0x7f0a0066
+			public const int description_text = 2131361894;
+			
+			// aapt resource value: 0x7f0a0067
+			public const int detailsView = 2131361895;
+			
+			// aapt resource value: 0x7f0a0068
+			public const int device_permissions_btn = 2131361896;
+			
+			// aapt resource value: 0x7f0a0069
+			public const int discussion_topic_description_1 = 2131361897;
+			
+			// aapt resource value: 0x7f0a006a
+			public const int discussion_topic_description_2 = 2131361898;
+			
+			// aapt resource value: 0x7f0a006b
+			public const int discussion_topic_icon_1 = 2131361899;
+			
+			// aapt resource value: 0x7f0a006c
+			public const int discussion_topic_icon_2 = 2131361900;
+			
+			// aapt resource value: 0x7f0a006d
+			public const int discussion_topic_title_1 = 2131361901;
+			
+			// aapt resource value: 0x7f0a006e
+			public const int discussion_topic_title_2 = 2131361902;
+			
+			// aapt resource value: 0x7f0a006f
+			public const int done_button = 2131361903;
+			
+			// aapt resource value: 0x7f0a0070
+			public const int edit_photo = 2131361904;
+			
+			// aapt resource value: 0x7f0a0071
+			public const int edit_profile_btn = 2131361905;
+			
+			// aapt resource value: 0x7f0a0072
+			public const int editprofile_button = 2131361906;
+			
+			// aapt resource value: 0x7f0a0073
+			public const int EditProfileButton = 2131361907;
+			
+			// aapt resource value: 0x7f0a0074
+			public const int email = 2131361908;
+			
+			// aapt resource value: 0x7f0a0075
+			public const int email_box = 2131361909;
+			
+			// aapt resource value: 0x7f0a0076
+			public const int email_button = 2131361910;
+			
+			// aapt resource value: 0x7f0a0077
+			public const int email_group = 2131361911;
+			
+			// aapt resource value: 0x7f0a0078
+			public const int email_horizontal_rule = 2131361912;
+			
+			// aapt resource value: 0x7f0a0079
+			public const int email_icon = 2131361913;
+			
+			// aapt resource value: 0x7f0a007a
+			public const int email_label = 2131361914;
+			
+			// aapt resource value: 0x7f0a007b
+			public const int faith_building_description = 2131361915;
+			
+			// aapt resource value: 0x7f0a007c
+			public const int faith_building_title = 2131361916;
+			
+			// aapt resource value: 0x7f0a007d
+			public const int family_label = 2131361917;
+			
+			// aapt resource value: 0x7f0a007e
+			public const int family_layout = 2131361918;
+			
+			// aapt resource value: 0x7f0a007f
+			public const int family_members_list = 2131361919;
+			
+			// aapt resource value: 0x7f0a0080
+			public const int familyLabel = 2131361920;
+			
+			// aapt resource value: 0x7f0a0081
+			public const int familyLayout = 2131361921;
+			
+			// aapt resource value: 0x7f0a0082
+			public const int first_name = 2131361922;
+			
+			// aapt resource value: 0x7f0a0083
+			public const int first_name_box = 2131361923;
+			
+			// aapt resource value: 0x7f0a0084
+			public const int forYouPagerIndicator = 2131361924;
+			
+			// aapt resource value: 0x7f0a0085
+			public const int forYouViewPager = 2131361925;
+			
+			// aapt resource value: 0x7f0a0086
+			public const int fragment_container = 2131361926;
+			
+			// aapt resource value: 0x7f0a0087
+			public const int fragment_stream_progressbar = 2131361927;
+			
+			// aapt resource value: 0x7f0a0088
+			public const int fragmentHost = 2131361928;
+			
+			// aapt resource value: 0x7f0a0089
+			public const int give_now_button = 2131361929;
+			
+			// aapt resource value: 0x7f0a008a
+			public const int GiveButton = 2131361930;
+			
+			// aapt resource value: 0x7f0a008b
+			public const int GiveImage = 2131361931;
+			
+			// aapt resource value: 0x7f0a008c
+			public const int gross = 2131361932;
+			
+			// aapt resource value: 0x7f0a008d
+			public const int group_finder_btn = 2131361933;
+			
+			// aapt resource value: 0x7f0a008e
+			public const int group_member_image = 2131361934;
+			
+			// aapt resource value: 0x7f0a008f
+			public const int groupLabel = 2131361935;
+			
+			// aapt resource value: 0x7f0a0090
+			public const int groupLayout = 2131361936;
+			
+			// aapt resource value: 0x7f0a0091
+			public const int groupWebView = 2131361937;
+			
+			// aapt resource value: 0x7f0a0092
+			public const int header_container = 2131361938;
+			
+			// aapt resource value: 0x7f0a0093
+			public const int hoursLabel = 2131361939;
+			
+			// aapt resource value: 0x7f0a0094
+			public const int IconImageView = 2131361940;
+			
+			// aapt resource value: 0x7f0a0095
+			public const int image = 2131361941;
+			
+			// aapt resource value: 0x7f0a0096
+			public const int imageView = 2131361942;
+			
+			// aapt resource value: 0x7f0a0097
+			public const int indicator = 2131361943;
+			
+			// aapt resource value: 0x7f0a0098
+			public const int item_label = 2131361944;
+			
+			// aapt resource value: 0x7f0a0099
+			public const int iv_back = 2131361945;
+			
+			// aapt resource value: 0x7f0a009a
+			public const int iv_background = 2131361946;
+			
+			// aapt resource value: 0x7f0a009b
+			public const int kid_friendly = 2131361947;
+			
+			// aapt resource value: 0x7f0a009c
+			public const int kid_friendly_horizontal_rule = 2131361948;
+			
+			// aapt resource value: 0x7f0a009d
+			public const int kid_friendly_label = 2131361949;
+			
+			// aapt resource value: 0x7f0a009e
+			public const int last_name = 2131361950;
+			
+			// aapt resource value: 0x7f0a009f
+			public const int last_name_box = 2131361951;
+			
+			// aapt resource value: 0x7f0a00a0
+			public const int layout_canvas = 2131361952;
+			
+			// aapt resource value: 0x7f0a00a1
+			public const int layout_event_fragment_container = 2131361953;
+			
+			// aapt resource value: 0x7f0a00a2
+			public const int learn_more_button = 2131361954;
+			
+			// aapt resource value: 0x7f0a00a3
+			public const int learnMoreButton = 2131361955;
+			
+			// aapt resource value: 0x7f0a00a4
+			public const int lifeTrainingButton = 2131361956;
+			
+			// aapt resource value: 0x7f0a00a5
+			public const int live_countdown_view = 2131361957;
+			
+			// aapt resource value: 0x7f0a00a6
+			public const int logout_btn = 2131361958;
+			
+			// aapt resource value: 0x7f0a00a7
+			public const int manage_account_button = 2131361959;
+			
+			// aapt resource value: 0x7f0a00a8
+			public const int mediaLibraryButton = 2131361960;
+			
+			// aapt resource value: 0x7f0a00a9
+			public const int meeting_time = 2131361961;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int meetingTimeTextView = 2131361962;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int minutesLabel = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int my_notes_btn = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int name = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int name_text = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int nameTextView = 2131361967;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int new_password_box = 2131361968;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int next_button = 2131361969;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int next_step_baptism = 2131361970;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int next_step_connect = 2131361971;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int next_step_give = 2131361972;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int next_step_serve = 2131361973;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int next_step_share = 2131361974;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int next_step_worship = 2131361975;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int NextStepButton = 2131361976;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int NextStepDescriptionLabel = 2131361977;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int nextsteps_close_button = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int nextStepsProgress = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int NextStepsToolbar = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int notification_play_button = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int notification_speaker_view = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int notification_stop_button = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int notification_title_view = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int number_box_1 = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int number_box_2 = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int number_box_3 = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int number_box_4 = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int number_box_5 = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int number_box_6 = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int numberbox1 = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int numberbox2 = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int numberbox3 = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int numberbox4 = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int numberbox5 = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int numberbox6 = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int pager = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int pager_indicator = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int pagerIndicator = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int passwordEdit = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int past_series = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int percentage = 2131362002;
+			
+			// aapt resource value: 0x7f0a00d3
+			public const int percentage_seek = 2131362003;
+			
+			// aapt resource value: 0x7f0a00d4
+			public const int phone = 2131362004;
+			
+			// aapt resource value: 0x7f0a00d5
+			public const int phone_horizontal_rule = 2131362005;
+			
+			// aapt resource value: 0x7f0a00d6
+			public const int phone_icon = 2131362006;
+			
+			// aapt resource value: 0x7f0a00d7
+			public const int phone_label = 2131362007;
+			
+			// aapt resource value: 0x7f0a00d8
+			public const int photoImageView = 2131362008;
+			
+			// aapt resource value: 0x7f0a00d9
+			public const int placeholderView_label = 2131362009;
+			
+			// aapt resource value: 0x7f0a00da
+			public const int prayer_request_btn = 2131362010;
+			
+			// aapt resource value: 0x7f0a00db
+			public const int profile_image = 2131362011;
+			
+			// aapt resource value: 0x7f0a00dc
+			public const int profile_name = 2131362012;
+			
+			// aapt resource value: 0x7f0a00dd
+			public const int profile_photo_label = 2131362013;
+			
+			// aapt resource value: 0x7f0a00de
+			public const int profile_username = 2131362014;
+			
+			// aapt resource value: 0x7f0a00df
+			public const int profilePhoto = 2131362015;
+			
+			// aapt resource value: 0x7f0a00e0
+			public const int progress = 2131362016;
+			
+			// aapt resource value: 0x7f0a00e1
+			public const int progress_indicator = 2131362017;
+			
+			// aapt resource value: 0x7f0a00e2
+			public const int progressBar = 2131362018;
+			
+			// aapt resource value: 0x7f0a00e3
+			public const int promotionsViewPager = 2131362019;
+			
+			// aapt resource value: 0x7f0a00e4
+			public const int qrCheckInImg = 2131362020;
+			
+			// aapt resource value: 0x7f0a00e5
+			public const int readingPlansButton = 2131362021;
+			
+			// aapt resource value: 0x7f0a00e6
+			public const int recycler_view = 2131362022;
+			
+			// aapt resource value: 0x7f0a00e7
+			public const int recyclerView = 2131362023;
+			
+			// aapt resource value: 0x7f0a00e8
+			public const int refresh_button = 2131362024;
+			
+			// aapt resource value: 0x7f0a00e9
+			public const int relation_text = 2131362025;
+			
+			// aapt resource value: 0x7f0a00ea
+			public const int remove_account_btn = 2131362026;
+			
+			// aapt resource value: 0x7f0a00eb
+			public const int RemoveStepButton = 2131362027;
+			
+			// aapt resource value: 0x7f0a00ec
+			public const int resetButton = 2131362028;
+			
+			// aapt resource value: 0x7f0a00ed
+			public const int right_now = 2131362029;
+			
+			// aapt resource value: 0x7f0a00ee
+			public const int role_text = 2131362030;
+			
+			// aapt resource value: 0x7f0a00ef
+			public const int roster_label = 2131362031;
+			
+			// aapt resource value: 0x7f0a00f0
+			public const int roster_recycler = 2131362032;
+			
+			// aapt resource value: 0x7f0a00f1
+			public const int save_button = 2131362033;
+			
+			// aapt resource value: 0x7f0a00f2
+			public const int secondsLabel = 2131362034;
+			
+			// aapt resource value: 0x7f0a00f3
+			public const int selected_check = 2131362035;
+			
+			// aapt resource value: 0x7f0a00f4
+			public const int ServeButton = 2131362036;
+			
+			// aapt resource value: 0x7f0a00f5
+			public const int ServeImage = 2131362037;
+			
+			// aapt resource value: 0x7f0a00f6
+			public const int share = 2131362038;
+			
+			// aapt resource value: 0x7f0a00f7
+			public const int share_button = 2131362039;
+			
+			// aapt resource value: 0x7f0a00f8
+			public const int ShareButton = 2131362040;
+			
+			// aapt resource value: 0x7f0a00f9
+			public const int ShareImage = 2131362041;
+			
+			// aapt resource value: 0x7f0a00fa
+			public const int sms_button = 2131362042;
+			
+			// aapt resource value: 0x7f0a00fb
+			public const int spanish_link = 2131362043;
+			
+			// aapt resource value: 0x7f0a00fc
+			public const int StartAudioTranslation = 2131362044;
+			
+			// aapt resource value: 0x7f0a00fd
+			public const int state = 2131362045;
+			
+			// aapt resource value: 0x7f0a00fe
+			public const int step_baptism = 2131362046;
+			
+			// aapt resource value: 0x7f0a00ff
+			public const int step_connect = 2131362047;
+			
+			// aapt resource value: 0x7f0a0100
+			public const int step_give = 2131362048;
+			
+			// aapt resource value: 0x7f0a0101
+			public const int step_serve = 2131362049;
+			
+			// aapt resource value: 0x7f0a0102
+			public const int step_share = 2131362050;
+			
+			// aapt resource value: 0x7f0a0103
+			public const int step_worship = 2131362051;
+			
+			// aapt resource value: 0x7f0a0104
+			public const int street = 2131362052;
+			
+			// aapt resource value: 0x7f0a0105
+			public const int submit_correction_btn = 2131362053;
+			
+			// aapt resource value: 0x7f0a0106
+			public const int subtitle = 2131362054;
+			
+			// aapt resource value: 0x7f0a0107
+			public const int subtitle_text = 2131362055;
+			
+			// aapt resource value: 0x7f0a0108
+			public const int subTitleLabel = 2131362056;
+			
+			// aapt resource value: 0x7f0a0109
+			public const int subtitleTextView = 2131362057;
+			
+			// aapt resource value: 0x7f0a010a
+			public const int summers_until_adulthood = 2131362058;
+			
+			// aapt resource value: 0x7f0a010b
+			public const int tab_layout = 2131362059;
+			
+			// aapt resource value: 0x7f0a010c
+			public const int TakeNextStepsButton = 2131362060;
+			
+			// aapt resource value: 0x7f0a010d
+			public const int takeNotes = 2131362061;
+			
+			// aapt resource value: 0x7f0a010e
+			public const int takeNotesBanner = 2131362062;
+			
+			// aapt resource value: 0x7f0a010f
+			public const int takeNotesButton = 2131362063;
+			
+			// aapt resource value: 0x7f0a0110
+			public const int talkToSomeoneButton = 2131362064;
+			
+			// aapt resource value: 0x7f0a0111
+			public const int thumbnail = 2131362065;
+			
+			// aapt resource value: 0x7f0a0112
+			public const int thumbnail_image = 2131362066;
+			
+			// aapt resource value: 0x7f0a0113
+			public const int thumbnailImageView = 2131362067;
+			
+			// aapt resource value: 0x7f0a0114
+			public const int timestamp = 2131362068;
+			
+			// aapt resource value: 0x7f0a0115
+			public const int tithe = 2131362069;
+			
+			// aapt resource value: 0x7f0a0116
+			public const int title = 2131362070;
+			
+			// aapt resource value: 0x7f0a0117
+			public const int title1 = 2131362071;
+			
+			// aapt resource value: 0x7f0a0118
+			public const int title_text = 2131362072;
+			
+			// aapt resource value: 0x7f0a0119
+			public const int titleLabel = 2131362073;
+			
+			// aapt resource value: 0x7f0a011a
+			public const int titleTextView = 2131362074;
+			
+			// aapt resource value: 0x7f0a011b
+			public const int titleView = 2131362075;
+			
+			// aapt resource value: 0x7f0a011c
+			public const int toolBarView = 2131362076;
+			
+			// aapt resource value: 0x7f0a011d
+			public const int toolbox = 2131362077;
+			
+			// aapt resource value: 0x7f0a011e
+			public const int txtTranslationLive = 2131362078;
+			
+			// aapt resource value: 0x7f0a011f
+			public const int verticalScrollView = 2131362079;
+			
+			// aapt resource value: 0x7f0a0120
+			public const int video_date = 2131362080;
+			
+			// aapt resource value: 0x7f0a0121
+			public const int video_name = 2131362081;
+			
+			// aapt resource value: 0x7f0a0122
+			public const int video_thumbnail = 2131362082;
+			
+			// aapt resource value: 0x7f0a0123
+			public const int view_button = 2131362083;
+			
+			// aapt resource value: 0x7f0a0124
+			public const int view_older_messages_button = 2131362084;
+			
+			// aapt resource value: 0x7f0a0125
+			public const int view_pager = 2131362085;
+			
+			// aapt resource value: 0x7f0a0126
+			public const int view_toolbox_messages_item_date = 2131362086;
+			
+			// aapt resource value: 0x7f0a0127
+			public const int view_toolbox_messages_item_image = 2131362087;
+			
+			// aapt resource value: 0x7f0a0128
+			public const int view_toolbox_messages_item_study_guide = 2131362088;
+			
+			// aapt resource value: 0x7f0a0129
+			public const int view_toolbox_messages_item_title = 2131362089;
+			
+			// aapt resource value: 0x7f0a012a
+			public const int viewBookButton = 2131362090;
+			
+			// aapt resource value: 0x7f0a012b
+			public const int watch_live_view = 2131362091;
+			
+			// aapt resource value: 0x7f0a012c
+			public const int watchButton = 2131362092;
+			
+			// aapt resource value: 0x7f0a012d
+			public const int web_view = 2131362093;
+			
+			// aapt resource value: 0x7f0a012e
+			public const int welcomeLabel = 2131362094;
+			
+			// aapt resource value: 0x7f0a012f
+			public const int WorshipButton = 2131362095;
+			
+			// aapt resource value: 0x7f0a0130
+			public const int WorshipImage = 2131362096;
+			
+			// aapt resource value: 0x7f0a0131
+			public const int zip = 2131362097;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -312,10 +1455,10 @@ namespace Droid {
 			public const int actionbar_custom = 2131558428;
 			
 			// aapt resource value: 0x7f0d001d
-			public const int ActivityCydeRo = 2131558429;
+			public const int activity_cydero = 2131558429;
 			
 			// aapt resource value: 0x7f0d001e
-			public const int ActivityCydeRoIntro = 2131558430;
+			public const int activity_cyderointro = 2131558430;
 			
 			// aapt resource value: 0x7f0d001f
 			public const int ActivityBaptismDetail = 2131558431;
@@ -324,13 +1467,13 @@ namespace Droid {
 			public const int ActivityBiblePassage = 2131558432;
 			
 			// aapt resource value: 0x7f0d0021
-			public const int ActivityCampusLocationWeb = 2131558433;
+			public const int activity_campuslocationweb = 2131558433;
 			
 			// aapt resource value: 0x7f0d0022
 			public const int ActivityChildDetail = 2131558434;
 			
 			// aapt resource value: 0x7f0d0023
-			public const int ActivityDevicePermissions = 2131558435;
+			public const int activity_devicepermissions = 2131558435;
 			
 			// aapt resource value: 0x7f0d0024
 			public const int ActivityEditProfile = 2131558436;
@@ -342,7 +1485,7 @@ namespace Droid {
 			public const int ActivityHome = 2131558438;
 			
 			// aapt resource value: 0x7f0d0027
-			public const int ActivityImageCrop = 2131558439;
+			public const int activity_imagecrop = 2131558439;
 			
 			// aapt resource value: 0x7f0d0028
 			public const int ActivityLifeTraining = 2131558440;
@@ -351,19 +1494,19 @@ namespace Droid {
 			public const int ActivityMessagePlayer = 2131558441;
 			
 			// aapt resource value: 0x7f0d002a
-			public const int ActivityMyFamily = 2131558442;
+			public const int activity_myfamily = 2131558442;
 			
 			// aapt resource value: 0x7f0d002b
-			public const int ActivityNeighborhoodGroupSearch = 2131558443;
+			public const int activity_neighborhoodgroupsearch = 2131558443;
 			
 			// aapt resource value: 0x7f0d002c
-			public const int ActivityNextSteps = 2131558444;
+			public const int activity_next_steps = 2131558444;
 			
 			// aapt resource value: 0x7f0d002d
-			public const int ActivityNotes = 2131558445;
+			public const int NotesActivity = 2131558445;
 			
 			// aapt resource value: 0x7f0d002e
-			public const int ActivityNotesList = 2131558446;
+			public const int activity_notes_list = 2131558446;
 			
 			// aapt resource value: 0x7f0d002f
 			public const int ActivitySeriesDetail = 2131558447;
@@ -375,13 +1518,13 @@ namespace Droid {
 			public const int ActivityWebView = 2131558449;
 			
 			// aapt resource value: 0x7f0d0032
-			public const int ActivityWelcome = 2131558450;
+			public const int activity_welcome = 2131558450;
 			
 			// aapt resource value: 0x7f0d0033
 			public const int custom_dialog = 2131558451;
 			
 			// aapt resource value: 0x7f0d0034
-			public const int DatePicker = 2131558452;
+			public const int component_datepicker = 2131558452;
 			
 			// aapt resource value: 0x7f0d0035
 			public const int design_bottom_navigation_item = 2131558453;
@@ -465,106 +1608,106 @@ namespace Droid {
 			public const int fragment_web_view = 2131558479;
 			
 			// aapt resource value: 0x7f0d0050
-			public const int FragmentBiblePassage = 2131558480;
+			public const int bible_passage_fragment = 2131558480;
 			
 			// aapt resource value: 0x7f0d0051
-			public const int FragmentCheckInSuccessDialog = 2131558481;
+			public const int check_in_successful = 2131558481;
 			
 			// aapt resource value: 0x7f0d0052
-			public const int FragmentChildDetail = 2131558482;
+			public const int child_detail_view = 2131558482;
 			
 			// aapt resource value: 0x7f0d0053
-			public const int FragmentConfirmAccount = 2131558483;
+			public const int fragment_confirm_account = 2131558483;
 			
 			// aapt resource value: 0x7f0d0054
 			public const int FragmentConfirmEmail = 2131558484;
 			
 			// aapt resource value: 0x7f0d0055
-			public const int FragmentCreateAccountContainer = 2131558485;
+			public const int fragment_create_account_container = 2131558485;
 			
 			// aapt resource value: 0x7f0d0056
 			public const int FragmentCreateAccountFirst = 2131558486;
 			
 			// aapt resource value: 0x7f0d0057
-			public const int FragmentCreateAccountSecond = 2131558487;
+			public const int fragment_create_account_second = 2131558487;
 			
 			// aapt resource value: 0x7f0d0058
-			public const int FragmentEditProfile = 2131558488;
+			public const int fragment_editprofile = 2131558488;
 			
 			// aapt resource value: 0x7f0d0059
-			public const int FragmentForgotPassword = 2131558489;
+			public const int fragment_forgot_password = 2131558489;
 			
 			// aapt resource value: 0x7f0d005a
 			public const int FragmentForgotPasswordContainer = 2131558490;
 			
 			// aapt resource value: 0x7f0d005b
-			public const int FragmentGive = 2131558491;
+			public const int give_fragment = 2131558491;
 			
 			// aapt resource value: 0x7f0d005c
-			public const int FragmentGroupCoachToolbox = 2131558492;
+			public const int fragment_group_coach_toolbox = 2131558492;
 			
 			// aapt resource value: 0x7f0d005d
-			public const int FragmentGroupDetail = 2131558493;
+			public const int fragment_group_detail = 2131558493;
 			
 			// aapt resource value: 0x7f0d005e
-			public const int FragmentGroupMemberDetail = 2131558494;
+			public const int fragment_group_member_detail = 2131558494;
 			
 			// aapt resource value: 0x7f0d005f
-			public const int FragmentHome = 2131558495;
+			public const int fragment_home = 2131558495;
 			
 			// aapt resource value: 0x7f0d0060
-			public const int FragmentLifeTrainingBookDetail = 2131558496;
+			public const int fragment_life_training_book_detail = 2131558496;
 			
 			// aapt resource value: 0x7f0d0061
-			public const int FragmentLifeTrainingTopic = 2131558497;
+			public const int fragment_life_training_topics = 2131558497;
 			
 			// aapt resource value: 0x7f0d0062
-			public const int FragmentLifeTrainingTopicDetail = 2131558498;
+			public const int fragment_life_training_topic_detail = 2131558498;
 			
 			// aapt resource value: 0x7f0d0063
-			public const int FragmentListDialog = 2131558499;
+			public const int list_dialog = 2131558499;
 			
 			// aapt resource value: 0x7f0d0064
-			public const int FragmentMessages = 2131558500;
+			public const int messages_fragment = 2131558500;
 			
 			// aapt resource value: 0x7f0d0065
-			public const int FragmentMore = 2131558501;
+			public const int fragment_more = 2131558501;
 			
 			// aapt resource value: 0x7f0d0066
-			public const int FragmentNotes = 2131558502;
+			public const int fragment_notes = 2131558502;
 			
 			// aapt resource value: 0x7f0d0067
-			public const int FragmentPlaceholder = 2131558503;
+			public const int fragment_placeholder = 2131558503;
 			
 			// aapt resource value: 0x7f0d0068
 			public const int FragmentProgressDialog = 2131558504;
 			
 			// aapt resource value: 0x7f0d0069
-			public const int FragmentPromoDetails = 2131558505;
+			public const int fragment_promo_details = 2131558505;
 			
 			// aapt resource value: 0x7f0d006a
-			public const int FragmentResetPassword = 2131558506;
+			public const int fragment_reset_password = 2131558506;
 			
 			// aapt resource value: 0x7f0d006b
-			public const int FragmentResetPasswordForgot = 2131558507;
+			public const int fragment_reset_password_forgot = 2131558507;
 			
 			// aapt resource value: 0x7f0d006c
 			public const int FragmentSignIn = 2131558508;
 			
 			// aapt resource value: 0x7f0d006d
-			public const int FragmentSignInContainer = 2131558509;
+			public const int fragment_sign_in_container = 2131558509;
 			
 			// aapt resource value: 0x7f0d006e
-			public const int FragmentStringPicker = 2131558510;
+			public const int string_picker_fragment = 2131558510;
 			
 			// aapt resource value: 0x7f0d006f
-			public const int FragmentWebCampusLocation = 2131558511;
+			public const int fragment_campus_location_web = 2131558511;
 			
 			// aapt resource value: 0x7f0d0070
-			public const int FragmentWebGroup = 2131558512;
+			public const int fragment_group_web = 2131558512;
 			
 			// aapt resource value: 0x7f0d0071
-			public const int FragmentWebNotes = 2131558513;
+			public const int fragment_notes_web = 2131558513;
 			
 			// aapt resource value: 0x7f0d0072
 			public const int FragmentWelcome = 2131558514;
@@ -810,7 +1953,7 @@ namespace Droid {
 			public const int select_dialog_singlechoice_material = 2131558594;
 			
 			// aapt resource value: 0x7f0d00c3
-			public const int StringPickerItemHolder = 2131558595;
+			public const int StringPickerItem = 2131558595;
 			
 			// aapt resource value: 0x7f0d00c4
 			public const int support_simple_spinner_dropdown_item = 2131558596;
@@ -867,94 +2010,112 @@ namespace Droid {
 			public const int ViewCydeRoCampusHolder = 2131558613;
 			
 			// aapt resource value: 0x7f0d00d6
-			public const int ViewCydeRoNotification = 2131558614;
+			public const int CustomNotificationContentView = 2131558614;
 			
 			// aapt resource value: 0x7f0d00d7
 			public const int ViewCheckinButton = 2131558615;
 			
 			// aapt resource value: 0x7f0d00d8
-			public const int ViewChildDetailResourceHolder = 2131558616;
+			public const int ChildDetailResourceItem = 2131558616;
 			
 			// aapt resource value: 0x7f0d00d9
-			public const int ViewCurrentSeriesPagerContent = 2131558617;
+			public const int CurrentSeriesAdapter = 2131558617;
 			
 			// aapt resource value: 0x7f0d00da
-			public const int ViewFamilyMemberItemHolder = 2131558618;
+			public const int FamilyMemberItem = 2131558618;
 			
 			// aapt resource value: 0x7f0d00db
 			public const int ViewFamilyMemberList = 2131558619;
 			
 			// aapt resource value: 0x7f0d00dc
-			public const int ViewGroupAssistantCoachItemHolder = 2131558620;
+			public const int GroupAssistantCoachListItem = 2131558620;
 			
 			// aapt resource value: 0x7f0d00dd
 			public const int ViewGroupList = 2131558621;
 			
 			// aapt resource value: 0x7f0d00de
-			public const int ViewGroupMemberFamilyMemberItemHolder = 2131558622;
+			public const int GroupMemberFamilyMemberListItem = 2131558622;
 			
 			// aapt resource value: 0x7f0d00df
-			public const int ViewGroupMemberItemHolder = 2131558623;
+			public const int GroupMemberListItem = 2131558623;
 			
 			// aapt resource value: 0x7f0d00e0
 			public const int ViewHolderBaptismTime = 2131558624;
 			
 			// aapt resource value: 0x7f0d00e1
-			public const int ViewHolderListDialogFragment = 2131558625;
+			public const int list_dialog_item = 2131558625;
 			
 			// aapt resource value: 0x7f0d00e2
-			public const int ViewLifeTrainingListHolder = 2131558626;
+			public const int LifeTrainingTopicItem = 2131558626;
 			
 			// aapt resource value: 0x7f0d00e3
-			public const int ViewLifeTrainingResourceBookHolder = 2131558627;
+			public const int LifeTrainingResourceBookItem = 2131558627;
 			
 			// aapt resource value: 0x7f0d00e4
-			public const int ViewLifeTrainingResourceLinkHolder = 2131558628;
+			public const int LifeTrainingResourceLinkItem = 2131558628;
 			
 			// aapt resource value: 0x7f0d00e5
-			public const int ViewLiveCountdown = 2131558629;
+			public const int view_live_countdown = 2131558629;
 			
 			// aapt resource value: 0x7f0d00e6
-			public const int ViewMessagesPastSeriesHolder = 2131558630;
+			public const int PastSeriesAdapter = 2131558630;
 			
 			// aapt resource value: 0x7f0d00e7
-			public const int ViewNextStepsCard = 2131558631;
+			public const int view_next_steps_card = 2131558631;
 			
 			// aapt resource value: 0x7f0d00e8
-			public const int ViewNextStepsOverlay = 2131558632;
+			public const int view_next_steps_overlay = 2131558632;
 			
 			// aapt resource value: 0x7f0d00e9
 			public const int ViewNextStepsWorshipCard = 2131558633;
 			
 			// aapt resource value: 0x7f0d00ea
-			public const int ViewNotesListHeaderHolder = 2131558634;
+			public const int NotesHeaderItem = 2131558634;
 			
 			// aapt resource value: 0x7f0d00eb
-			public const int ViewNotesMessageHolder = 2131558635;
+			public const int NotesListItem = 2131558635;
 			
 			// aapt resource value: 0x7f0d00ec
-			public const int ViewPastSeriesPagerContent = 2131558636;
+			public const int PastSeriesPagerAdapter = 2131558636;
 			
 			// aapt resource value: 0x7f0d00ed
-			public const int ViewPersonalizedPagerContent = 2131558637;
+			public const int feed_content = 2131558637;
 			
 			// aapt resource value: 0x7f0d00ee
-			public const int ViewPlayerNotification = 2131558638;
+			public const int NotificationLargeLayout = 2131558638;
 			
 			// aapt resource value: 0x7f0d00ef
-			public const int ViewPromotionsPagerContent = 2131558639;
+			public const int home_promotion = 2131558639;
 			
 			// aapt resource value: 0x7f0d00f0
-			public const int ViewRemainingSeriesHolder = 2131558640;
+			public const int RemainingSeriesAdapter = 2131558640;
 			
 			// aapt resource value: 0x7f0d00f1
-			public const int ViewTakeNotesBanner = 2131558641;
+			public const int view_take_notes_banner = 2131558641;
 			
 			// aapt resource value: 0x7f0d00f2
-			public const int ViewToolboxMessagesPagerContent = 2131558642;
+			public const int view_toolbox_messages_item = 2131558642;
 			
 			// aapt resource value: 0x7f0d00f3
-			public const int ViewWatchLive = 2131558643;
+			public const int view_watch_live_banner = 2131558643;
+			
+			// aapt resource value: 0x7f0d00f4
+			public const int activity_fragment_host = 2131558644;
+			
+			// aapt resource value: 0x7f0d00f5
+			public const int ActivityChildNextSteps = 2131558645;
+			
+			// aapt resource value: 0x7f0d00f6
+			public const int fragment_container = 2131558646;
+			
+			// aapt resource value: 0x7f0d00f7
+			public const int home_family_member = 2131558647;
+			
+			// aapt resource value: 0x7f0d00f8
+			public const int home_group = 2131558648;
+			
+			// aapt resource value: 0x7f0d00f9
+			public const int myfamily_kid = 2131558649;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1828,6 +2989,9 @@ namespace Droid {
 
         
         public partial class Style {
+			// aapt resource value: 0x7f120000
+			public const int AlertDialogCustom = 2131886080;
+			
                 static Style() {
             global::Android.Runtime.ResourceIdManager.UpdateIdValues();
                 }
