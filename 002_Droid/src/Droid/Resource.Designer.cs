@@ -1205,6 +1205,24 @@ namespace Droid {
 			// aapt resource value: 0x7f0a0131
 			public const int zip = 2131362097;
 			
+			// aapt resource value: 0x7f0a0132
+			public const int baptism_date = 2131362098;
+			
+			// aapt resource value: 0x7f0a0133
+			public const int baptism_time = 2131362099;
+			
+			// aapt resource value: 0x7f0a0134
+			public const int baptism_times = 2131362100;
+			
+			// aapt resource value: 0x7f0a0135
+			public const int faq_layout = 2131362101;
+			
+			// aapt resource value: 0x7f0a0136
+			public const int notes_button = 2131362102;
+			
+			// aapt resource value: 0x7f0a0137
+			public const int play_button = 2131362103;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
