@@ -31,7 +31,7 @@ namespace Android.Views
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             var res = ActivityThread.Resources;
-            var path = Path.Combine(res.Dir, "layout", res.GetResourceEntryName(resource) + ".xml");
+            var path = Path.Combine(res.Dir, "layout", res.GetResourceEntryName(resource).ToLowerInvariant() + ".xml");
             var view = Create(XDocument.Load(path).Root);
             if (root == null)
                 return view;
