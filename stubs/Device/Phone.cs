@@ -83,23 +83,22 @@ namespace Device
         }
 
         /// <summary>
-        /// Waits until the main thread has nothing to do and no HTTP request is in flight (a response's callbacks
-        /// may post more work, so both are checked again). A crash of the app is thrown here.
+        /// Waits until the app is idle: the main thread has nothing to do, no HTTP request is in flight and no
+        /// worker thread has started or finished work for a while (a worker's result may post more work, so all
+        /// are checked again together). A crash of the app is thrown here.
         /// </summary>
         public void WaitForIdle(int timeoutMillis = 30000)
         {
             var end = Environment.TickCount64 + timeoutMillis;
             while (Environment.TickCount64 < end)
             {
-                looper.WaitForIdle(50, timeoutMillis);
-                if (HttpWatch.InFlight == 0)
-                {
-                    Thread.Sleep(20);
-                    if (HttpWatch.InFlight == 0 && looper.WaitForIdle(30, 1000))
-                        break;
-                }
+                looper.WaitForIdle(20, timeoutMillis);
                 while (HttpWatch.InFlight > 0 && Environment.TickCount64 < end)
                     Thread.Sleep(10);
+                var completed = ThreadPool.CompletedWorkItemCount;
+                if (looper.WaitForIdle(50, timeoutMillis) && HttpWatch.InFlight == 0 &&
+                    ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed)
+                    break;
             }
             if (crash != null)
             {

@@ -6,9 +6,18 @@ using Android.OS;
 using Device;
 
 var dataDir = "phone-data";
-for (int i = 0; i + 1 < args.Length; i++)
-    if (args[i] == "--data")
+for (int i = 0; i < args.Length; i++)
+{
+    if (args[i] == "--data" && i + 1 < args.Length)
         dataDir = args[++i];
+    else if (args[i] == "--log")
+        Android.Util.Log.Enabled = true;
+}
+
+// As on Android, what the app writes to standard output goes to the log (stderr with --log); the phone's
+// screen goes to standard output.
+var screen = Console.Out;
+Console.SetOut(Android.Util.Log.Enabled ? Console.Error : System.IO.TextWriter.Null);
 
 // The app's main looper runs on this (the program's main) thread; commands come in on another.
 var looper = Looper.MainLooper;
@@ -18,28 +27,28 @@ new Handler(looper).Post(() => new Thread(() =>
     try
     {
         phone.Start();
-        Console.Write(phone.Execute("screen"));
+        screen.Write(phone.Execute("screen"));
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
         {
             try
             {
-                Console.Write(phone.Execute(line));
+                screen.Write(phone.Execute(line));
             }
             catch (ArgumentException e)
             {
-                Console.WriteLine(e.Message);
+                screen.WriteLine(e.Message);
             }
             catch (Exception e)
             {
-                Console.WriteLine("FATAL EXCEPTION: " + e);
+                screen.WriteLine("FATAL EXCEPTION: " + e);
             }
         }
         phone.Dispose();
     }
     catch (Exception e)
     {
-        Console.WriteLine(e);
+        screen.WriteLine(e);
     }
     looper.Quit();
 }) { Name = "phone" }.Start());

@@ -113,7 +113,7 @@ namespace Droid.Activities
 
             var intent = ActivityIntentFactory
                 .FromUrl(this, resource.URL)
-                .CreateIntent(false, isExternalTarget: resource.LaunchesExternalBrowser);
+                .CreateIntent(false, forceExternalBrowser: resource.LaunchesExternalBrowser);
 
             // The factory can return null for a URL it cannot route; the tap then does nothing.
             if (intent != null)

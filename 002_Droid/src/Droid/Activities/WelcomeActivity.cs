@@ -328,7 +328,7 @@ namespace Droid.Activities
                 // link is consumed exactly once.
                 mPendingDeepLink = string.Empty;
 
-                var intent = ActivityIntentFactory.FromUrl( this, url ).CreateIntent( launchDeepLink: false );
+                var intent = ActivityIntentFactory.FromUrl( this, url ).CreateIntent();
                 StartActivity( intent );
                 OverridePendingTransition( Resource.Animation.anim_slide_in_left, Resource.Animation.anim_slide_out_left );
 

@@ -311,7 +311,7 @@ namespace Droid.Fragments
             var urlBuilder = contentUri.BuildUpon();
             urlBuilder.AppendQueryParameter(GROUP, group.Guid);
             var url = urlBuilder.Build();
-            StartActivity(ActivityIntentFactory.FromUrl(Context, url.ToString()).CreateIntent(addNewFlag: true, useDefaultBrowser: true));
+            StartActivity(ActivityIntentFactory.FromUrl(Context, url.ToString()).CreateIntent(forceExternalBrowser: true));
         }
 
         #endregion Helpers

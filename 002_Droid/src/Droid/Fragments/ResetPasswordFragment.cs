@@ -1,16 +1,11 @@
 using System;
 using Android.App;
 using Android.Content;
-using Android.Gms.Common.Apis;
 using Android.OS;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Droid.Adapters;
-using Droid.Events;
-using Droid.Managers;
-using MobileApp.Shared.UI;
 
 using MobileApp.Shared.Network.API;
 

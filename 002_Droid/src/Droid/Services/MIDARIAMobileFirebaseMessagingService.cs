@@ -9,7 +9,6 @@ using Android.Util;
 using AndroidX.Core.App;
 
 using Firebase.Messaging;
-using MobileApp.Shared.Defaults;
 using Android.OS;
 using Droid.Activities;
 

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Net;
 using Droid.Activities;
 using MobileApp.Shared.Network.API;
-using MobileApp.Shared.Util;
 using System;
 
 namespace Droid.Util
