@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -307,17 +308,20 @@ namespace Device
         /// <summary>Runs one command line of the phone (see Program.cs) and returns what the phone prints after it.</summary>
         public string Execute(string command)
         {
-            var words = command.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var words = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#"))
                 return "";
             var (id, n) = words.Length > 1 ? Target(words[1]) : ("", 1);
             switch (words[0])
             {
                 case "tap": Tap(id, n); break;
-                case "type": Type(id, string.Join(" ", words.Skip(2)), n); break;
+                case "type": Type(id, words.Length > 2 ? words[2] : "", n); break;
                 case "back": Back(); break;
                 case "open": Open(words[1]); break;
-                case "push": Push(words.Skip(1).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1].Replace('_', ' ') : "")); break;
+                case "push":
+                    var pairs = Regex.Matches(command, @"([\w-]+)=(?:""([^""]*)""|(\S*))");
+                    Push(pairs.ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value));
+                    break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "screen": WaitForIdle(); break;
                 case "pick":
@@ -334,7 +338,7 @@ namespace Device
         static (string, int) Target(string word)
         {
             var parts = word.Split('#');
-            return (parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 1);
+            return (parts[0], parts.Length > 1 && int.TryParse(parts[1], out var n) ? n : 1);
         }
 
         /// <summary>Ends the app's process (its activities go away without callbacks, as when Android kills it).</summary>
