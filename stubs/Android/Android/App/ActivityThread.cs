@@ -45,6 +45,10 @@ namespace Android.App
         /// <summary>The dialogs on screen, the topmost last.</summary>
         public static IReadOnlyList<Dialog> Dialogs => dialogs;
 
+        /// <summary>The window that has the user's focus: the top activity's last dialog, else the top activity's.</summary>
+        internal static Android.Views.Window FocusedWindow =>
+            dialogs.LastOrDefault(d => d.Context == TopActivity)?.Window ?? TopActivity?.Window;
+
         internal static void Print(string line) => Output?.Invoke(line);
 
         /// <summary>

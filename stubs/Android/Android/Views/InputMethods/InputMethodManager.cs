@@ -20,8 +20,8 @@ namespace Android.Views.InputMethods
     {
         View served;
 
-        /// <summary>True while the keyboard is up for a view (the phone shows it under the screen).</summary>
-        public bool IsAcceptingText => served != null && served.IsShown;
+        /// <summary>True while the keyboard is up for a view: one on screen in the window that has the focus.</summary>
+        public bool IsAcceptingText => served != null && served.IsShown && served.Window == Android.App.ActivityThread.FocusedWindow;
 
         public bool ShowSoftInput(View view, ShowFlags flags)
         {
