@@ -84,20 +84,20 @@ namespace Device
         }
 
         /// <summary>
-        /// Waits until the app is idle: the main thread has nothing to do, no HTTP request is in flight and no
-        /// worker thread has started or finished work for a while (a worker's result may post more work, so all
-        /// are checked again together). A crash of the app is thrown here.
+        /// Waits until the app is idle: the main thread has had nothing to do for a while, no HTTP request is in
+        /// flight or has just ended without its result reaching the main thread yet, and no worker thread has
+        /// work queued or finished work meanwhile (all are checked again together, since each may cause the
+        /// others). A crash of the app is thrown here.
         /// </summary>
         public void WaitForIdle(int timeoutMillis = 30000)
         {
             var end = Environment.TickCount64 + timeoutMillis;
             while (Environment.TickCount64 < end)
             {
-                looper.WaitForIdle(20, timeoutMillis);
-                while (HttpWatch.InFlight > 0 && Environment.TickCount64 < end)
-                    Thread.Sleep(10);
+                while ((HttpWatch.InFlight > 0 || HttpWatch.AwaitingCallback) && Environment.TickCount64 < end)
+                    Thread.Sleep(5);
                 var completed = ThreadPool.CompletedWorkItemCount;
-                if (looper.WaitForIdle(50, timeoutMillis) && HttpWatch.InFlight == 0 &&
+                if (looper.WaitForIdle(50, timeoutMillis) && HttpWatch.InFlight == 0 && !HttpWatch.AwaitingCallback &&
                     ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed)
                     break;
             }
@@ -348,13 +348,27 @@ namespace Device
             ActivityThread.Output -= Print;
         }
 
-        /// <summary>Counts the HTTP requests in flight through .NET's HttpClient diagnostics, whatever the app sends them with.</summary>
+        /// <summary>
+        /// Counts the HTTP requests in flight through .NET's HttpClient diagnostics, whatever the app sends them
+        /// with. A response is read and handed on after its request ends, so the last one counts as awaited
+        /// until the main looper gets a message after it (or for a second).
+        /// </summary>
         sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
         {
             static int inFlight;
+            static long lastEnd, postedAtLastEnd = -1;
             static IDisposable subscription;
 
             public static int InFlight => Volatile.Read(ref inFlight);
+
+            public static bool AwaitingCallback
+            {
+                get
+                {
+                    lock (typeof(HttpWatch))
+                        return postedAtLastEnd == Looper.MainLooper.PostedCount && Environment.TickCount64 - lastEnd < 1000;
+                }
+            }
 
             public static void Install()
             {
@@ -373,7 +387,14 @@ namespace Device
                 if (e.Key == "System.Net.Http.HttpRequestOut.Start")
                     Interlocked.Increment(ref inFlight);
                 else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+                {
+                    lock (typeof(HttpWatch))
+                    {
+                        lastEnd = Environment.TickCount64;
+                        postedAtLastEnd = Looper.MainLooper.PostedCount;
+                    }
                     Interlocked.Decrement(ref inFlight);
+                }
             }
 
             public void OnCompleted()

@@ -34,6 +34,16 @@ namespace Android.OS
 
         public bool IsCurrentThread => Thread == System.Threading.Thread.CurrentThread;
 
+        /// <summary>How many messages have been posted to this looper so far (the phone watches it for results arriving).</summary>
+        public long PostedCount
+        {
+            get
+            {
+                lock (gate)
+                    return seq;
+            }
+        }
+
         /// <summary>Runs the main looper on a new thread named "main" (for hosts that do not run it themselves).</summary>
         public static Thread StartMainThread()
         {
