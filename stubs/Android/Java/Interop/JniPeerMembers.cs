@@ -1,4 +1,4 @@
-// Stand-in for the Android platform: Java.Interop's JniPeerMembers, the "name.signature" member groups.
+// Stand-in for the Android platform: Java.Interop's JniPeerMembers, the "name.signature" member groups, dispatched by JavaVM.
 using System;
 using System.Runtime.InteropServices;
 
@@ -47,7 +47,8 @@ namespace Java.Interop
 
         public string Name { get; }
 
-        public JniObjectReference PeerReference => default;
+        /// <summary>A global reference to the Java class (the same one for every read).</summary>
+        public JniObjectReference PeerReference => new JniObjectReference(JavaVM.FindClass(Name));
     }
 
     public class JniPeerMembers
@@ -71,18 +72,40 @@ namespace Java.Interop
         public JniInstanceFields InstanceFields { get; }
         public JniStaticFields StaticFields { get; }
 
+        /// <summary>The C# class that plays this Java class.</summary>
+        internal Type JavaType => JavaVM.JavaType(JniPeerTypeName) ?? throw new TypeLoadException("java.lang.NoClassDefFoundError: " + JniPeerTypeName);
+
+        static object Target(IJavaPeerable self) => JavaVM.Deref(((Android.Runtime.IJavaObject)self).Handle);
+
+        static JniObjectReference Ref(object value) => new JniObjectReference(JavaVM.NewRef(value));
+
+        unsafe object Invoke(string id, IJavaPeerable self, JniArgumentValue* parameters)
+        {
+            var (name, sig) = JavaVM.Split(id);
+            return JavaVM.Invoke(self == null ? null : Target(self), JavaType, name, sig, JavaVM.ReadArgs(sig, parameters));
+        }
+
         public sealed unsafe class JniInstanceMethods
         {
             readonly JniPeerMembers members;
             internal JniInstanceMethods(JniPeerMembers members) { this.members = members; }
 
-            public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw new NotImplementedException();
+            /// <summary>Allocates the Java object: of this class, or of the Java class a managed subclass binds.</summary>
+            public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
+            {
+                var name = declaringType == members.ManagedPeerType ? null : System.Reflection.CustomAttributeExtensions.GetCustomAttribute<Android.Runtime.RegisterAttribute>(declaringType, false)?.Name;
+                return new JniObjectReference(JavaVM.AllocObject(name ?? members.JniPeerTypeName));
+            }
+
+            /// <summary>Runs the Java constructor on the object allocated by StartCreateInstance.</summary>
+            public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) =>
+                JavaVM.RunConstructor(((Android.Runtime.IJavaObject)self).Handle, constructorSignature, JavaVM.ReadArgs(constructorSignature, parameters));
+
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (bool)members.Invoke(encodedMember, self, parameters);
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int)members.Invoke(encodedMember, self, parameters);
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(members.Invoke(encodedMember, self, parameters));
+            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => members.Invoke(encodedMember, self, parameters);
+            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(members.Invoke(encodedMember, self, parameters));
         }
 
         public sealed unsafe class JniStaticMethods
@@ -90,12 +113,12 @@ namespace Java.Interop
             readonly JniPeerMembers members;
             internal JniStaticMethods(JniPeerMembers members) { this.members = members; }
 
-            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public float InvokeSingleMethod(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
-            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) => throw new NotImplementedException();
+            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => (bool)members.Invoke(encodedMember, null, parameters);
+            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => (int)members.Invoke(encodedMember, null, parameters);
+            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => Convert.ToInt64(members.Invoke(encodedMember, null, parameters));
+            public float InvokeSingleMethod(string encodedMember, JniArgumentValue* parameters) => (float)members.Invoke(encodedMember, null, parameters);
+            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => Ref(members.Invoke(encodedMember, null, parameters));
+            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) => members.Invoke(encodedMember, null, parameters);
         }
 
         public sealed class JniInstanceFields
@@ -103,12 +126,15 @@ namespace Java.Interop
             readonly JniPeerMembers members;
             internal JniInstanceFields(JniPeerMembers members) { this.members = members; }
 
-            public int GetInt32Value(string encodedMember, IJavaPeerable self) => throw new NotImplementedException();
-            public bool GetBooleanValue(string encodedMember, IJavaPeerable self) => throw new NotImplementedException();
-            public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, IJavaPeerable self, int value) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, IJavaPeerable self, bool value) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) => throw new NotImplementedException();
+            object Get(string id, IJavaPeerable self) => JavaVM.GetField(Target(self), null, JavaVM.Split(id).name);
+            void Set(string id, IJavaPeerable self, object value) => JavaVM.SetField(Target(self), null, JavaVM.Split(id).name, value);
+
+            public int GetInt32Value(string encodedMember, IJavaPeerable self) => (int)Get(encodedMember, self);
+            public bool GetBooleanValue(string encodedMember, IJavaPeerable self) => (bool)Get(encodedMember, self);
+            public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => Ref(Get(encodedMember, self));
+            public void SetValue(string encodedMember, IJavaPeerable self, int value) => Set(encodedMember, self, value);
+            public void SetValue(string encodedMember, IJavaPeerable self, bool value) => Set(encodedMember, self, value);
+            public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) => Set(encodedMember, self, JavaVM.Deref(value.Handle));
         }
 
         public sealed class JniStaticFields
@@ -116,12 +142,15 @@ namespace Java.Interop
             readonly JniPeerMembers members;
             internal JniStaticFields(JniPeerMembers members) { this.members = members; }
 
-            public int GetInt32Value(string encodedMember) => throw new NotImplementedException();
-            public bool GetBooleanValue(string encodedMember) => throw new NotImplementedException();
-            public JniObjectReference GetObjectValue(string encodedMember) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, int value) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, bool value) => throw new NotImplementedException();
-            public void SetValue(string encodedMember, JniObjectReference value) => throw new NotImplementedException();
+            object Get(string id) => JavaVM.GetField(null, members.JavaType, JavaVM.Split(id).name);
+            void Set(string id, object value) => JavaVM.SetField(null, members.JavaType, JavaVM.Split(id).name, value);
+
+            public int GetInt32Value(string encodedMember) => (int)Get(encodedMember);
+            public bool GetBooleanValue(string encodedMember) => (bool)Get(encodedMember);
+            public JniObjectReference GetObjectValue(string encodedMember) => Ref(Get(encodedMember));
+            public void SetValue(string encodedMember, int value) => Set(encodedMember, value);
+            public void SetValue(string encodedMember, bool value) => Set(encodedMember, value);
+            public void SetValue(string encodedMember, JniObjectReference value) => Set(encodedMember, JavaVM.Deref(value.Handle));
         }
     }
 

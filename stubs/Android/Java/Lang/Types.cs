@@ -1,4 +1,8 @@
 // Stand-in for the Android platform: java.lang types the bindings name.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
 namespace Java.Lang
 {
     public interface IComparable : Android.Runtime.IJavaObject
@@ -6,16 +10,22 @@ namespace Java.Lang
         int CompareTo(Object o);
     }
 
+    /// <summary>A java.lang.Integer; its Java object is the boxed int.</summary>
     public class Integer : Object
     {
-        public Integer(int value)
+        public Integer(int value) : base(JavaVM.NewRef(value), JniHandleOwnership.TransferLocalRef)
         {
-            Value = value;
         }
 
-        public int Value { get; }
+        protected Integer(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+
+        public int Value => (int)JavaVM.Deref(Handle);
 
         public int IntValue() => Value;
+
+        public override string ToString() => Value.ToString();
     }
 }
 
@@ -38,15 +48,46 @@ namespace Java.Lang
         public void Run() => action();
     }
 
+    /// <summary>A java.lang.String; its Java object is the string.</summary>
     public class String : Object
     {
-        readonly string value;
-
-        public String(string value)
+        public String(string value) : base(JNIEnv.NewString(value), JniHandleOwnership.TransferLocalRef)
         {
-            this.value = value;
         }
 
-        public override string ToString() => value;
+        protected String(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+
+        public override string ToString() => JNIEnv.GetString(Handle, JniHandleOwnership.DoNotTransfer);
+    }
+
+    /// <summary>Java exceptions reach managed code as these (the Java side of the stand-in throws them).</summary>
+    public class Throwable : Exception
+    {
+        public Throwable(string message) : base(message)
+        {
+        }
+    }
+
+    public class RuntimeException : Throwable
+    {
+        public RuntimeException(string message) : base(message)
+        {
+        }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException(string message) : base(message)
+        {
+        }
+    }
+
+    public class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException(string message) : base(message)
+        {
+        }
     }
 }

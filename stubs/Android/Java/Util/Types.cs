@@ -11,5 +11,15 @@ namespace Java.Util.Concurrent.Atomic
 {
     public class AtomicBoolean : Java.Lang.Object
     {
+        volatile bool value;
+
+        public AtomicBoolean(bool initialValue)
+        {
+            value = initialValue;
+        }
+
+        public bool Get() => value;
+
+        public void Set(bool newValue) => value = newValue;
     }
 }
