@@ -61,33 +61,4 @@ namespace Java.Lang
 
         public override string ToString() => JNIEnv.GetString(Handle, JniHandleOwnership.DoNotTransfer);
     }
-
-    /// <summary>Java exceptions reach managed code as these (the Java side of the stand-in throws them).</summary>
-    public class Throwable : Exception
-    {
-        public Throwable(string message) : base(message)
-        {
-        }
-    }
-
-    public class RuntimeException : Throwable
-    {
-        public RuntimeException(string message) : base(message)
-        {
-        }
-    }
-
-    public class IllegalStateException : RuntimeException
-    {
-        public IllegalStateException(string message) : base(message)
-        {
-        }
-    }
-
-    public class IllegalArgumentException : RuntimeException
-    {
-        public IllegalArgumentException(string message) : base(message)
-        {
-        }
-    }
 }
