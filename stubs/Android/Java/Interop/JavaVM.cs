@@ -93,12 +93,6 @@ namespace Java.Interop
                 heap.Remove(handle);
         }
 
-        /// <summary>The number of live references (for leak checks).</summary>
-        public static int ReferenceCount
-        {
-            get { lock (gate) return heap.Count; }
-        }
-
         // --- Classes ---
 
         /// <summary>A global reference to the class object of that Java name (the same one each time).</summary>
