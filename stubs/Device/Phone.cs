@@ -139,7 +139,7 @@ namespace Device
         {
             var keyboard = Keyboard;
             if (keyboard != null && keyboard.IsAcceptingText)
-                keyboard.HideSoftInputFromWindow(TopActivity.CurrentFocus?.WindowToken ?? ActivityThread.Dialogs.Last().Window.CurrentFocus?.WindowToken, 0);
+                keyboard.HideSoftInputFromWindow(TouchWindow.DecorView.WindowToken, 0);
             else
                 ActivityThread.BackPressed();
         });
