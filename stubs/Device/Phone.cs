@@ -185,14 +185,15 @@ namespace Device
             WaitForIdle();
         }
 
-        /// <summary>The Nth visible view with that id in the window that takes touches (the top dialog, else the top activity).</summary>
+        /// <summary>The Nth visible view with that id (a name that is no id: showing that text) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
             T found = null;
             looper.Invoke(() =>
             {
+                // A view made in code has no id: a name that is no id of the app picks the view showing that text.
                 var number = IdNumber(id);
-                var matches = Views(TouchWindow?.DecorView).Where(v => v.Id == number).ToList();
+                var matches = Views(TouchWindow?.DecorView).Where(v => number != 0 ? v.Id == number : v is TextView t && t.Text == id).ToList();
                 if (matches.Count < n)
                     throw new ArgumentException($"No view '{id}'{(n > 1 ? " #" + n : "")} on the screen:\n{ScreenText()}");
                 found = (T)matches[n - 1];
@@ -220,7 +221,7 @@ namespace Device
             if (id != 0)
                 return id;
             var field = typeof(Android.Resource.Id).GetField(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
-            return field != null ? (int)field.GetRawConstantValue() : throw new ArgumentException($"The app has no id '{name}'");
+            return field != null ? (int)field.GetRawConstantValue() : 0;
         }
 
         static string IdName(int id)
@@ -285,7 +286,7 @@ namespace Device
                             line.Append($" hint=\"{t.Hint}\"");
                         break;
                     case ImageView i when i.ImageSource != null:
-                        line.Append(" " + i.ImageSource);
+                        line.Append(" image=" + i.ImageSource);
                         break;
                     case WebView w:
                         line.Append(" " + w.Url);
