@@ -160,6 +160,16 @@ namespace Device
             }
         });
 
+        /// <summary>Starts the app's activity of that class name (short or full), as `am start -n` would.</summary>
+        public void StartActivity(string name) => Run(() =>
+        {
+            var type = ActivityThread.App.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == name || t.FullName == name));
+            if (type == null)
+                Print("start: the app has no activity " + name);
+            else
+                ActivityThread.Application.StartActivity(new Intent(ActivityThread.Application, type).AddFlags(ActivityFlags.NewTask));
+        });
+
         /// <summary>A push message: "title" and "body" make its notification, the other pairs are its data.</summary>
         public void Push(IDictionary<string, string> pairs) => Run(() =>
         {
@@ -289,7 +299,7 @@ namespace Device
                         line.Append(" image=" + i.ImageSource);
                         break;
                     case WebView w:
-                        line.Append(" " + w.Url);
+                        line.Append(" " + w.Url + (w.Data != null ? " " + w.Data : ""));
                         break;
                     case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
                         continue;
@@ -319,6 +329,7 @@ namespace Device
                 case "type": Type(id, words.Length > 2 ? words[2] : "", n); break;
                 case "back": Back(); break;
                 case "open": Open(words[1]); break;
+                case "start": StartActivity(words[1]); break;
                 case "push":
                     var pairs = Regex.Matches(command, @"([\w-]+)=(?:""([^""]*)""|(\S*))");
                     Push(pairs.ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value));

@@ -29,7 +29,7 @@ namespace Droid.Activities
 			if (savedInstanceState == null)
 				SupportFragmentManager.BeginTransaction().
 				Replace(Resource.Id.fragment_container, LifeTrainingTopicFragment.NewInstance(),
-				LifeTrainingTopicFragment.FRAGMENT_TAG).
+				LifeTrainingTopicFragment.TAG).
 				Commit();
 		}
 		/// <summary>
@@ -38,8 +38,8 @@ namespace Droid.Activities
 		public void OnTopicClicked(LifeTrainingTopicFragment fragment, LifeTrainingTopic topic)
 		{
 			SupportFragmentManager.BeginTransaction().
-					Replace(Resource.Id.fragment_container, LifeTrainingTopicDetailFragment.NewInstance(topic), LifeTrainingTopicDetailFragment.FRAGMENT_TAG).
-					AddToBackStack(LifeTrainingTopicDetailFragment.FRAGMENT_TAG).
+					Replace(Resource.Id.fragment_container, LifeTrainingTopicDetailFragment.NewInstance(topic), LifeTrainingTopicDetailFragment.TAG).
+					AddToBackStack(LifeTrainingTopicDetailFragment.TAG).
 					Commit();
 		}
 
@@ -58,8 +58,8 @@ namespace Droid.Activities
 			if (resource.IsBook)
 			{
 				SupportFragmentManager.BeginTransaction().
-					 Replace(Resource.Id.fragment_container, LifeTrainingBookDetailFragment.NewInstance(resource), LifeTrainingBookDetailFragment.FRAGMENT_TAG).
-					 AddToBackStack(LifeTrainingBookDetailFragment.FRAGMENT_TAG).
+					 Replace(Resource.Id.fragment_container, LifeTrainingBookDetailFragment.NewInstance(resource), LifeTrainingBookDetailFragment.TAG).
+					 AddToBackStack(LifeTrainingBookDetailFragment.TAG).
 					 Commit();
 				return;
 			}
@@ -81,7 +81,7 @@ namespace Droid.Activities
 		{
 			AnalyticsEngine.Log(AnalyticsType.Care_And_Support.Talk_To_Someone, lifeTrainingTitle);
 			var intent = new Intent(Intent.ActionView);
-			intent.SetData(Android.Net.Uri.Parse("https://church.example/ministries/adults/life-training/pastoral-care"));
+			intent.SetData(Android.Net.Uri.Parse(MobileApp.Shared.Strings.URLS.TALK_TO_SOMEONE_URL));
 			StartActivity(intent);
 		}
 		public void OnViewBookClicked(LifeTrainingBookDetailFragment fragment, LifeTrainingResource resource)

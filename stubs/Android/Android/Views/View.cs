@@ -55,6 +55,25 @@ namespace Android.Views
 
         public bool HasOnClickListeners => Click != null;
 
+        // Drawing does nothing here: the background and padding are not kept.
+        public virtual void SetBackgroundColor(Android.Graphics.Color color)
+        {
+        }
+
+        public virtual void SetPadding(int left, int top, int right, int bottom)
+        {
+        }
+
+        /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
+        public void BringToFront()
+        {
+            if (Parent is ViewGroup parent)
+            {
+                parent.RemoveView(this);
+                parent.AddView(this);
+            }
+        }
+
         /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
         public virtual bool PerformClick()
         {

@@ -23,13 +23,25 @@ namespace Android.Webkit
         /// <summary>The address of the page shown.</summary>
         public string Url { get; private set; }
 
+        /// <summary>The HTML given to LoadDataWithBaseURL, or null when the page came from an address.</summary>
+        public string Data { get; private set; }
+
         public WebSettings Settings { get; } = new WebSettings();
 
         public void SetWebViewClient(WebViewClient client) => this.client = client ?? new WebViewClient();
 
-        public void LoadUrl(string url)
+        /// <summary>Shows the HTML as the page at baseUrl (about:blank when none is given).</summary>
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+        {
+            Load(string.IsNullOrEmpty(baseUrl) ? "about:blank" : baseUrl, data);
+        }
+
+        public void LoadUrl(string url) => Load(url, null);
+
+        void Load(string url, string data)
         {
             Url = url;
+            Data = data;
             var handler = new Handler(Looper.MainLooper);
             handler.Post(() =>
             {
