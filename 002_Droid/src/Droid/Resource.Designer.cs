@@ -1244,6 +1244,9 @@ namespace Droid {
 			// aapt resource value: 0x7f0a013e
 			public const int username = 2131362110;
 			
+			// aapt resource value: 0x7f0a013f
+			public const int baptism_message = 2131362111;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
