@@ -17,9 +17,5 @@ namespace Android.Graphics
         public byte B { get; }
 
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);
-
-        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
-
-        public override string ToString() => $"#{A:x2}{R:x2}{G:x2}{B:x2}";
     }
 }
