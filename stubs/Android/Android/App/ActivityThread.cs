@@ -80,6 +80,7 @@ namespace Android.App
             task.Clear();
             dialogs.Clear();
             services.Clear();
+            ActiveServices.Clear();
             Application = null;
         }
 

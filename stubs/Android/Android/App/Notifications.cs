@@ -33,6 +33,9 @@ namespace Android.App
         public string Name { get; set; }
         public string Description { get; set; }
         public NotificationImportance Importance { get; }
+        public Android.Net.Uri Sound { get; private set; }
+
+        public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) => Sound = sound;
     }
 
     public class Notification : Java.Lang.Object
@@ -42,6 +45,9 @@ namespace Android.App
         public string Text { get; internal set; }
         public PendingIntent ContentIntent { get; internal set; }
         public bool AutoCancel { get; internal set; }
+        public bool OnlyAlertOnce { get; internal set; }
+        /// <summary>The custom content view (its texts stand for the title when none is set).</summary>
+        public Android.Widget.RemoteViews ContentView { get; internal set; }
     }
 
     public class NotificationManager : Java.Lang.Object
@@ -64,16 +70,23 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
-            ActivityThread.Print($"notification: {notification.Title}: {notification.Text}");
+            ActivityThread.Print($"notification: {notification.Title ?? notification.ContentView?.Texts}: {notification.Text}");
+        }
+
+        public void Cancel(int id)
+        {
         }
     }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        PendingIntent(Context context, Intent intent)
+        readonly bool service;
+
+        PendingIntent(Context context, Intent intent, bool service = false)
         {
             Context = context;
             Intent = intent;
+            this.service = service;
         }
 
         internal Context Context { get; }
@@ -81,11 +94,19 @@ namespace Android.App
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent));
 
-        /// <summary>Runs the intent as its creator would (a tapped notification opens its activity).</summary>
-        public void Send() => ActivityThread.StartActivity(Context, new Intent(Intent).AddFlags(ActivityFlags.NewTask), -1);
+        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent), true);
+
+        /// <summary>Runs the intent as its creator would (a tapped notification opens its activity, a button starts its service).</summary>
+        public void Send()
+        {
+            if (service)
+                Context.StartService(new Intent(Intent));
+            else
+                ActivityThread.StartActivity(Context, new Intent(Intent).AddFlags(ActivityFlags.NewTask), -1);
+        }
     }
 
-    public class Service : ContextWrapper
+    public partial class Service : ContextWrapper
     {
         public virtual void OnCreate()
         {

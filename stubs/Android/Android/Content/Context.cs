@@ -33,6 +33,11 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) => ActivityThread.StartActivity(this, intent, -1);
 
+        public virtual ComponentName StartService(Intent service) => ActiveServices.Start(this, service);
+        public virtual bool StopService(Intent name) => ActiveServices.Stop(this, name);
+        public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) => ActiveServices.Bind(this, service, conn, flags);
+        public virtual void UnbindService(IServiceConnection conn) => ActiveServices.Unbind(conn);
+
         public string GetString(int resId) => Resources.GetString(resId);
     }
 

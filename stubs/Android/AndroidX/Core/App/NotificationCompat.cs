@@ -20,8 +20,16 @@ namespace AndroidX.Core.App
             public Builder SetContentText(string text) { notification.Text = text; return this; }
             public Builder SetContentIntent(PendingIntent intent) { notification.ContentIntent = intent; return this; }
             public Builder SetAutoCancel(bool autoCancel) { notification.AutoCancel = autoCancel; return this; }
+            public Builder SetOnlyAlertOnce(bool onlyAlertOnce) { notification.OnlyAlertOnce = onlyAlertOnce; return this; }
+            public Builder SetCustomContentView(Android.Widget.RemoteViews contentView) { notification.ContentView = contentView; return this; }
+            public Builder SetStyle(Style style) => this;
 
             public Notification Build() => notification;
+        }
+
+        /// <summary>How the system lays a notification out.</summary>
+        public abstract class Style : Java.Lang.Object
+        {
         }
     }
 }
