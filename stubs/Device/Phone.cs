@@ -185,6 +185,10 @@ namespace Device
             WaitForIdle();
         }
 
+        /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
+        public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
+            new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
+
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
@@ -293,7 +297,9 @@ namespace Device
                         break;
                     case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
                         continue;
-                    case ProgressBar:
+                    case ProgressBar b:
+                        if (b.Progress > 0)
+                            line.Append($" {b.Progress}%");
                         break;
                     default:
                         if (v.Id == View.NoId)
@@ -324,6 +330,7 @@ namespace Device
                     Push(pairs.ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value));
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
+                case "host": Host(words[1]); break;
                 case "screen": WaitForIdle(); break;
                 case "pick":
                 case "location": Print(words[0] + ": not supported by this phone yet"); break;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ViewPager.Widget;
 using BumpTech.GlideLib;
-using BumpTech.GlideLib.Request;
 using BumpTech.GlideLib.Requests;
 using Droid.Util;
 using MobileApp.Shared.Network.API.Model;

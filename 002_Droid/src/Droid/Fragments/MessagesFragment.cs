@@ -20,7 +20,6 @@ using MobileApp.Shared.Network.API;
 using Settings = MobileApp.Shared.Settings;
 using CurrentSeriesAdapter = Droid.Adapters.CurrentSeriesAdapter;
 using Droid.Views;
-using MobileApp.Shared.Database.Model;
 
 namespace Droid.Fragments
 {

@@ -109,6 +109,9 @@ namespace Android.Views
                 Window.CurrentFocus = null;
         }
 
+        /// <summary>Inflates the layout into root (attached), or returns it alone when root is null.</summary>
+        public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
+
         public View FindViewById(int id) => FindViewTraversal(id);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);

@@ -42,6 +42,11 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
+
+        /// <summary>The height in pixels that the text view keeps whatever its text (null: as tall as its text).</summary>
+        internal int? FixedHeight { get; private set; }
+
+        public void SetHeight(int pixels) => FixedHeight = pixels;
     }
 
     public class EditText : TextView

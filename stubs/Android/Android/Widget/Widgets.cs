@@ -15,6 +15,13 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+        }
     }
 
     public class LinearLayout : ViewGroup
@@ -50,6 +57,17 @@ namespace Android.Widget
         }
     }
 
+    public class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context context) : base(context)
+        {
+        }
+
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
     public class ImageView : View
     {
         public ImageView(Context context) : base(context)
@@ -74,6 +92,9 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        /// <summary>How far a determinate bar is filled, 0 to 100.</summary>
+        public int Progress { get; set; }
     }
 
     public enum ToastLength

@@ -78,6 +78,14 @@ namespace Android.Content.Res
 
         public string GetString(int id) => Value("string", GetResourceEntryName(id)) ?? "";
 
+        /// <summary>A dimension from values/*.xml in pixels, rounded (the phone's screen has 1 pixel per dp and sp).</summary>
+        public int GetDimensionPixelSize(int id)
+        {
+            var value = Value("dimen", GetResourceEntryName(id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a dimension");
+            var number = System.Text.RegularExpressions.Regex.Match(value, @"^-?[\d.]+").Value;
+            return (int)Math.Round(float.Parse(number, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
         public class NotFoundException : Java.Lang.RuntimeException
         {
             public NotFoundException(string message) : base(message)

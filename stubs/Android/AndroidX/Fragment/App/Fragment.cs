@@ -23,7 +23,7 @@ namespace AndroidX.Fragment.App
         internal string tag;
         internal bool added;
         internal System.Collections.Generic.Dictionary<int, object> viewState;
-        LifecycleRegistry registry;
+        internal LifecycleRegistry registry;
 
         public Bundle Arguments { get; set; }
         public View View { get; internal set; }
@@ -90,8 +90,6 @@ namespace AndroidX.Fragment.App
 
         internal void Dispatch(Lifecycle.Event e)
         {
-            if (e == Lifecycle.Event.OnCreate)
-                registry = null;
             ((LifecycleRegistry)Lifecycle).HandleLifecycleEvent(e);
         }
 

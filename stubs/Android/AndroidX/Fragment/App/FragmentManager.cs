@@ -159,6 +159,8 @@ namespace AndroidX.Fragment.App
                     case Fragment.Initializing:
                         f.manager = this;
                         f.childManager = new FragmentManager(activity, f);
+                        // A fragment added again gets a new lifecycle before OnCreate can observe it.
+                        f.registry = null;
                         f.OnAttach(activity);
                         f.OnCreate(null);
                         f.state = Fragment.Created;
