@@ -109,16 +109,67 @@ namespace Device
             }
         }
 
-        /// <summary>Taps the Nth (1-based) visible view with that id: the nearest view up its parents that takes clicks gets it.</summary>
-        public void Tap(string id, int n = 1) => Run(() =>
+        /// <summary>
+        /// Taps the Nth (1-based) visible view with that id: the nearest view up its parents that takes clicks or
+        /// touches gets it (a touch at the view's middle, then the wait after which a tap counts as single).
+        /// </summary>
+        public void Tap(string id, int n = 1) => Touch(id, n, 1);
+
+        /// <summary>Two quick taps on the Nth visible view with that id, for the nearest view up its parents that takes touches.</summary>
+        public void DoubleTap(string id, int n = 1) => Touch(id, n, 2);
+
+        void Touch(string id, int n, int taps)
         {
-            var view = Find<View>(id, n);
-            if (view is EditText)
-                Focus(view);
-            for (var v = view; v != null; v = v.Parent as View)
-                if (v.PerformClick())
-                    break;
-        });
+            var touched = false;
+            Run(() =>
+            {
+                var view = Find<View>(id, n);
+                if (view is EditText)
+                    Focus(view);
+                for (var v = view; v != null; v = v.Parent as View)
+                    if (taps == 1 && v.PerformClick() || (touched = !(view is EditText) && Touch(view, v, taps)))
+                        break;
+            });
+            if (touched)
+                Wait(400);
+        }
+
+        /// <summary>Down and up at the target's middle, in the coordinates of the receiver (the target or a parent), taps times.</summary>
+        static bool Touch(View target, View receiver, int taps)
+        {
+            float x = target.LayoutParameters?.Width > 0 ? target.LayoutParameters.Width / 2f : 1;
+            float y = target.LayoutParameters?.Height > 0 ? target.LayoutParameters.Height / 2f : 1;
+            for (var v = target; v != receiver; v = (View)v.Parent)
+                if (v.LayoutParameters is ViewGroup.MarginLayoutParams m)
+                {
+                    x += m.LeftMargin;
+                    y += m.TopMargin;
+                }
+            var time = Environment.TickCount64;
+            for (int i = 0; i < taps; i++, time += 100)
+            {
+                if (!receiver.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, MetaKeyStates.None)))
+                    return false;
+                receiver.DispatchTouchEvent(MotionEvent.Obtain(time, time + 50, MotionEventActions.Up, x, y, MetaKeyStates.None));
+            }
+            return true;
+        }
+
+        /// <summary>Runs a script in the page of the WebView on the screen (as the user's input to the page); its value is printed.</summary>
+        public void Script(string script) => Run(() =>
+            Views(TouchWindow?.DecorView).OfType<WebView>().First().EvaluateJavascript(script, new ScriptResult(this)));
+
+        sealed class ScriptResult : Java.Lang.Object, IValueCallback
+        {
+            readonly Phone phone;
+
+            public ScriptResult(Phone phone)
+            {
+                this.phone = phone;
+            }
+
+            public void OnReceiveValue(Java.Lang.Object value) => phone.Print("js: " + value);
+        }
 
         /// <summary>Types text into an EditText (replacing what it held), with the keyboard up.</summary>
         public void Type(string id, string text, int n = 1) => Run(() =>
@@ -160,6 +211,16 @@ namespace Device
             }
         });
 
+        /// <summary>Starts the app's activity of that class name (as adb's "am start" does), with string extras.</summary>
+        public void StartActivity(string activity, IDictionary<string, string> extras) => Run(() =>
+        {
+            var type = App.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == activity || t.FullName == activity));
+            var intent = new Intent(ActivityThread.Application, type).AddFlags(ActivityFlags.NewTask);
+            foreach (var pair in extras)
+                intent.PutExtra(pair.Key, pair.Value);
+            ActivityThread.Application.StartActivity(intent);
+        });
+
         /// <summary>A push message: "title" and "body" make its notification, the other pairs are its data.</summary>
         public void Push(IDictionary<string, string> pairs) => Run(() =>
         {
@@ -185,15 +246,15 @@ namespace Device
             WaitForIdle();
         }
 
-        /// <summary>The Nth visible view with that id (a name that is no id: showing that text) in the window that takes touches (the top dialog, else the top activity).</summary>
+        /// <summary>The Nth visible view with that id (a name that is no id: showing that text or hint) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
             T found = null;
             looper.Invoke(() =>
             {
-                // A view made in code has no id: a name that is no id of the app picks the view showing that text.
+                // A view made in code has no id: a name that is no id of the app picks the view showing that text (or hint).
                 var number = IdNumber(id);
-                var matches = Views(TouchWindow?.DecorView).Where(v => number != 0 ? v.Id == number : v is TextView t && t.Text == id).ToList();
+                var matches = Views(TouchWindow?.DecorView).Where(v => number != 0 ? v.Id == number : v is TextView t && (t.Text == id || t.Hint == id)).ToList();
                 if (matches.Count < n)
                     throw new ArgumentException($"No view '{id}'{(n > 1 ? " #" + n : "")} on the screen:\n{ScreenText()}");
                 found = (T)matches[n - 1];
@@ -312,16 +373,27 @@ namespace Device
             var words = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#"))
                 return "";
+            // A view named by a text with spaces is quoted: tap "Acts 1:1-2"#2
+            var quoted = Regex.Match(command, @"^\s*\S+\s+""([^""]*)""(#\d+)?\s*(.*)$");
+            if (quoted.Success)
+                words = new[] { words[0], quoted.Groups[1].Value + quoted.Groups[2].Value, quoted.Groups[3].Value };
             var (id, n) = words.Length > 1 ? Target(words[1]) : ("", 1);
             switch (words[0])
             {
                 case "tap": Tap(id, n); break;
                 case "type": Type(id, words.Length > 2 ? words[2] : "", n); break;
+                case "doubletap": DoubleTap(id, n); break;
+                case "js": Script(command.Trim().Substring(2).Trim()); break;
                 case "back": Back(); break;
                 case "open": Open(words[1]); break;
                 case "push":
-                    var pairs = Regex.Matches(command, @"([\w-]+)=(?:""([^""]*)""|(\S*))");
-                    Push(pairs.ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value));
+                case "start":
+                    var pairs = Regex.Matches(command, @"([\w-]+)=(?:""([^""]*)""|(\S*))")
+                        .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value);
+                    if (words[0] == "push")
+                        Push(pairs);
+                    else
+                        StartActivity(id, pairs);
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "screen": WaitForIdle(); break;

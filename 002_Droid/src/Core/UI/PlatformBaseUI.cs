@@ -52,10 +52,11 @@ namespace Core.UI
         public uint BackgroundColor { get { return getBackgroundColor(); } set { setBackgroundColor(value); } }
 
         protected virtual System.Drawing.RectangleF getFrame() { return frame; }
+        // The frame's origin is kept as the view's margins within its parent.
         protected virtual void setFrame(System.Drawing.RectangleF value)
         {
             frame = value;
-            NativeView.LayoutParameters = new ViewGroup.LayoutParams((int)value.Width, (int)value.Height);
+            NativeView.LayoutParameters = new ViewGroup.MarginLayoutParams((int)value.Width, (int)value.Height) { LeftMargin = (int)value.X, TopMargin = (int)value.Y };
         }
         public System.Drawing.RectangleF Frame { get { return getFrame(); } set { setFrame(value); } }
 
@@ -63,5 +64,19 @@ namespace Core.UI
         protected virtual System.Drawing.RectangleF getBounds() { return new System.Drawing.RectangleF(System.Drawing.PointF.Empty, frame.Size); }
         protected virtual void setBounds(System.Drawing.RectangleF bounds) { setFrame(new System.Drawing.RectangleF(frame.Location, bounds.Size)); }
         public System.Drawing.RectangleF Bounds { get { return getBounds(); } set { setBounds(value); } }
+
+        // Setting the position keeps the size.
+        public System.Drawing.PointF Position { get { return frame.Location; } set { setFrame(new System.Drawing.RectangleF(value, frame.Size)); } }
+
+        public bool UserInteractionEnabled { get { return NativeView.Enabled; } set { NativeView.Enabled = value; } }
+
+        /// <summary>
+        /// Sizes the view to its text on one line, measured as the phone's fonts are: each character 0.6 of the
+        /// font size wide, the line 1.4 of it high (in units, turned into pixels).
+        /// </summary>
+        protected void FitText(string text, float fontSize)
+        {
+            Bounds = new System.Drawing.RectangleF(0, 0, Core.Graphics.Util.UnitToPx((text ?? "").Length * fontSize * 0.6f), Core.Graphics.Util.UnitToPx(fontSize * 1.4f));
+        }
     }
 }

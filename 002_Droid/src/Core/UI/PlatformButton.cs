@@ -24,5 +24,20 @@ namespace Core.UI
         }
 
         public string Text { get { return Button.Text; } set { Button.Text = value; } }
+
+        // Drawing does nothing here, so the colour and the font's name are only kept.
+        public uint TextColor { get; set; }
+
+        float fontSize = 14;
+
+        public void SetFont(string fontName, float fontSize)
+        {
+            this.fontSize = fontSize;
+        }
+
+        public void SizeToFit()
+        {
+            FitText(Text, fontSize);
+        }
     }
 }

@@ -8,33 +8,23 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Core.Analytics;
 using Core.Graphics;
-using Core.Json;
 using Core.Threading;
-using Core.Util.Font;
 using Core.UI;
 using MobileApp.Shared;
 using MobileApp.Shared.Analytics;
-using MobileApp.Shared.Content;
-using MobileApp.Shared.Messages;
 using MobileApp.Shared.Network;
 using MobileApp.Shared.Notes;
 using MobileApp.Shared.UI;
 using Newtonsoft.Json.Linq;
-using Rock.Mobile.PlatformCommon;
-using RestSharp;
 using static Android.Widget.TextView;
 using System.Drawing;
-using static Android.Renderscripts.ScriptGroup;
 using Android.Views.InputMethods;
 using AndroidX.Fragment.App;
-using static Android.App.ActionBar;
 using Android.Graphics;
 using System.Net.Http;
 using Newtonsoft.Json;
 using MobileApp.Shared.Network.API.Model;
-using static Rock.Client.Tag;
 
 namespace Droid.Fragments
 {

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Droid.Activities;
-using Droid.Managers;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.UI;
 

@@ -19,6 +19,9 @@ namespace Android.Content
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ExtraSubject = "android.intent.extra.SUBJECT";
+        public const string ExtraText = "android.intent.extra.TEXT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
@@ -90,6 +93,7 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, long value) => Put(name, value);
+        public Intent PutExtra(string name, Java.Lang.ICharSequence value) => Put(name, value);
 
         public Intent PutExtras(Bundle bundle)
         {

@@ -14,6 +14,26 @@ namespace Android.Views
         Gone = 8,
     }
 
+    public enum ScrollbarStyles
+    {
+        InsideOverlay = 0,
+        OutsideOverlay = 33554432,
+    }
+
+    public enum OverScrollMode
+    {
+        Always = 0,
+        IfContentScrolls = 1,
+        Never = 2,
+    }
+
+    public enum ScrollbarPosition
+    {
+        Default = 0,
+        Left = 1,
+        Right = 2,
+    }
+
     public interface IViewParent : Android.Runtime.IJavaObject
     {
     }
@@ -54,6 +74,41 @@ namespace Android.Views
         public event EventHandler Click;
 
         public bool HasOnClickListeners => Click != null;
+
+        // Scrolling, padding and colour are only kept: nothing is drawn.
+        public ScrollbarStyles ScrollBarStyle { get; set; }
+        public OverScrollMode OverScrollMode { get; set; }
+        public ScrollbarPosition VerticalScrollbarPosition { get; set; }
+
+        public void SetBackgroundColor(Android.Graphics.Color color)
+        {
+        }
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+        }
+
+        /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
+        public void BringToFront()
+        {
+            if (Parent is ViewGroup group)
+            {
+                group.RemoveView(this);
+                group.AddView(this);
+            }
+        }
+
+        IOnTouchListener touchListener;
+
+        public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
+
+        /// <summary>Hands a touch to the view's touch listener; false when it has none or the listener does not take it.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e) => touchListener?.OnTouch(this, e) ?? false;
+
+        public interface IOnTouchListener : Android.Runtime.IJavaObject
+        {
+            bool OnTouch(View v, MotionEvent e);
+        }
 
         /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
         public virtual bool PerformClick()
@@ -161,10 +216,12 @@ namespace Android.Views
             AddView(child, -1);
         }
 
+        /// <summary>A child added without layout parameters gets the default ones (wrap its content).</summary>
         public virtual void AddView(View child, int index)
         {
             if (child.Parent != null)
                 throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            child.LayoutParameters ??= new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             child.Parent = this;
             children.Insert(index < 0 ? children.Count : index, child);
         }

@@ -1,5 +1,12 @@
 // Stand-in for the Android platform: android.webkit.WebView. It renders nothing: it records the address it loads
-// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper.
+// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper. Scripts run in the page
+// (fetched, with its DOM and its own scripts, on the first script run) through AngleSharp's JavaScript engine.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using AngleSharp;
+using AngleSharp.Dom;
+using AngleSharp.Js;
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
@@ -10,7 +17,14 @@ namespace Android.Webkit
 {
     public class WebView : ViewGroup
     {
+        static readonly HttpClient Http = new HttpClient();
+
         WebViewClient client = new WebViewClient();
+        WebChromeClient chromeClient = new WebChromeClient();
+        readonly object gate = new object();
+        Task scripts = Task.CompletedTask;
+        IDocument page;
+        string fetchedUrl;
 
         public WebView(Context context) : base(context)
         {
@@ -26,6 +40,50 @@ namespace Android.Webkit
         public WebSettings Settings { get; } = new WebSettings();
 
         public void SetWebViewClient(WebViewClient client) => this.client = client ?? new WebViewClient();
+
+        public void SetWebChromeClient(WebChromeClient client) => chromeClient = client ?? new WebChromeClient();
+
+        /// <summary>
+        /// Runs the script in the page shown, one script after another, on the main looper (the page is fetched off
+        /// it first); the callback gets the JSON of the script's value ("null" when the page could not be had or the
+        /// script failed).
+        /// </summary>
+        public void EvaluateJavascript(string script, IValueCallback resultCallback)
+        {
+            var url = Url;
+            lock (gate)
+                scripts = scripts.ContinueWith(async _ =>
+                {
+                    string html = null;
+                    var fresh = fetchedUrl != url;
+                    if (fresh)
+                    {
+                        fetchedUrl = url;
+                        try
+                        {
+                            html = await Http.GetStringAsync(url);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                    new Handler(Looper.MainLooper).Post(() =>
+                    {
+                        string result;
+                        try
+                        {
+                            if (fresh)
+                                page = html == null ? null : BrowsingContext.New(Configuration.Default.WithJs()).OpenAsync(r => r.Content(html).Address(url)).Result;
+                            result = page.ExecuteScript("JSON.stringify(eval(" + System.Text.Json.JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
+                        }
+                        catch (Exception)
+                        {
+                            result = "null";
+                        }
+                        resultCallback?.OnReceiveValue(new Java.Lang.String(result));
+                    });
+                }).Unwrap();
+        }
 
         public void LoadUrl(string url)
         {
@@ -56,5 +114,50 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url)
         {
         }
+
+        [Obsolete]
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+
+        public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
+
+        public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
+        {
+        }
+    }
+
+    public class WebChromeClient : Java.Lang.Object
+    {
+        /// <summary>A page's confirm(); true when the app shows it and answers through the result.</summary>
+        public virtual bool OnJsConfirm(WebView view, string url, string message, JsResult result) => false;
+    }
+
+    public class JsResult : Java.Lang.Object
+    {
+        // The page's confirm() answer; no page script waits on it here.
+        bool? answer;
+
+        public void Confirm() => answer = true;
+
+        public void Cancel() => answer = false;
+    }
+
+    public interface IWebResourceRequest : Android.Runtime.IJavaObject
+    {
+        Android.Net.Uri Url { get; }
+    }
+
+    public enum ClientError
+    {
+        Unknown = -1,
+    }
+
+    public abstract class WebResourceError : Java.Lang.Object
+    {
+        public abstract ClientError ErrorCode { get; }
+    }
+
+    public interface IValueCallback : Android.Runtime.IJavaObject
+    {
+        void OnReceiveValue(Java.Lang.Object value);
     }
 }

@@ -28,6 +28,12 @@ namespace Android.Widget
         }
     }
 
+    public enum LayoutRules
+    {
+        Below = 3,
+        CenterHorizontal = 14,
+    }
+
     public class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : base(context)
@@ -36,6 +42,20 @@ namespace Android.Widget
 
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+
+        /// <summary>A child's size, margins and rules (e.g. Below an anchor id); rules are kept (nothing lays views out).</summary>
+        public new class LayoutParams : MarginLayoutParams
+        {
+            readonly int[] rules = new int[22];
+
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public void AddRule(LayoutRules verb) => rules[(int)verb] = -1;
+
+            public void AddRule(LayoutRules verb, int subject) => rules[(int)verb] = subject;
         }
     }
 

@@ -10,6 +10,11 @@ namespace Java.Lang
         int CompareTo(Object o);
     }
 
+    /// <summary>Text as Java hands it around; ToString gives the characters.</summary>
+    public interface ICharSequence : Android.Runtime.IJavaObject
+    {
+    }
+
     /// <summary>A java.lang.Integer; its Java object is the boxed int.</summary>
     public class Integer : Object
     {

@@ -25,6 +25,8 @@ namespace Android.Content.Res
 
         public AssetManager Assets { get; }
 
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
+
         /// <summary>The folder that holds layout/, values/ and drawable/.</summary>
         internal string Dir { get; }
 
