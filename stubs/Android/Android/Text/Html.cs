@@ -27,7 +27,7 @@ namespace Android.Text
             return new Spanned(WebUtility.HtmlDecode(text).Trim());
         }
 
-        [System.Obsolete]
+        [System.Obsolete("deprecated")]
         public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
 
         sealed class Spanned : Java.Lang.Object, ISpanned

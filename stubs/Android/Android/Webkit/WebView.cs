@@ -133,12 +133,14 @@ namespace Android.Webkit
 
     public class JsResult : Java.Lang.Object
     {
-        // The page's confirm() answer; no page script waits on it here.
-        bool? answer;
+        // No page script waits on a confirm() here, so the answer goes nowhere.
+        public void Confirm()
+        {
+        }
 
-        public void Confirm() => answer = true;
-
-        public void Cancel() => answer = false;
+        public void Cancel()
+        {
+        }
     }
 
     public interface IWebResourceRequest : Android.Runtime.IJavaObject

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.Views;
+using Android.Widget;
+using App.Shared.Utils;
+using Device;
+using Droid.Activities;
+using MobileApp.Shared;
+using MobileApp.Shared.Network;
+using MobileApp.Shared.Network.API.Model;
+using MobileApp.Shared.Notes;
+
+namespace Tests
+{
+    [Collection("App")]
+    public class NotesTests
+    {
+        const string Tooltip = "DOUBLE TAP TO TAKE NOTES";
+
+        static string Url(string file) => PhoneSession.Server.BaseUrl + "files/notes/" + file;
+
+        static string ServerFile(string file) => Path.Combine(PhoneSession.Server.Store.DataDir, "files", "notes", file);
+
+        static void Open(Phone p, string file) =>
+            p.StartActivity("NotesActivity", new Dictionary<string, string> { ["note-url"] = Url(file), ["note-name"] = file });
+
+        [Fact]
+        public void TakeNotes_Xml_ShowsTheNote_TooltipOnce_KeepsAUserNote_OpensLinks_Shares_Reloads()
+        {
+            Settings.Instance.NotesTooltipAcknowledged = false;
+            using var s = new PhoneSession();
+            var p = s.Phone;
+            s.SignIn("ana@example.com", "Password1!");
+            Open(p, "deep-roots.xml");
+            Assert.Contains("- TextView \"Roots grow where no one sees them.", s.Screen);
+            Assert.DoesNotContain(Tooltip, s.Screen);
+            p.Wait(2600);
+            Assert.Contains(Tooltip, s.Screen);
+            p.Tap("\uE633");
+            p.Wait(700);
+            Assert.DoesNotContain(Tooltip, s.Screen);
+
+            p.DoubleTap("Acts 1:1-2");
+            p.Type("Note", "Wait for the promise");
+            p.Tap("close_button");
+            Open(p, "deep-roots.xml");
+            p.Wait(2600);
+            Assert.DoesNotContain(Tooltip, s.Screen);
+            Assert.Contains("- EditText \"Wait for the promise\" hint=\"Note\"", s.Screen);
+
+            p.TakeOutput();
+            p.Tap("share_button");
+            var shared = string.Join("\n", p.TakeOutput());
+            Assert.StartsWith("intent: android.intent.action.SEND type=text/html android.intent.extra.SUBJECT=Shared Notes android.intent.extra.TEXT=Deep Roots", shared);
+            Assert.Contains("Acts 1:1-2\n\nMy note: Wait for the promise\n\nWhere do my roots go", shared);
+
+            p.Tap("Take a next step");
+            Assert.Equal("intent: android.intent.action.VIEW https://www.example.org/next-steps?ma3eb=true&ma3ui=true&ma-platform=android&rckipid=" +
+                RockMobileUser.Instance.Token.AccessToken, p.TakeOutput().Single());
+            p.Tap("Discussion guide");
+            Assert.StartsWith("[WebViewActivity]\nweb_view WebView https://www.example.org/guides/deep-roots?ma-platform=android", s.Screen);
+            p.Back();
+
+            var original = File.ReadAllText(ServerFile("deep-roots.xml"));
+            try
+            {
+                File.WriteAllText(ServerFile("deep-roots.xml"), original.Replace("Where do my roots go this week?", "Revised question"));
+                p.Tap("back_button");
+                Assert.Contains("- TextView \"Revised question\"", s.Screen);
+                Assert.Contains("- EditText \"Wait for the promise\"", s.Screen);
+            }
+            finally
+            {
+                File.WriteAllText(ServerFile("deep-roots.xml"), original);
+            }
+        }
+
+        [Fact]
+        public void TakeNotes_Xml_AFailedDownloadShowsTheResultView_RetryLoads()
+        {
+            using var s = new PhoneSession();
+            Open(s.Phone, "late.xml");
+            Assert.Contains("- TextView \"There was a problem displaying this content. Please try again.\"", s.Screen);
+            try
+            {
+                File.WriteAllText(ServerFile("late.xml"), "<note><text>Arrived</text></note>");
+                s.Phone.Tap("Retry");
+                Assert.Contains("- TextView \"Arrived\"", s.Screen);
+                Assert.DoesNotContain("Retry", s.Screen);
+            }
+            finally
+            {
+                File.Delete(ServerFile("late.xml"));
+            }
+        }
+
+        [Fact]
+        public void TakeNotes_Web_LeavingKeepsWhatSaveReturned()
+        {
+            using var s = new PhoneSession();
+            Open(s.Phone, "good-soil.html");
+            Assert.Contains("WebView " + Url("good-soil.html") + "?d=", s.Screen);
+            Assert.False(NotesHelper.HasUserNotes(Url("good-soil.html")));
+            s.Phone.Script("document.querySelectorAll('textarea')[1].value = 'Good ground'");
+            s.Phone.Back();
+            Assert.Equal("{\"simn\":true,\"fields\":[\"\",\"Good ground\"]}\n", File.ReadAllText(NotesHelper.NoteStateFileNameFromURL(Url("good-soil.html"))));
+            Assert.True(NotesHelper.HasUserNotes(Url("good-soil.html")));
+        }
+
+        [Fact]
+        public void MyNotes_ListsBySeriesOnlyTheNotesWithUserNotes_TapOpens()
+        {
+            using var s = new PhoneSession();
+            s.SignIn("ana@example.com", "Password1!");
+            NotesHelper.SaveUserNoteFile(Url("good-soil.html"), "{\"simn\":true}");
+            s.Phone.StartActivity("NotesListActivity", new Dictionary<string, string>());
+            Assert.Equal("[NotesListActivity]\nbackArrowView ImageView\ntitle_text TextView \"Rooted\"\ndaterange TextView \"Feb 23 - Mar 9, 2025\"\n" +
+                "thumbnail_image ImageView image=" + PhoneSession.Server.BaseUrl + "files/images/series.png\n" +
+                "title_text TextView \"Good Soil\"\nsubtitle_text TextView \"Grace Kim\"\n", s.Screen);
+            s.Phone.Tap("title_text", 2);
+            Assert.Contains("WebView " + Url("good-soil.html"), s.Screen);
+        }
+
+        [Fact]
+        public void MyNotes_AGroupStartsWhereTheSeriesChanges_NotesWithoutUserNotesDrop()
+        {
+            using var s = new PhoneSession();
+            s.Phone.StartActivity("NotesListActivity", new Dictionary<string, string>());
+            foreach (var kept in new[] { "a1.html", "b1.html", "a3.html" })
+                NotesHelper.SaveUserNoteFile(Url(kept), "{\"simn\":\"True\"}");
+            NotesHelper.SaveUserNoteFile(Url("a2.html"), "{\"simn\":false}");
+            var summaries = new[] { ("A", "a1"), ("A", "a2"), ("B", "b1"), ("A", "a3"), ("B", "") }
+                .Select(x => new MobileAppUserNoteSummary { SeriesName = x.Item1, MessageName = x.Item2, MessageNoteURL = x.Item2 == "" ? " " : Url(x.Item2 + ".html") }).ToList();
+            var onResult = typeof(NotesListActivity).GetMethod("OnUserNotesResult", BindingFlags.NonPublic | BindingFlags.Instance);
+            s.Phone.Run(() => onResult.Invoke(s.Phone.TopActivity, new object[] { summaries, true }));
+            var rows = s.Screen.Split('\n').Where(l => l.StartsWith("title_text")).Select(l => l.Split('"')[1]);
+            Assert.Equal(new[] { "A", "a1", "B", "b1", "A", "a3" }, rows);
+        }
+
+        /// <summary>The note engine on its own: a note created into a layout of the notes screen.</summary>
+        static (Note, RelativeLayout) Create(Phone p, string file, bool forceDownload)
+        {
+            var note = new Note();
+            RelativeLayout layout = null;
+            bool? created = null;
+            p.Run(() =>
+            {
+                layout = new RelativeLayout(p.TopActivity);
+                note.Create(Url(file), 1080, 1920, layout, p.TopActivity, forceDownload, (ok, e) => created = ok);
+            });
+            Assert.True(created);
+            return (note, layout);
+        }
+
+        static IEnumerable<View> All(ViewGroup g) =>
+            Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt).SelectMany(v => v is ViewGroup c ? All(c).Prepend(v) : new[] { v });
+
+        static IEnumerable<T> Children<T>(RelativeLayout layout) where T : View => All(layout).OfType<T>();
+
+        static PointF Middle(RelativeLayout layout, string text)
+        {
+            var m = (ViewGroup.MarginLayoutParams)Children<TextView>(layout).Single(t => t.Text == text).LayoutParameters;
+            return new PointF(m.LeftMargin + m.Width / 2f, m.TopMargin + m.Height / 2f);
+        }
+
+        [Fact]
+        public void Engine_LinksCarryTheirFlags_UserNotesAreKeptPerAddressAndRestored()
+        {
+            using var s = new PhoneSession();
+            var p = s.Phone;
+            var (note, layout) = Create(p, "deep-roots.xml", true);
+            Assert.Equal(0x1B2A3AFFu, note.mStyle.mBackgroundColor);
+            string Link(string text, out bool external, out bool token) => note.TouchesEnded(Middle(layout, text), out external, out token);
+            Assert.Equal("midaria://bible/esv/Acts/1#1,2", Link("Acts 1:1-2", out var external, out var token));
+            Assert.False(external || token);
+            Assert.Equal("https://www.example.org/next-steps?ma3eb=true&ma3ui=true", Link("Take a next step", out external, out token));
+            Assert.True(external && token);
+            Assert.Null(Link("Where do my roots go this week?", out external, out token));
+
+            Assert.True(note.DidDoubleTap(new PointF(100, 2500)));
+            Assert.False(note.DidDoubleTap(new PointF(110, 2510)));
+            Assert.True(note.GetNoteAbsoluteHeight() > 2500);
+            p.Run(() => Children<EditText>(layout).Single().Text = "Mine");
+            note.SaveState();
+            Assert.True(NotesHelper.HasUserNotes(Url("deep-roots.xml")));
+            Assert.False(Note.HasUserNotes(Url("deep-roots.xml?other")));
+
+            // A note not yet created keeps nothing (and wipes nothing); the kept notes come back from the cache.
+            new Note().SaveState();
+            var (again, layout2) = Create(p, "deep-roots.xml", false);
+            Assert.Equal("Mine", Children<EditText>(layout2).Single().Text);
+            Assert.Equal(note.GetNoteAbsoluteHeight(), again.GetNoteAbsoluteHeight());
+            again.OnDeleteUserNote = (title, message, answer) => answer(title == "Delete Note");
+            p.Run(() => Children<Button>(layout2).Single(b => b.Text == "Delete").PerformClick());
+            again.SaveState();
+            Assert.False(NotesHelper.HasUserNotes(Url("deep-roots.xml")));
+        }
+
+        [Fact]
+        public void HasUserNotes_ReadsSimnOfOtherNotes_AndIsFalseWithoutAFileOrWithBadJson()
+        {
+            using var s = new PhoneSession();
+            Assert.False(NotesHelper.HasUserNotes(Url("x.html")));
+            Assert.False(NotesHelper.HasUserNotes(Url("x.xml")));
+            NotesHelper.SaveUserNoteFile(Url("x.html"), "not json");
+            Assert.False(NotesHelper.HasUserNotes(Url("x.html")));
+            NotesHelper.SaveUserNoteFile(Url("x.html"), "{\"simn\":true}");
+            Assert.True(NotesHelper.HasUserNotes(Url("x.html")));
+            // An .xml note's kept state is the engine's, not a "simn" file.
+            NotesHelper.SaveUserNoteFile(Url("x.xml"), "{\"simn\":true}");
+            Assert.False(NotesHelper.HasUserNotes(Url("x.xml")));
+        }
+    }
+}
