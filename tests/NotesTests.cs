@@ -117,7 +117,7 @@ namespace Tests
             using var s = new PhoneSession();
             s.SignIn("ana@example.com", "Password1!");
             NotesHelper.SaveUserNoteFile(Url("good-soil.html"), "{\"simn\":true}");
-            s.Phone.StartActivity("NotesListActivity", new Dictionary<string, string>());
+            s.Phone.StartActivity("NotesListActivity");
             Assert.Equal("[NotesListActivity]\nbackArrowView ImageView\ntitle_text TextView \"Rooted\"\ndaterange TextView \"Feb 23 - Mar 9, 2025\"\n" +
                 "thumbnail_image ImageView image=" + PhoneSession.Server.BaseUrl + "files/images/series.png\n" +
                 "title_text TextView \"Good Soil\"\nsubtitle_text TextView \"Grace Kim\"\n", s.Screen);
@@ -129,7 +129,7 @@ namespace Tests
         public void MyNotes_AGroupStartsWhereTheSeriesChanges_NotesWithoutUserNotesDrop()
         {
             using var s = new PhoneSession();
-            s.Phone.StartActivity("NotesListActivity", new Dictionary<string, string>());
+            s.Phone.StartActivity("NotesListActivity");
             foreach (var kept in new[] { "a1.html", "b1.html", "a3.html" })
                 NotesHelper.SaveUserNoteFile(Url(kept), "{\"simn\":\"True\"}");
             NotesHelper.SaveUserNoteFile(Url("a2.html"), "{\"simn\":false}");

@@ -211,12 +211,17 @@ namespace Device
             }
         });
 
-        /// <summary>Starts the app's activity of that class name (as adb's "am start" does), with string extras.</summary>
-        public void StartActivity(string activity, IDictionary<string, string> extras) => Run(() =>
+        /// <summary>Starts the app's activity of that class name (short or full), as `am start -n` would, with string extras.</summary>
+        public void StartActivity(string name, IDictionary<string, string> extras = null) => Run(() =>
         {
-            var type = App.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == activity || t.FullName == activity));
+            var type = ActivityThread.App.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == name || t.FullName == name));
+            if (type == null)
+            {
+                Print("start: the app has no activity " + name);
+                return;
+            }
             var intent = new Intent(ActivityThread.Application, type).AddFlags(ActivityFlags.NewTask);
-            foreach (var pair in extras)
+            foreach (var pair in extras ?? new Dictionary<string, string>())
                 intent.PutExtra(pair.Key, pair.Value);
             ActivityThread.Application.StartActivity(intent);
         });
@@ -350,7 +355,7 @@ namespace Device
                         line.Append(" image=" + i.ImageSource);
                         break;
                     case WebView w:
-                        line.Append(" " + w.Url);
+                        line.Append(" " + w.Url + (w.Data != null ? " " + w.Data : ""));
                         break;
                     case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
                         continue;

@@ -2,10 +2,13 @@ namespace Core.UI
 {
     public static class Util
     {
-        /// <summary>An RGBA colour (0xRRGGBBAA, as the UI layer writes them) as an Android colour.</summary>
+        /// <summary>
+        /// Turns a packed 0xRRGGBBAA color (0x000000FF is opaque black) into an Android color. With no
+        /// argument the color is clear.
+        /// </summary>
         public static Android.Graphics.Color GetUIColor(uint rgba = 0)
         {
-            return new Android.Graphics.Color((byte)(rgba >> 24), (byte)(rgba >> 16), (byte)(rgba >> 8), (byte)rgba);
+            return new Android.Graphics.Color((int)(rgba >> 24) & 0xFF, (int)(rgba >> 16) & 0xFF, (int)(rgba >> 8) & 0xFF, (int)rgba & 0xFF);
         }
     }
 }

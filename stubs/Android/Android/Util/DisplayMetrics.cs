@@ -1,10 +1,10 @@
-// Stand-in for the Android platform: android.util.DisplayMetrics and TypedValue, the phone's screen (1080 x 1920 px, 3 px a dp).
+// Stand-in for the Android platform: android.util.DisplayMetrics, the size of the phone's screen (3 pixels a unit), and TypedValue.
 namespace Android.Util
 {
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
+        public int WidthPixels { get; set; }
+        public int HeightPixels { get; set; }
         public float Density { get; set; } = 3f;
     }
 

@@ -75,26 +75,27 @@ namespace Android.Views
 
         public bool HasOnClickListeners => Click != null;
 
-        // Scrolling, padding and colour are only kept: nothing is drawn.
+        // Scrolling is only kept: nothing is drawn.
         public ScrollbarStyles ScrollBarStyle { get; set; }
         public OverScrollMode OverScrollMode { get; set; }
         public ScrollbarPosition VerticalScrollbarPosition { get; set; }
 
-        public void SetBackgroundColor(Android.Graphics.Color color)
+        // Drawing does nothing here: the background and padding are not kept.
+        public virtual void SetBackgroundColor(Android.Graphics.Color color)
         {
         }
 
-        public void SetPadding(int left, int top, int right, int bottom)
+        public virtual void SetPadding(int left, int top, int right, int bottom)
         {
         }
 
         /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
         public void BringToFront()
         {
-            if (Parent is ViewGroup group)
+            if (Parent is ViewGroup parent)
             {
-                group.RemoveView(this);
-                group.AddView(this);
+                parent.RemoveView(this);
+                parent.AddView(this);
             }
         }
 
