@@ -58,6 +58,9 @@ namespace Tests
             Assert.StartsWith("intent: android.intent.action.SEND type=text/html android.intent.extra.SUBJECT=Shared Notes android.intent.extra.TEXT=Deep Roots", shared);
             Assert.Contains("Acts 1:1-2\n\nMy note: Wait for the promise\n\nWhere do my roots go", shared);
 
+            p.Tap("Acts 1:1-2");
+            Assert.StartsWith("[BiblePassageActivity]\nbible_done Button \"Done\"\n- WebView about:blank <html>", s.Screen);
+            p.Back();
             p.Tap("Take a next step");
             Assert.Equal("intent: android.intent.action.VIEW https://www.example.org/next-steps?ma3eb=true&ma3ui=true&ma-platform=android&rckipid=" +
                 RockMobileUser.Instance.Token.AccessToken, p.TakeOutput().Single());
