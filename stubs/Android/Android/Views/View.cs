@@ -14,6 +14,26 @@ namespace Android.Views
         Gone = 8,
     }
 
+    public enum ScrollbarStyles
+    {
+        InsideOverlay = 0,
+        OutsideOverlay = 33554432,
+    }
+
+    public enum OverScrollMode
+    {
+        Always = 0,
+        IfContentScrolls = 1,
+        Never = 2,
+    }
+
+    public enum ScrollbarPosition
+    {
+        Default = 0,
+        Left = 1,
+        Right = 2,
+    }
+
     public interface IViewParent : Android.Runtime.IJavaObject
     {
     }
@@ -55,6 +75,11 @@ namespace Android.Views
 
         public bool HasOnClickListeners => Click != null;
 
+        // Scrolling is only kept: nothing is drawn.
+        public ScrollbarStyles ScrollBarStyle { get; set; }
+        public OverScrollMode OverScrollMode { get; set; }
+        public ScrollbarPosition VerticalScrollbarPosition { get; set; }
+
         // Drawing does nothing here: the background and padding are not kept.
         public virtual void SetBackgroundColor(Android.Graphics.Color color)
         {
@@ -72,6 +97,18 @@ namespace Android.Views
                 parent.RemoveView(this);
                 parent.AddView(this);
             }
+        }
+
+        IOnTouchListener touchListener;
+
+        public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
+
+        /// <summary>Hands a touch to the view's touch listener; false when it has none or the listener does not take it.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e) => touchListener?.OnTouch(this, e) ?? false;
+
+        public interface IOnTouchListener : Android.Runtime.IJavaObject
+        {
+            bool OnTouch(View v, MotionEvent e);
         }
 
         /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
@@ -183,10 +220,12 @@ namespace Android.Views
             AddView(child, -1);
         }
 
+        /// <summary>A child added without layout parameters gets the default ones (wrap its content).</summary>
         public virtual void AddView(View child, int index)
         {
             if (child.Parent != null)
                 throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            child.LayoutParameters ??= new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             child.Parent = this;
             children.Insert(index < 0 ? children.Count : index, child);
         }
