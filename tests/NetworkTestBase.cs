@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Android.OS;
+using Environment = System.Environment;
 using MidariaServer;
 using MobileApp.Shared.Network;
 using MobileApp.Shared.Network.API;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using DiagnosticListener = System.Diagnostics.DiagnosticListener;
+using Environment = System.Environment;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -185,6 +186,47 @@ namespace Device
             WaitForIdle();
         }
 
+        /// <summary>
+        /// Answers the picker or camera the app opened with the image file: the picker hands back its file:// address,
+        /// the camera writes the image where the app asked (its output extra).
+        /// </summary>
+        public void Pick(string file) => Run(() =>
+        {
+            var intent = ActivityThread.ForResult;
+            if (intent == null || !File.Exists(file))
+            {
+                Print(intent == null ? "pick: no picker or camera is open" : "pick: no file " + file);
+                return;
+            }
+            if (intent.Action == Android.Provider.MediaStore.ActionImageCapture)
+            {
+                using (var output = ActivityThread.ContentResolver.OpenOutputStream((Android.Net.Uri)intent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput)))
+                using (var input = File.OpenRead(file))
+                    input.CopyTo(output);
+                ActivityThread.AnswerForResult(Result.Ok, null);
+            }
+            else
+                ActivityThread.AnswerForResult(Result.Ok, new Intent().SetData(Android.Net.Uri.Parse(new Uri(Path.GetFullPath(file)).AbsoluteUri)));
+        });
+
+        /// <summary>Follows a link on the web page on the screen: the app's WebViewClient may take it, else the page loads.</summary>
+        public void Link(string url) => Run(() =>
+        {
+            var web = Views(TouchWindow?.DecorView).OfType<WebView>().LastOrDefault() ?? throw new ArgumentException("No web page on the screen:\n" + ScreenText());
+            if (!web.WebViewClient.ShouldOverrideUrlLoading(web, new LinkRequest(url)))
+                web.LoadUrl(url);
+        });
+
+        sealed class LinkRequest : Java.Lang.Object, IWebResourceRequest
+        {
+            public LinkRequest(string url)
+            {
+                Url = Android.Net.Uri.Parse(url);
+            }
+
+            public Android.Net.Uri Url { get; }
+        }
+
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
@@ -253,6 +295,11 @@ namespace Device
         {
             var top = ActivityThread.TopActivity;
             var sb = new StringBuilder();
+            if (ActivityThread.ForResult != null)
+            {
+                sb.AppendLine("[" + ActivityThread.ForResult + "] (pick FILE answers, back cancels)");
+                return sb.ToString();
+            }
             if (top == null)
             {
                 sb.AppendLine("[home screen]");
@@ -325,7 +372,8 @@ namespace Device
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "screen": WaitForIdle(); break;
-                case "pick":
+                case "pick": Pick(command.Trim().Substring(4).Trim()); break;
+                case "link": Link(words[1]); break;
                 case "location": Print(words[0] + ": not supported by this phone yet"); break;
                 default: return $"unknown command: {words[0]}\n";
             }

@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Provider;
 using Core.PlatformSpecific.Android;
-using Core.Utilities;
 using Core.UI;
 
 namespace Core.Media

@@ -7,34 +7,22 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Rock.Mobile.PlatformSpecific.Android.UI;
 
-using Rock.Mobile.PlatformCommon;
 using MobileApp.Shared;
-using MobileApp.Shared.Content;
 using MobileApp.Shared.Network;
 using BumpTech.GlideLib;
 using Core.UI;
 
-using Core.Graphics;
 using MobileApp.Shared.Network.API.Model;
-using AndroidX.ConstraintLayout.Motion.Widget;
 using MobileApp.Shared.UI;
-using Rock.SwipeableLayout;
 using Android.Telephony;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.Fragment.App;
 using Android.Text;
 using Google.Android.Material.TextField;
 using Core.Util.Strings;
-using MobileApp.Shared.Billing;
 using Android.Views.InputMethods;
-using AndroidX.ConstraintLayout.Widget;
-using MobileApp.Shared.Images;
 using MobileApp.Shared.Analytics;
-using MobileApp.Shared.PersonalizationEngine;
-using static Android.Renderscripts.ScriptGroup;
-using MobileApp.Shared.Live;
 using Droid.Util;
 
 namespace Droid.Fragments

@@ -8,7 +8,6 @@ using Android.Webkit;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Droid.Activities;
-using Droid.Managers;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API;
 using MobileApp.Shared.UI;

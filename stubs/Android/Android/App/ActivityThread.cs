@@ -22,6 +22,7 @@ namespace Android.App
         static readonly List<Activity> task = new List<Activity>();
         static readonly List<Dialog> dialogs = new List<Dialog>();
         static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+        static (Activity caller, int requestCode, Intent intent)? forResult;
 
         /// <summary>The app's assembly.</summary>
         public static Assembly App { get; private set; }
@@ -44,6 +45,9 @@ namespace Android.App
 
         /// <summary>The dialogs on screen, the topmost last.</summary>
         public static IReadOnlyList<Dialog> Dialogs => dialogs;
+
+        /// <summary>The intent of the phone's app (a picker, the camera) that the app started for a result and that is on screen, or null.</summary>
+        public static Intent ForResult => forResult?.intent;
 
         /// <summary>The window that has the user's focus: the top activity's last dialog, else the top activity's.</summary>
         internal static Android.Views.Window FocusedWindow =>
@@ -79,6 +83,7 @@ namespace Android.App
         {
             task.Clear();
             dialogs.Clear();
+            forResult = null;
             services.Clear();
             Application = null;
         }
@@ -93,6 +98,8 @@ namespace Android.App
                     return Service(name, () => new InputMethodManager());
                 case Context.NotificationService:
                     return Service(name, () => new NotificationManager());
+                case Context.WindowService:
+                    return Service(name, () => new Android.Views.WindowManager());
                 default:
                     return null;
             }
@@ -115,6 +122,18 @@ namespace Android.App
                 if (PackageManager.ResolveActivity(intent) == null)
                     throw new ActivityNotFoundException("No Activity found to handle " + intent);
                 Print("intent: " + intent);
+                if (requestCode >= 0 && from is Activity caller)
+                {
+                    // The phone's app covers the caller until it answers (AnswerForResult) or is backed out of.
+                    forResult = (caller, requestCode, new Intent(intent));
+                    Post(() =>
+                    {
+                        if (caller.stage == Activity.Stage.Resumed)
+                            caller.PerformPause();
+                        if (caller.stage == Activity.Stage.Started)
+                            caller.PerformStop();
+                    });
+                }
                 return;
             }
             var copy = new Intent(intent);
@@ -183,9 +202,28 @@ namespace Android.App
                 Print("(the app has left the screen)");
         });
 
-        /// <summary>The back button: the top dialog takes it first (when cancelable), then the top activity.</summary>
+        /// <summary>The phone's app started for a result answers: the caller gets the result and comes back on screen.</summary>
+        public static void AnswerForResult(Result resultCode, Intent data)
+        {
+            var (caller, requestCode, _) = forResult.Value;
+            forResult = null;
+            caller.pendingResults.Add((requestCode, resultCode, data));
+            if (caller == TopActivity && !caller.IsFinishing && caller.stage != Activity.Stage.Resumed)
+            {
+                if (caller.stage < Activity.Stage.Started)
+                    caller.PerformStart();
+                caller.PerformResume();
+            }
+        }
+
+        /// <summary>The back button: a phone's app open for a result is cancelled, else the top dialog takes it (when cancelable), then the top activity.</summary>
         public static void BackPressed()
         {
+            if (forResult != null)
+            {
+                AnswerForResult(Result.Canceled, null);
+                return;
+            }
             var dialog = dialogs.LastOrDefault(d => d.Context == TopActivity);
             if (dialog != null)
                 dialog.OnBackPressed();

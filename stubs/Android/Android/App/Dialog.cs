@@ -40,6 +40,13 @@ namespace Android.App
 
         public void SetContentView(View view) => Window.SetContentView(view);
 
+        /// <summary>Adds the view to the dialog's content, after what it holds.</summary>
+        public void AddContentView(View view, ViewGroup.LayoutParams @params)
+        {
+            view.LayoutParameters = @params;
+            Window.Content.AddView(view);
+        }
+
         public void SetOnShowListener(IDialogInterfaceOnShowListener listener) => showListener = listener;
 
         public T FindViewById<T>(int id) where T : View => (T)Window.FindViewById(id);
@@ -158,7 +165,7 @@ namespace Android.App
 
 namespace Android
 {
-    /// <summary>The platform's own resources: the ids of the views an AlertDialog lays out.</summary>
+    /// <summary>The platform's own resources: the ids of the views an AlertDialog (and a DatePicker) lays out.</summary>
     public sealed class Resource
     {
         public sealed class Id
@@ -169,6 +176,7 @@ namespace Android
             public const int Button1 = 16908313;
             public const int Button2 = 16908314;
             public const int Button3 = 16908315;
+            public const int Date = 16908400;
         }
     }
 }

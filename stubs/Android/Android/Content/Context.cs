@@ -28,6 +28,15 @@ namespace Android.Content
         public virtual PackageManager PackageManager => ActivityThread.PackageManager;
         public virtual string PackageName => ActivityThread.PackageManager.PackageName;
         public virtual ContentResolver ContentResolver => ActivityThread.ContentResolver;
+        public virtual ApplicationInfo ApplicationInfo => ActivityThread.PackageManager.ApplicationInfo;
+
+        /// <summary>The app's folder of that kind (e.g. "Pictures") on the phone's shared storage, made when missing.</summary>
+        public virtual Java.IO.File GetExternalFilesDir(string type)
+        {
+            var dir = System.IO.Path.Combine(ActivityThread.DataDir, "external", "files", type ?? "");
+            System.IO.Directory.CreateDirectory(dir);
+            return new Java.IO.File(dir);
+        }
 
         public virtual Java.Lang.Object GetSystemService(string name) => ActivityThread.GetSystemService(this, name);
 
@@ -47,9 +56,36 @@ namespace Android.Content
         }
     }
 
-    /// <summary>Where the system settings live (Settings.System reads them through it).</summary>
+    /// <summary>
+    /// Where the system settings live (Settings.System reads them through it), and the opener of files by address:
+    /// file:// names a file of the phone, content://AUTHORITY/PATH one of the app's provider (its FileProvider) shares,
+    /// PATH in the app's data folder.
+    /// </summary>
     public class ContentResolver : Java.Lang.Object
     {
+        public System.IO.Stream OpenInputStream(Android.Net.Uri uri) => System.IO.File.OpenRead(PathOf(uri));
+
+        public System.IO.Stream OpenOutputStream(Android.Net.Uri uri) => System.IO.File.Create(PathOf(uri));
+
+        public Android.OS.ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode) => OpenFile(uri, mode, null);
+
+        public Android.OS.ParcelFileDescriptor OpenFile(Android.Net.Uri uri, string mode, Android.OS.CancellationSignal signal)
+        {
+            var path = PathOf(uri);
+            if (mode == "r" && !System.IO.File.Exists(path))
+                throw new System.IO.FileNotFoundException("No such file: " + uri, path);
+            return new Android.OS.ParcelFileDescriptor(path);
+        }
+
+        static string PathOf(Android.Net.Uri uri)
+        {
+            if (uri?.Scheme == "file")
+                return uri.Path;
+            if (uri?.Scheme == "content" && ActivityThread.PackageManager.Authorities.Contains(uri.Host))
+                return System.IO.Path.Combine(ActivityThread.DataDir, uri.Path.TrimStart('/'));
+            throw new System.IO.FileNotFoundException("No content provider: " + uri);
+        }
+
         internal readonly System.Collections.Generic.Dictionary<string, int> SystemSettings = new System.Collections.Generic.Dictionary<string, int>
         {
             ["accelerometer_rotation"] = 1,

@@ -17,11 +17,14 @@ namespace Android.Content
 
     public class Intent : Java.Lang.Object
     {
+        public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionMain = "android.intent.action.MAIN";
+        public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
         public const string ActionView = "android.intent.action.VIEW";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string CategoryOpenable = "android.intent.category.OPENABLE";
 
         Bundle extras;
         List<string> categories;
@@ -90,6 +93,7 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, long value) => Put(name, value);
+        public Intent PutExtra(string name, IParcelable value) => Put(name, value);
 
         public Intent PutExtras(Bundle bundle)
         {
@@ -103,6 +107,7 @@ namespace Android.Content
         public int GetIntExtra(string name, int defaultValue) => extras == null ? defaultValue : extras.GetInt(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => extras == null ? defaultValue : extras.GetBoolean(name, defaultValue);
         public long GetLongExtra(string name, long defaultValue) => extras == null ? defaultValue : extras.GetLong(name, defaultValue);
+        public Java.Lang.Object GetParcelableExtra(string name) => extras?[name] as Java.Lang.Object;
 
         /// <summary>The component that would handle this intent, or null when nothing on the phone does.</summary>
         public ComponentName ResolveActivity(PackageManager pm) => pm.ResolveActivity(this);

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace Android.Net
 {
-    public class Uri : Java.Lang.Object
+    public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         static readonly Regex Parts = new Regex(@"^(?:([^:/?#]+):)?(?://([^/?#]*))?([^?#]*)(?:\?([^#]*))?(?:#(.*))?$");
 

@@ -77,7 +77,7 @@ namespace Android.OS
                     {
                         if (quit)
                             return;
-                        long now = Environment.TickCount64;
+                        long now = System.Environment.TickCount64;
                         int wait = Timeout.Infinite;
                         if (queue.Count > 0)
                         {
@@ -131,7 +131,7 @@ namespace Android.OS
         {
             lock (gate)
             {
-                var item = (Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action, token);
+                var item = (System.Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action, token);
                 int i = queue.FindIndex(q => q.due > item.Item1);
                 queue.Insert(i < 0 ? queue.Count : i, item);
                 Monitor.PulseAll(gate);
@@ -150,19 +150,19 @@ namespace Android.OS
         /// </summary>
         public bool WaitForIdle(int quietMillis = 50, int timeoutMillis = 10000)
         {
-            long end = Environment.TickCount64 + timeoutMillis;
+            long end = System.Environment.TickCount64 + timeoutMillis;
             lock (gate)
             {
                 while (true)
                 {
-                    long now = Environment.TickCount64;
+                    long now = System.Environment.TickCount64;
                     bool due = busy || queue.Count > 0 && queue[0].due <= now;
                     if (!due)
                     {
                         // Quiet: nothing due now; wait quietMillis for anything new to arrive.
                         long before = seq;
                         Monitor.Wait(gate, quietMillis);
-                        now = Environment.TickCount64;
+                        now = System.Environment.TickCount64;
                         if (seq == before && !busy && !(queue.Count > 0 && queue[0].due <= now))
                             return true;
                     }
@@ -170,7 +170,7 @@ namespace Android.OS
                     {
                         Monitor.Wait(gate, 10);
                     }
-                    if (Environment.TickCount64 > end)
+                    if (System.Environment.TickCount64 > end)
                         return false;
                 }
             }

@@ -1,8 +1,10 @@
-// Stand-in for the Android platform: android.provider.Settings (the system settings the app reads).
+// Stand-in for the Android platform: android.provider.Settings (the system settings the app reads) and MediaStore's names.
 namespace Android.Provider
 {
     public static class Settings
     {
+        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
+
         public static class System
         {
             public const string AccelerometerRotation = "accelerometer_rotation";
@@ -20,5 +22,14 @@ namespace Android.Provider
             {
             }
         }
+    }
+}
+
+namespace Android.Provider
+{
+    public sealed class MediaStore : Java.Lang.Object
+    {
+        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ExtraOutput = "output";
     }
 }

@@ -50,10 +50,62 @@ namespace Android.Views
         public float Alpha { get; set; } = 1f;
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+
+        float x, y;
+        ViewTreeObserver observer;
+        IOnTouchListener touchListener;
+
+        /// <summary>
+        /// Nothing is measured: a view is as wide as its LayoutParameters say in pixels, else (match or wrap) as its
+        /// parent, and the screen at the top. The same for the height.
+        /// </summary>
+        public int Width => LayoutParameters?.Width >= 0 ? LayoutParameters.Width : Parent is View p ? p.Width : Context.Resources.DisplayMetrics.WidthPixels;
+        public int Height => LayoutParameters?.Height >= 0 ? LayoutParameters.Height : Parent is View p ? p.Height : Context.Resources.DisplayMetrics.HeightPixels;
+
+        public float GetX() => x;
+        public void SetX(float x) => this.x = x;
+        public float GetY() => y;
+        public void SetY(float y) => this.y = y;
+
+        /// <summary>The observer of the view's tree (one for the window it is in).</summary>
+        public ViewTreeObserver ViewTreeObserver => RootView.observer ??= new ViewTreeObserver();
+
+        /// <summary>Asks for a layout pass of the view's tree; its observer reports it.</summary>
+        public void RequestLayout() => RootView.observer?.RequestPass();
+
+        public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
+
+        /// <summary>A touch on the view goes to its touch listener; true when that took it.</summary>
+        public bool DispatchTouchEvent(MotionEvent e) => touchListener?.OnTouch(this, e) ?? false;
+
+        public interface IOnTouchListener : Android.Runtime.IJavaObject
+        {
+            bool OnTouch(View v, MotionEvent e);
+        }
 
         public event EventHandler Click;
 
         public bool HasOnClickListeners => Click != null;
+
+        // Drawing does nothing here: the background and padding are not kept.
+        public virtual void SetBackgroundColor(Android.Graphics.Color color)
+        {
+        }
+
+        public virtual void SetPadding(int left, int top, int right, int bottom)
+        {
+        }
+
+        /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
+        public void BringToFront()
+        {
+            if (Parent is ViewGroup parent)
+            {
+                parent.RemoveView(this);
+                parent.AddView(this);
+            }
+        }
 
         /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
         public virtual bool PerformClick()

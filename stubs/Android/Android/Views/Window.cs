@@ -40,6 +40,8 @@ namespace Android.Views
 
         public WindowManagerFlags Flags { get; private set; }
 
+        public WindowManagerLayoutParams Attributes { get; } = new WindowManagerLayoutParams();
+
         internal IBinder Token { get; } = new Binder();
 
         public void AddFlags(WindowManagerFlags flags) => Flags |= flags;

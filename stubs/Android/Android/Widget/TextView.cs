@@ -26,6 +26,10 @@ namespace Android.Widget
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
+        System.Collections.Generic.List<ITextWatcher> watchers;
+
+        public void AddTextChangedListener(ITextWatcher watcher) => (watchers ??= new System.Collections.Generic.List<ITextWatcher>()).Add(watcher);
+
         /// <summary>Setting the text runs the text watchers (before, on and after the change), as on Android.</summary>
         public string Text
         {
@@ -38,10 +42,33 @@ namespace Android.Widget
                 text = value;
                 TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
                 AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
+                foreach (var watcher in watchers?.ToArray() ?? new ITextWatcher[0])
+                    watcher.AfterTextChanged(new Editable(this));
             }
         }
 
         public string Hint { get; set; }
+
+        /// <summary>The view's text as a watcher edits it.</summary>
+        sealed class Editable : Java.Lang.Object, IEditable
+        {
+            readonly TextView view;
+
+            public Editable(TextView view)
+            {
+                this.view = view;
+            }
+
+            public int Length() => view.Text.Length;
+
+            public IEditable Replace(int st, int en, string text)
+            {
+                view.Text = view.Text.Substring(0, st) + text + view.Text.Substring(en);
+                return this;
+            }
+
+            public override string ToString() => view.Text;
+        }
     }
 
     public class EditText : TextView

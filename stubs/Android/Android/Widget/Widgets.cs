@@ -26,6 +26,13 @@ namespace Android.Widget
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+        }
     }
 
     public class RelativeLayout : ViewGroup
@@ -36,6 +43,13 @@ namespace Android.Widget
 
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
         }
     }
 
@@ -61,8 +75,10 @@ namespace Android.Widget
             ImageSource = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "src");
         }
 
-        /// <summary>What the view shows, as the phone prints it: "@drawable/name" or an image's address.</summary>
+        /// <summary>What the view shows, as the phone prints it: "@drawable/name", an image's address or "bitmap WxH".</summary>
         public string ImageSource { get; internal set; }
+
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) => ImageSource = bm == null ? null : $"bitmap {bm.Width}x{bm.Height}";
     }
 
     public class ProgressBar : View

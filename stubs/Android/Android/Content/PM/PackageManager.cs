@@ -11,15 +11,28 @@ namespace Android.Content.PM
 {
     public class PackageManager : Java.Lang.Object
     {
+        public const string FeatureCameraAny = "android.hardware.camera.any";
+
         readonly Type[] activities;
 
         internal PackageManager(Assembly app, XDocument manifest)
         {
             PackageName = (string)manifest?.Root?.Attribute("package") ?? app.GetName().Name.ToLowerInvariant();
             activities = app.GetTypes().Where(t => typeof(Activity).IsAssignableFrom(t) && t.IsDefined(typeof(ActivityAttribute))).ToArray();
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            Authorities = manifest?.Descendants("provider").Select(p => ((string)p.Attribute(android + "authorities")).Replace("${applicationId}", PackageName)).ToArray() ?? new string[0];
         }
 
         internal string PackageName { get; }
+
+        /// <summary>The authorities of the content providers the manifest declares.</summary>
+        internal string[] Authorities { get; }
+
+        /// <summary>The app runs as this user on the phone.</summary>
+        internal ApplicationInfo ApplicationInfo { get; } = new ApplicationInfo { Uid = 10123 };
+
+        /// <summary>The phone has a camera.</summary>
+        public bool HasSystemFeature(string featureName) => featureName == FeatureCameraAny;
 
         /// <summary>The app's activity that the intent starts: its named class, the launcher, or the first whose filter matches.</summary>
         internal Type ActivityFor(Intent intent)
@@ -51,6 +64,8 @@ namespace Android.Content.PM
             (Intent.ActionView, "geo") => "com.google.android.apps.maps",
             (Intent.ActionView, "mailto") or ("android.intent.action.SENDTO", _) => "com.google.android.gm",
             (Intent.ActionView, "market") => "com.android.vending",
+            (Intent.ActionOpenDocument, _) => "com.android.documentsui",
+            (Android.Provider.MediaStore.ActionImageCapture, _) => "com.android.camera2",
             ("android.intent.action.SEND", _) => "android",
             (string action, _) when action.StartsWith("android.settings.") => "com.android.settings",
             _ => null,
@@ -64,5 +79,13 @@ namespace Android.Content.PM
             var app = PhoneApp(intent);
             return app == null ? null : new ComponentName(app, intent.Action);
         }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public class ApplicationInfo : Java.Lang.Object
+    {
+        public int Uid { get; set; }
     }
 }

@@ -25,6 +25,9 @@ namespace Android.Content.Res
 
         public AssetManager Assets { get; }
 
+        /// <summary>The phone's screen: 1080 x 1920 pixels.</summary>
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920 };
+
         /// <summary>The folder that holds layout/, values/ and drawable/.</summary>
         internal string Dir { get; }
 
