@@ -11,11 +11,12 @@ namespace Android.Graphics
             FillAndStroke,
         }
 
-        public Style PaintStyle { get; private set; }
+        Style style;
+
         public float StrokeWidth { get; set; }
         public Color Color { get; set; }
 
-        public void SetStyle(Style style) => PaintStyle = style;
+        public void SetStyle(Style style) => this.style = style;
     }
 }
 
@@ -36,10 +37,8 @@ namespace Android.Graphics.Drawables
     {
         public ShapeDrawable(Shapes.Shape s)
         {
-            Shape = s;
         }
 
-        public Shapes.Shape Shape { get; }
         public Paint Paint { get; } = new Paint();
     }
 }
