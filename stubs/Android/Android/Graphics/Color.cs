@@ -18,10 +18,6 @@ namespace Android.Graphics
 
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);
 
-        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
-
         public static Color WhiteSmoke => new Color(245, 245, 245, 255);
-
-        public override string ToString() => $"#{A:x2}{R:x2}{G:x2}{B:x2}";
     }
 }
