@@ -14,6 +14,26 @@ namespace Android.Views
         Gone = 8,
     }
 
+    public enum ScrollbarStyles
+    {
+        InsideOverlay = 0,
+        OutsideOverlay = 33554432,
+    }
+
+    public enum OverScrollMode
+    {
+        Always = 0,
+        IfContentScrolls = 1,
+        Never = 2,
+    }
+
+    public enum ScrollbarPosition
+    {
+        Default = 0,
+        Left = 1,
+        Right = 2,
+    }
+
     public interface IViewParent : Android.Runtime.IJavaObject
     {
     }
@@ -54,7 +74,6 @@ namespace Android.Views
 
         float x, y;
         ViewTreeObserver observer;
-        IOnTouchListener touchListener;
 
         /// <summary>
         /// Nothing is measured: a view is as wide as its LayoutParameters say in pixels, else (match or wrap) as its
@@ -74,19 +93,14 @@ namespace Android.Views
         /// <summary>Asks for a layout pass of the view's tree; its observer reports it.</summary>
         public void RequestLayout() => RootView.observer?.RequestPass();
 
-        public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
-
-        /// <summary>A touch on the view goes to its touch listener; true when that took it.</summary>
-        public bool DispatchTouchEvent(MotionEvent e) => touchListener?.OnTouch(this, e) ?? false;
-
-        public interface IOnTouchListener : Android.Runtime.IJavaObject
-        {
-            bool OnTouch(View v, MotionEvent e);
-        }
-
         public event EventHandler Click;
 
         public bool HasOnClickListeners => Click != null;
+
+        // Scrolling is only kept: nothing is drawn.
+        public ScrollbarStyles ScrollBarStyle { get; set; }
+        public OverScrollMode OverScrollMode { get; set; }
+        public ScrollbarPosition VerticalScrollbarPosition { get; set; }
 
         // Drawing does nothing here: the background and padding are not kept.
         public virtual void SetBackgroundColor(Android.Graphics.Color color)
@@ -105,6 +119,18 @@ namespace Android.Views
                 parent.RemoveView(this);
                 parent.AddView(this);
             }
+        }
+
+        IOnTouchListener touchListener;
+
+        public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
+
+        /// <summary>Hands a touch to the view's touch listener; false when it has none or the listener does not take it.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e) => touchListener?.OnTouch(this, e) ?? false;
+
+        public interface IOnTouchListener : Android.Runtime.IJavaObject
+        {
+            bool OnTouch(View v, MotionEvent e);
         }
 
         /// <summary>Fires Click when the view is enabled; true when the view takes clicks at all.</summary>
@@ -213,10 +239,12 @@ namespace Android.Views
             AddView(child, -1);
         }
 
+        /// <summary>A child added without layout parameters gets the default ones (wrap its content).</summary>
         public virtual void AddView(View child, int index)
         {
             if (child.Parent != null)
                 throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            child.LayoutParameters ??= new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             child.Parent = this;
             children.Insert(index < 0 ? children.Count : index, child);
         }
