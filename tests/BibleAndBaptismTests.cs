@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.OS;
+using Environment = System.Environment;
 using App.Shared.Utils;
 using MobileApp.Shared;
 using MobileApp.Shared.Network.API;

@@ -17,5 +17,7 @@ namespace Android.Graphics
         public byte B { get; }
 
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);
+
+        public static Color WhiteSmoke => new Color(245, 245, 245, 255);
     }
 }

@@ -8,6 +8,8 @@ namespace Android.Views
     {
         Down = 0,
         Up = 1,
+        Move = 2,
+        Cancel = 3,
     }
 
     public enum MetaKeyStates

@@ -70,6 +70,28 @@ namespace Android.Views
         public float Alpha { get; set; } = 1f;
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+
+        float x, y;
+        ViewTreeObserver observer;
+
+        /// <summary>
+        /// Nothing is measured: a view is as wide as its LayoutParameters say in pixels, else (match or wrap) as its
+        /// parent, and the screen at the top. The same for the height.
+        /// </summary>
+        public int Width => LayoutParameters?.Width >= 0 ? LayoutParameters.Width : Parent is View p ? p.Width : Context.Resources.DisplayMetrics.WidthPixels;
+        public int Height => LayoutParameters?.Height >= 0 ? LayoutParameters.Height : Parent is View p ? p.Height : Context.Resources.DisplayMetrics.HeightPixels;
+
+        public float GetX() => x;
+        public void SetX(float x) => this.x = x;
+        public float GetY() => y;
+        public void SetY(float y) => this.y = y;
+
+        /// <summary>The observer of the view's tree (one for the window it is in).</summary>
+        public ViewTreeObserver ViewTreeObserver => RootView.observer ??= new ViewTreeObserver();
+
+        /// <summary>Asks for a layout pass of the view's tree; its observer reports it.</summary>
+        public void RequestLayout() => RootView.observer?.RequestPass();
 
         public event EventHandler Click;
 

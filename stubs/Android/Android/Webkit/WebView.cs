@@ -109,6 +109,8 @@ namespace Android.Webkit
                 client.OnPageFinished(this, url);
             });
         }
+
+        public WebViewClient WebViewClient => client;
     }
 
     public class WebSettings : Java.Lang.Object
@@ -127,6 +129,7 @@ namespace Android.Webkit
         {
         }
 
+        /// <summary>A link the page follows: true keeps the WebView from loading it (the app took it).</summary>
         [Obsolete]
         public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
 

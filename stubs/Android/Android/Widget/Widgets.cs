@@ -33,6 +33,13 @@ namespace Android.Widget
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+        }
     }
 
     public enum LayoutRules
@@ -99,8 +106,10 @@ namespace Android.Widget
             ImageSource = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "src");
         }
 
-        /// <summary>What the view shows, as the phone prints it: "@drawable/name" or an image's address.</summary>
+        /// <summary>What the view shows, as the phone prints it: "@drawable/name", an image's address or "bitmap WxH".</summary>
         public string ImageSource { get; internal set; }
+
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) => ImageSource = bm == null ? null : $"bitmap {bm.Width}x{bm.Height}";
     }
 
     public class ProgressBar : View
