@@ -2,6 +2,7 @@
 // user's taps, typing and back button. Tests drive it in-process; Program.cs reads the same commands from stdin.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using DiagnosticListener = System.Diagnostics.DiagnosticListener;
 using Environment = System.Environment;
 using System.IO;
@@ -12,6 +13,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Gms.Location;
 using Android.OS;
 using Android.Views;
 using Android.Views.InputMethods;
@@ -60,6 +62,8 @@ namespace Device
             if (!File.Exists(tokenFile))
                 File.WriteAllText(tokenFile, "phone-" + Guid.NewGuid().ToString("N"));
             FirebaseMessaging.DeviceToken = File.ReadAllText(tokenFile);
+            var place = Path.Combine(DataDir, "location");
+            LocationServices.PhoneLocation = File.Exists(place) ? LocationAt(File.ReadAllText(place).Split(' ')) : null;
             ActivityThread.Output -= Print;
             ActivityThread.Output += Print;
             Looper.UncaughtException = e =>
@@ -246,6 +250,20 @@ namespace Device
             service.OnDestroy();
         });
 
+        /// <summary>The position the phone reports from now on (kept in its data folder, so it outlives the app's restarts).</summary>
+        public void Location(double latitude, double longitude)
+        {
+            var place = FormattableString.Invariant($"{latitude} {longitude}");
+            File.WriteAllText(Path.Combine(DataDir, "location"), place);
+            LocationServices.PhoneLocation = LocationAt(place.Split(' '));
+        }
+
+        static Android.Locations.Location LocationAt(string[] place) => new Android.Locations.Location("fused")
+        {
+            Latitude = double.Parse(place[0], CultureInfo.InvariantCulture),
+            Longitude = double.Parse(place[1], CultureInfo.InvariantCulture),
+        };
+
         public void Wait(int millis)
         {
             Thread.Sleep(millis);
@@ -391,6 +409,7 @@ namespace Device
             foreach (var v in Views(root))
             {
                 var line = new StringBuilder(IdName(v.Id) + " " + v.GetType().Name);
+                var drawn = Drawing(v);
                 switch (v)
                 {
                     case CompoundButton c:
@@ -407,7 +426,7 @@ namespace Device
                     case WebView w:
                         line.Append(" " + w.Url + (w.Data != null ? " " + w.Data : ""));
                         break;
-                    case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
+                    case ViewGroup g when (v.Id == View.NoId || !v.HasOnClickListeners) && drawn == "":
                         continue;
                     case ProgressBar b:
                         if (b.Progress > 0)
@@ -418,10 +437,22 @@ namespace Device
                             continue;
                         break;
                 }
+                if (drawn != "")
+                    line.Append(" drawn: " + drawn);
                 if (!v.Enabled)
                     line.Append(" (disabled)");
                 sb.AppendLine(line.ToString());
             }
+        }
+
+        /// <summary>What a view that draws itself (its class overrides OnDraw) draws, as its canvas records it.</summary>
+        static string Drawing(View v)
+        {
+            if (v.GetType().GetMethod("OnDraw", BindingFlags.NonPublic | BindingFlags.Instance).DeclaringType == typeof(View))
+                return "";
+            var canvas = new Android.Graphics.Canvas();
+            v.Draw(canvas);
+            return canvas.ToString();
         }
 
         /// <summary>Runs one command line of the phone (see Program.cs) and returns what the phone prints after it.</summary>
@@ -457,7 +488,7 @@ namespace Device
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
                 case "link": Link(words[1]); break;
-                case "location": Print(words[0] + ": not supported by this phone yet"); break;
+                case "location": Location(double.Parse(words[1], CultureInfo.InvariantCulture), double.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 default: return $"unknown command: {words[0]}\n";
             }
             var sb = new StringBuilder();

@@ -1247,6 +1247,18 @@ namespace Droid {
 			// aapt resource value: 0x7f0a013f
 			public const int baptism_message = 2131362111;
 			
+			// aapt resource value: 0x7f0a0140
+			public const int home_tab = 2131362112;
+			
+			// aapt resource value: 0x7f0a0141
+			public const int messages_tab = 2131362113;
+			
+			// aapt resource value: 0x7f0a0142
+			public const int give_tab = 2131362114;
+			
+			// aapt resource value: 0x7f0a0143
+			public const int more_tab = 2131362115;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

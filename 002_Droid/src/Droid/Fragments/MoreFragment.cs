@@ -5,14 +5,12 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Content;
-using Rock.Mobile.PlatformCommon;
 
 using AndroidX.Fragment.App;
 using Droid.Util;
 using MobileApp.Shared;
 using MobileApp.Shared.Network;
 using BumpTech.GlideLib;
-using AndroidX.ConstraintLayout.Widget;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API.Model;
 

@@ -82,6 +82,7 @@ namespace MobileApp.Shared
 			{
 				developerToggleCount = 0;
 				DeveloperModeEnabled = !DeveloperModeEnabled;
+				SaveToDevice();
 				return true;
 			}
 			return false;

@@ -18,6 +18,8 @@ namespace Android.Graphics
 
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);
 
+        public static Color Gray => new Color(128, 128, 128, 255);
+        public static Color Red => new Color(255, 0, 0, 255);
         public static Color WhiteSmoke => new Color(245, 245, 245, 255);
     }
 }

@@ -111,6 +111,13 @@ namespace Android.Views
         {
         }
 
+        /// <summary>Draws the view: what it draws itself (OnDraw) goes onto the canvas.</summary>
+        public virtual void Draw(Android.Graphics.Canvas canvas) => OnDraw(canvas);
+
+        protected virtual void OnDraw(Android.Graphics.Canvas canvas)
+        {
+        }
+
         /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
         public void BringToFront()
         {

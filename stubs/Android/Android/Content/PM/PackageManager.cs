@@ -14,12 +14,14 @@ namespace Android.Content.PM
         public const string FeatureCameraAny = "android.hardware.camera.any";
 
         readonly Type[] activities;
+        readonly long versionCode;
 
         internal PackageManager(Assembly app, XDocument manifest)
         {
             PackageName = (string)manifest?.Root?.Attribute("package") ?? app.GetName().Name.ToLowerInvariant();
             activities = app.GetTypes().Where(t => typeof(Activity).IsAssignableFrom(t) && t.IsDefined(typeof(ActivityAttribute))).ToArray();
             XNamespace android = "http://schemas.android.com/apk/res/android";
+            versionCode = (long?)manifest?.Root?.Attribute(android + "versionCode") ?? 1;
             Authorities = manifest?.Descendants("provider").Select(p => ((string)p.Attribute(android + "authorities")).Replace("${applicationId}", PackageName)).ToArray() ?? new string[0];
         }
 
@@ -33,6 +35,17 @@ namespace Android.Content.PM
 
         /// <summary>The phone has a camera.</summary>
         public bool HasSystemFeature(string featureName) => featureName == FeatureCameraAny;
+
+        /// <summary>The installed package's name and version code (the manifest's android:versionCode); only the app's own package is on the phone.</summary>
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) =>
+            packageName == PackageName ? new PackageInfo { PackageName = packageName, LongVersionCode = versionCode } : throw new NameNotFoundException(packageName);
+
+        public class NameNotFoundException : Java.Lang.Exception
+        {
+            public NameNotFoundException(string name) : base(name)
+            {
+            }
+        }
 
         /// <summary>The app's activity that the intent starts: its named class, the launcher, or the first whose filter matches.</summary>
         internal Type ActivityFor(Intent intent)
@@ -79,6 +92,20 @@ namespace Android.Content.PM
             var app = PhoneApp(intent);
             return app == null ? null : new ComponentName(app, intent.Action);
         }
+    }
+
+    [Flags]
+    public enum PackageInfoFlags
+    {
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; internal set; }
+        public long LongVersionCode { get; internal set; }
+
+        [Obsolete]
+        public int VersionCode => (int)LongVersionCode;
     }
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for Google Play services: a Task's result, and the Xamarin extension that awaits it (AsAsync).
+// Stand-in for Google Play services: a Task's result, its success listeners, and the Xamarin extension that awaits it (AsAsync).
 using System.Threading.Tasks;
 
 namespace Android.Gms.Tasks
@@ -23,6 +23,19 @@ namespace Android.Gms.Tasks
         public Java.Lang.Object Result => exception == null ? result : throw exception;
 
         public System.Exception Exception => exception;
+
+        /// <summary>The listener gets a successful task's result on the main thread, as Play services hands it on.</summary>
+        public Task AddOnSuccessListener(IOnSuccessListener listener)
+        {
+            if (IsSuccessful)
+                new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => listener.OnSuccess(result));
+            return this;
+        }
+    }
+
+    public interface IOnSuccessListener : Android.Runtime.IJavaObject
+    {
+        void OnSuccess(Java.Lang.Object result);
     }
 }
 

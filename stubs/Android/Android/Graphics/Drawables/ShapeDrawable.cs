@@ -13,6 +13,8 @@ namespace Android.Graphics
 
         Style style;
 
+        public bool AntiAlias { get; set; }
+        public bool Dither { get; set; }
         public float StrokeWidth { get; set; }
         public Color Color { get; set; }
 

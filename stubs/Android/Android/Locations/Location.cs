@@ -1,0 +1,15 @@
+// Stand-in for the Android platform: android.location.Location, a position in degrees.
+namespace Android.Locations
+{
+    public class Location : Java.Lang.Object
+    {
+        public Location(string provider)
+        {
+            Provider = provider;
+        }
+
+        public string Provider { get; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+    }
+}
