@@ -85,6 +85,7 @@ namespace Android.App
             dialogs.Clear();
             forResult = null;
             services.Clear();
+            ActiveServices.Clear();
             Application = null;
         }
 

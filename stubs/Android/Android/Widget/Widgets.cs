@@ -15,6 +15,13 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+        }
     }
 
     public class LinearLayout : ViewGroup
@@ -64,6 +71,17 @@ namespace Android.Widget
         }
     }
 
+    public class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context context) : base(context)
+        {
+        }
+
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
     public class ImageView : View
     {
         public ImageView(Context context) : base(context)
@@ -90,6 +108,9 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        /// <summary>How far a determinate bar is filled, 0 to 100.</summary>
+        public int Progress { get; set; }
     }
 
     public enum ToastLength
