@@ -342,6 +342,9 @@ namespace Device
                     case WebView w:
                         line.Append(" " + w.Url);
                         break;
+                    case AndroidX.ViewPager.Widget.ViewPager pager:
+                        line.Append($" page {pager.CurrentItem + 1} of {pager.Adapter?.Count ?? 0}");
+                        break;
                     case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
                         continue;
                     case ProgressBar b:
@@ -353,6 +356,10 @@ namespace Device
                             continue;
                         break;
                 }
+                if (v.BackgroundSource != null)
+                    line.Append(" bg=" + v.BackgroundSource);
+                if (v is ImageView && v.Alpha < 1)
+                    line.Append(" alpha=" + v.Alpha.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 if (!v.Enabled)
                     line.Append(" (disabled)");
                 sb.AppendLine(line.ToString());

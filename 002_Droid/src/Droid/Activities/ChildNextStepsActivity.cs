@@ -13,7 +13,6 @@ using Droid.Task;
 using Droid.Util;
 using Droid.Views;
 
-using MobileApp.Droid;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API.Model;
 
@@ -198,7 +197,7 @@ namespace Droid.Activities
                 enabled &&
                 !isComplete;
 
-            var card = new NextStepsCardView(this);
+            var card = new NextStepsCardView(this, null);
 
             card.Icon.SetImageResource(icon);
             card.BackgroundImage.SetImageResource(background);

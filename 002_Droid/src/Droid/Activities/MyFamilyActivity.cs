@@ -4,13 +4,9 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using App.Shared.Audit;
-using Droid.Controls;
-using Droid.Notifications;
 using Droid.Util;
 using MobileApp.Shared;
 using MobileApp.Shared.Analytics;
-using MobileApp.Shared.Feeds;
 using MobileApp.Shared.Network;
 
 namespace Droid.Activities

@@ -93,6 +93,12 @@ namespace Android.Views
         {
         }
 
+        /// <summary>The drawable set as the background, as the phone prints it ("@drawable/name").</summary>
+        public string BackgroundSource { get; private set; }
+
+        public void SetBackgroundResource(int resid) =>
+            BackgroundSource = resid == 0 ? null : "@drawable/" + Android.App.ActivityThread.Resources.GetResourceEntryName(resid);
+
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
         }

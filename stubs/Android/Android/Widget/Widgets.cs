@@ -97,6 +97,8 @@ namespace Android.Widget
         public string ImageSource { get; internal set; }
 
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => ImageSource = bm == null ? null : $"bitmap {bm.Width}x{bm.Height}";
+
+        public void SetImageResource(int resId) => ImageSource = "@drawable/" + ActivityThread.Resources.GetResourceEntryName(resId);
     }
 
     public class ProgressBar : View
