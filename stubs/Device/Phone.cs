@@ -293,6 +293,10 @@ namespace Device
             public Android.Net.Uri Url { get; }
         }
 
+        /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
+        public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
+            new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
+
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text or hint) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
@@ -404,15 +408,24 @@ namespace Device
                     case WebView w:
                         line.Append(" " + w.Url + (w.Data != null ? " " + w.Data : ""));
                         break;
+                    case AndroidX.ViewPager.Widget.ViewPager pager:
+                        line.Append($" page {pager.CurrentItem + 1} of {pager.Adapter?.Count ?? 0}");
+                        break;
                     case ViewGroup g when v.Id == View.NoId || !v.HasOnClickListeners:
                         continue;
-                    case ProgressBar:
+                    case ProgressBar b:
+                        if (b.Progress > 0)
+                            line.Append($" {b.Progress}%");
                         break;
                     default:
                         if (v.Id == View.NoId)
                             continue;
                         break;
                 }
+                if (v.BackgroundSource != null)
+                    line.Append(" bg=" + v.BackgroundSource);
+                if (v is ImageView && v.Alpha < 1)
+                    line.Append(" alpha=" + v.Alpha.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 if (!v.Enabled)
                     line.Append(" (disabled)");
                 sb.AppendLine(line.ToString());
@@ -448,6 +461,7 @@ namespace Device
                         StartActivity(id, pairs);
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
+                case "host": Host(words[1]); break;
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
                 case "link": Link(words[1]); break;

@@ -107,6 +107,12 @@ namespace Android.Views
         {
         }
 
+        /// <summary>The drawable set as the background, as the phone prints it ("@drawable/name").</summary>
+        public string BackgroundSource { get; private set; }
+
+        public void SetBackgroundResource(int resid) =>
+            BackgroundSource = resid == 0 ? null : "@drawable/" + Android.App.ActivityThread.Resources.GetResourceEntryName(resid);
+
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
         }
@@ -186,6 +192,9 @@ namespace Android.Views
             if (IsFocused)
                 Window.CurrentFocus = null;
         }
+
+        /// <summary>Inflates the layout into root (attached), or returns it alone when root is null.</summary>
+        public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
 
         public View FindViewById(int id) => FindViewTraversal(id);
 
