@@ -246,6 +246,16 @@ namespace Device
             service.OnDestroy();
         });
 
+        /// <summary>Taps the Nth notification of the app in the shade (in the order posted).</summary>
+        public void TapNotification(int n = 1) => Run(() =>
+        {
+            var shade = ActivityThread.Notifications;
+            if (shade.Count < n)
+                Print("tap: no notification" + (n > 1 ? " #" + n : ""));
+            else
+                ActivityThread.Tap(shade[n - 1]);
+        });
+
         public void Wait(int millis)
         {
             Thread.Sleep(millis);
@@ -445,6 +455,7 @@ namespace Device
             var (id, n) = words.Length > 1 ? Target(words[1]) : ("", 1);
             switch (words[0])
             {
+                case "tap" when id == "notification": TapNotification(n); break;
                 case "tap": Tap(id, n); break;
                 case "type": Type(id, words.Length > 2 ? words[2] : "", n); break;
                 case "doubletap": DoubleTap(id, n); break;

@@ -55,6 +55,30 @@ namespace Android.App
 
         internal static void Print(string line) => Output?.Invoke(line);
 
+        static readonly List<(int id, Notification notification)> notifications = new List<(int, Notification)>();
+
+        /// <summary>The app's notifications in the shade, in the order posted (a new one under an existing id replaces it).</summary>
+        public static IReadOnlyList<Notification> Notifications => notifications.Select(n => n.notification).ToList();
+
+        internal static void Post(int id, Notification notification)
+        {
+            var i = notifications.FindIndex(n => n.id == id);
+            if (i >= 0)
+                notifications[i] = (id, notification);
+            else
+                notifications.Add((id, notification));
+        }
+
+        internal static void Cancel(int id) => notifications.RemoveAll(n => n.id == id);
+
+        /// <summary>The user taps a notification: an auto-cancelling one leaves the shade, its content intent is sent.</summary>
+        public static void Tap(Notification notification)
+        {
+            if (notification.AutoCancel)
+                notifications.RemoveAll(n => n.notification == notification);
+            notification.ContentIntent?.Send();
+        }
+
         /// <summary>
         /// Starts the app's process as Android does: the Application is created through its (IntPtr, JniHandleOwnership)
         /// constructor and gets OnCreate, then the launcher activity starts. Runs on the main thread.
@@ -78,12 +102,13 @@ namespace Android.App
             StartActivity(Application, launcher, -1);
         }
 
-        /// <summary>Ends the process: its activities and dialogs are dropped without callbacks, as when Android kills it.</summary>
+        /// <summary>Ends the process: its activities, dialogs and notifications are dropped without callbacks, as when Android kills it.</summary>
         public static void Stop()
         {
             task.Clear();
             dialogs.Clear();
             forResult = null;
+            notifications.Clear();
             services.Clear();
             ActiveServices.Clear();
             Application = null;

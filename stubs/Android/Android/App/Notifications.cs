@@ -70,12 +70,11 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
+            ActivityThread.Post(id, notification);
             ActivityThread.Print($"notification: {notification.Title ?? notification.ContentView?.Texts}: {notification.Text}");
         }
 
-        public void Cancel(int id)
-        {
-        }
+        public void Cancel(int id) => ActivityThread.Cancel(id);
     }
 
     public sealed class PendingIntent : Java.Lang.Object
