@@ -75,5 +75,12 @@ namespace Android.OS
 
     public class Binder : Java.Lang.Object, IBinder
     {
+        public Binder()
+        {
+        }
+
+        protected Binder(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
     }
 }

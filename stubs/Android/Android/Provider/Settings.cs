@@ -3,6 +3,8 @@ namespace Android.Provider
 {
     public static class Settings
     {
+        public const string ActionWifiSettings = "android.settings.WIFI_SETTINGS";
+
         public static class System
         {
             public const string AccelerometerRotation = "accelerometer_rotation";

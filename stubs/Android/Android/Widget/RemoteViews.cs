@@ -28,12 +28,5 @@ namespace Android.Widget
         public void SetImageViewResource(int viewId, int srcId) => images[viewId] = srcId;
 
         public void SetOnClickPendingIntent(int viewId, PendingIntent pendingIntent) => clicks[viewId] = pendingIntent;
-
-        /// <summary>A tap on that view of the shown layout: its pending intent is sent.</summary>
-        public void PerformClick(int viewId)
-        {
-            if (clicks.TryGetValue(viewId, out var intent))
-                intent.Send();
-        }
     }
 }
