@@ -1,5 +1,12 @@
 // Stand-in for the Android platform: android.webkit.WebView. It renders nothing: it records the address it loads
-// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper.
+// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper. Scripts run in the page
+// (fetched, with its DOM and its own scripts, on the first script run) through AngleSharp's JavaScript engine.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using AngleSharp;
+using AngleSharp.Dom;
+using AngleSharp.Js;
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
@@ -10,7 +17,14 @@ namespace Android.Webkit
 {
     public class WebView : ViewGroup
     {
+        static readonly HttpClient Http = new HttpClient();
+
         WebViewClient client = new WebViewClient();
+        WebChromeClient chromeClient = new WebChromeClient();
+        readonly object gate = new object();
+        Task scripts = Task.CompletedTask;
+        IDocument page;
+        string fetchedUrl;
 
         public WebView(Context context) : base(context)
         {
@@ -23,13 +37,69 @@ namespace Android.Webkit
         /// <summary>The address of the page shown.</summary>
         public string Url { get; private set; }
 
+        /// <summary>The HTML given to LoadDataWithBaseURL, or null when the page came from an address.</summary>
+        public string Data { get; private set; }
+
         public WebSettings Settings { get; } = new WebSettings();
 
         public void SetWebViewClient(WebViewClient client) => this.client = client ?? new WebViewClient();
 
-        public void LoadUrl(string url)
+        public void SetWebChromeClient(WebChromeClient client) => chromeClient = client ?? new WebChromeClient();
+
+        /// <summary>
+        /// Runs the script in the page shown, one script after another, on the main looper (the page is fetched off
+        /// it first); the callback gets the JSON of the script's value ("null" when the page could not be had or the
+        /// script failed).
+        /// </summary>
+        public void EvaluateJavascript(string script, IValueCallback resultCallback)
+        {
+            var url = Url;
+            lock (gate)
+                scripts = scripts.ContinueWith(async _ =>
+                {
+                    string html = null;
+                    var fresh = fetchedUrl != url;
+                    if (fresh)
+                    {
+                        fetchedUrl = url;
+                        try
+                        {
+                            html = await Http.GetStringAsync(url);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                    new Handler(Looper.MainLooper).Post(() =>
+                    {
+                        string result;
+                        try
+                        {
+                            if (fresh)
+                                page = html == null ? null : BrowsingContext.New(Configuration.Default.WithJs()).OpenAsync(r => r.Content(html).Address(url)).Result;
+                            result = page.ExecuteScript("JSON.stringify(eval(" + System.Text.Json.JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
+                        }
+                        catch (Exception)
+                        {
+                            result = "null";
+                        }
+                        resultCallback?.OnReceiveValue(new Java.Lang.String(result));
+                    });
+                }).Unwrap();
+        }
+
+        /// <summary>Shows the HTML as the page at baseUrl (about:blank when none is given).</summary>
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+        {
+            Load(string.IsNullOrEmpty(baseUrl) ? "about:blank" : baseUrl, data);
+        }
+
+        public void LoadUrl(string url) => Load(url, null);
+
+        void Load(string url, string data)
         {
             Url = url;
+            Data = data;
             var handler = new Handler(Looper.MainLooper);
             handler.Post(() =>
             {
@@ -56,5 +126,52 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url)
         {
         }
+
+        [Obsolete]
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+
+        public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
+
+        public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
+        {
+        }
+    }
+
+    public class WebChromeClient : Java.Lang.Object
+    {
+        /// <summary>A page's confirm(); true when the app shows it and answers through the result.</summary>
+        public virtual bool OnJsConfirm(WebView view, string url, string message, JsResult result) => false;
+    }
+
+    public class JsResult : Java.Lang.Object
+    {
+        // No page script waits on a confirm() here, so the answer goes nowhere.
+        public void Confirm()
+        {
+        }
+
+        public void Cancel()
+        {
+        }
+    }
+
+    public interface IWebResourceRequest : Android.Runtime.IJavaObject
+    {
+        Android.Net.Uri Url { get; }
+    }
+
+    public enum ClientError
+    {
+        Unknown = -1,
+    }
+
+    public abstract class WebResourceError : Java.Lang.Object
+    {
+        public abstract ClientError ErrorCode { get; }
+    }
+
+    public interface IValueCallback : Android.Runtime.IJavaObject
+    {
+        void OnReceiveValue(Java.Lang.Object value);
     }
 }
