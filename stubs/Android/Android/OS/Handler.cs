@@ -12,7 +12,7 @@ namespace Android.OS
 
         readonly object gate = new object();
         readonly List<(long due, long seq, Action action, object token)> queue = new List<(long, long, Action, object)>();
-        long seq;
+        long seq, foreignPosts;
         bool quit;
         bool running;
         bool busy;
@@ -34,13 +34,16 @@ namespace Android.OS
 
         public bool IsCurrentThread => Thread == System.Threading.Thread.CurrentThread;
 
-        /// <summary>How many messages have been posted to this looper so far (the phone watches it for results arriving).</summary>
+        /// <summary>
+        /// How many messages other threads have posted to this looper so far (the phone watches it for results
+        /// arriving; the looper's own posts, such as a timer's next tick, do not count).
+        /// </summary>
         public long PostedCount
         {
             get
             {
                 lock (gate)
-                    return seq;
+                    return foreignPosts;
             }
         }
 
@@ -132,6 +135,8 @@ namespace Android.OS
             lock (gate)
             {
                 var item = (Environment.TickCount64 + Math.Max(0, delayMillis), seq++, action, token);
+                if (!IsCurrentThread)
+                    foreignPosts++;
                 int i = queue.FindIndex(q => q.due > item.Item1);
                 queue.Insert(i < 0 ? queue.Count : i, item);
                 Monitor.PulseAll(gate);

@@ -25,9 +25,6 @@ namespace AndroidX.ViewPager.Widget
         {
         }
 
-        /// <summary>Told when the pages are made again (a TabLayout set up with this pager follows them).</summary>
-        internal event Action PagesChanged;
-
         public int PageMargin { get; set; }
 
         public PagerAdapter Adapter
@@ -59,7 +56,6 @@ namespace AndroidX.ViewPager.Widget
                 currentItem = item;
                 foreach (var listener in listeners.ToList())
                     listener.OnPageSelected(item);
-                PagesChanged?.Invoke();
             }
         }
 
@@ -71,7 +67,6 @@ namespace AndroidX.ViewPager.Widget
             for (int position = 0; position < (adapter?.Count ?? 0); position++)
                 pages.Add(adapter.InstantiateItem(this, position));
             currentItem = Math.Max(0, Math.Min(currentItem, pages.Count - 1));
-            PagesChanged?.Invoke();
         }
 
         void DestroyPages()

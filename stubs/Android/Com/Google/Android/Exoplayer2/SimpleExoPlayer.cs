@@ -150,8 +150,8 @@ namespace Com.Google.Android.Exoplayer2
 
         public void Release()
         {
-            Stop();
             listeners.Clear();
+            Stop();
         }
 
         void Settle()

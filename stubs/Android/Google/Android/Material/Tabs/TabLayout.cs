@@ -1,7 +1,7 @@
-// Stand-in for Material Components: TabLayout as a pager's indicator, one tab per page; tapping a tab shows its page.
+// Stand-in for Material Components: TabLayout as a pager's indicator. Its dots draw nothing; the phone shows the
+// pager's pages themselves.
 using Android.Content;
 using Android.Util;
-using Android.Views;
 using Android.Widget;
 using AndroidX.ViewPager.Widget;
 
@@ -9,8 +9,6 @@ namespace Google.Android.Material.Tabs
 {
     public class TabLayout : HorizontalScrollView
     {
-        ViewPager pager;
-
         public TabLayout(Context context) : base(context)
         {
         }
@@ -19,36 +17,9 @@ namespace Google.Android.Material.Tabs
         {
         }
 
-        public void SetupWithViewPager(ViewPager viewPager)
-        {
-            if (pager != null)
-                pager.PagesChanged -= UpdateTabs;
-            pager = viewPager;
-            if (pager != null)
-                pager.PagesChanged += UpdateTabs;
-            UpdateTabs();
-        }
+        /// <summary>The pager whose pages the tabs stand for.</summary>
+        internal ViewPager Pager { get; private set; }
 
-        /// <summary>The tabs follow the pager's pages; the current page's tab is the selected one.</summary>
-        void UpdateTabs()
-        {
-            RemoveAllViews();
-            for (int i = 0; i < (pager?.Adapter?.Count ?? 0); i++)
-            {
-                int position = i;
-                var tab = new TabView(Context) { Selected = position == pager.CurrentItem };
-                tab.Click += (sender, e) => pager.CurrentItem = position;
-                AddView(tab);
-            }
-        }
-
-        public sealed class TabView : LinearLayout
-        {
-            internal TabView(Context context) : base(context)
-            {
-            }
-
-            public bool Selected { get; internal set; }
-        }
+        public void SetupWithViewPager(ViewPager viewPager) => Pager = viewPager;
     }
 }
