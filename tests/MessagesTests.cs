@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PlaybackThatStops_SavesTheProgress()
+        public void PlaybackThatStops_SavesTheProgress_ThePlayingServiceNotificationOpensThePlayer()
         {
             using var s = new PhoneSession();
             var p = s.Phone;
@@ -127,6 +127,9 @@ namespace Tests
             // Left while playing, the service plays on under its notification, until its stop action.
             p.Back();
             Assert.Contains("notification: Anchor Jordan Reed: ", p.TakeOutput());
+            p.TapNotification();
+            Assert.Contains("title TextView \"Anchor\"\nsubtitle TextView \"Jordan Reed\"\nplay_button Button \"Pause\"", s.Screen);
+            p.Back();
             Assert.Equal(0, Progress(202));
             p.Run(() => Application.Context.StartService(new Intent(Application.Context, typeof(ExoPlayerService)).SetAction(ExoPlayerService.STOP_ACTION)));
             Assert.InRange(Progress(202), 400, 3000);

@@ -251,6 +251,16 @@ namespace Device
             WaitForIdle();
         }
 
+        /// <summary>Taps the app's Nth notification on show: its content intent is sent.</summary>
+        public void TapNotification(int n = 1) => Run(() =>
+        {
+            var shown = ((NotificationManager)ActivityThread.Application.GetSystemService(Context.NotificationService)).GetActiveNotifications();
+            if (shown.Length < n)
+                Print("notification: none on show");
+            else
+                shown[n - 1].Notification.ContentIntent?.Send();
+        });
+
         /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
         public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
             new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
@@ -408,6 +418,7 @@ namespace Device
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "host": Host(words[1]); break;
+                case "notification": TapNotification(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "screen": WaitForIdle(); break;
                 case "pick":
                 case "location": Print(words[0] + ": not supported by this phone yet"); break;

@@ -1,6 +1,7 @@
 // Stand-in for the Android platform: notification channels, notifications and pending intents. A posted
 // notification is kept for the phone, which prints it.
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 
 namespace Android.App
@@ -53,6 +54,7 @@ namespace Android.App
     public class NotificationManager : Java.Lang.Object
     {
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+        readonly Dictionary<int, Notification> active = new Dictionary<int, Notification>();
 
         /// <summary>Creating a channel whose id exists only updates its name and description.</summary>
         public void CreateNotificationChannel(NotificationChannel channel)
@@ -70,12 +72,18 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
+            active[id] = notification;
             ActivityThread.Print($"notification: {notification.Title ?? notification.ContentView?.Texts}: {notification.Text}");
         }
 
         public void Cancel(int id)
         {
+            active.Remove(id);
         }
+
+        /// <summary>The app's notifications on show, in the order they were first posted.</summary>
+        public Android.Service.Notification.StatusBarNotification[] GetActiveNotifications() =>
+            active.Select(n => new Android.Service.Notification.StatusBarNotification(n.Key, n.Value)).ToArray();
     }
 
     public sealed class PendingIntent : Java.Lang.Object
@@ -115,5 +123,20 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
+    }
+}
+
+namespace Android.Service.Notification
+{
+    public class StatusBarNotification : Java.Lang.Object
+    {
+        internal StatusBarNotification(int id, Android.App.Notification notification)
+        {
+            Id = id;
+            Notification = notification;
+        }
+
+        public int Id { get; }
+        public Android.App.Notification Notification { get; }
     }
 }
