@@ -15,6 +15,13 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+        }
     }
 
     public class LinearLayout : ViewGroup
@@ -28,6 +35,12 @@ namespace Android.Widget
         }
     }
 
+    public enum LayoutRules
+    {
+        Below = 3,
+        CenterHorizontal = 14,
+    }
+
     public class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : base(context)
@@ -36,6 +49,20 @@ namespace Android.Widget
 
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+
+        /// <summary>A child's size, margins and rules (e.g. Below an anchor id); rules are kept (nothing lays views out).</summary>
+        public new class LayoutParams : MarginLayoutParams
+        {
+            readonly int[] rules = new int[22];
+
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public void AddRule(LayoutRules verb) => rules[(int)verb] = -1;
+
+            public void AddRule(LayoutRules verb, int subject) => rules[(int)verb] = subject;
         }
     }
 
@@ -46,6 +73,17 @@ namespace Android.Widget
         }
 
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context context) : base(context)
+        {
+        }
+
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
@@ -74,6 +112,9 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
+
+        /// <summary>How far a determinate bar is filled, 0 to 100.</summary>
+        public int Progress { get; set; }
     }
 
     public enum ToastLength

@@ -25,6 +25,9 @@ namespace Android.Content.Res
 
         public AssetManager Assets { get; }
 
+        /// <summary>The phone's screen: 1080 x 1920 pixels.</summary>
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920 };
+
         /// <summary>The folder that holds layout/, values/ and drawable/.</summary>
         internal string Dir { get; }
 
@@ -77,6 +80,14 @@ namespace Android.Content.Res
             attribute != null && attribute.StartsWith("@string/") ? Value("string", attribute.Substring(8)) : attribute;
 
         public string GetString(int id) => Value("string", GetResourceEntryName(id)) ?? "";
+
+        /// <summary>A dimension from values/*.xml in pixels, rounded (the phone's screen has 1 pixel per dp and sp).</summary>
+        public int GetDimensionPixelSize(int id)
+        {
+            var value = Value("dimen", GetResourceEntryName(id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a dimension");
+            var number = System.Text.RegularExpressions.Regex.Match(value, @"^-?[\d.]+").Value;
+            return (int)Math.Round(float.Parse(number, System.Globalization.CultureInfo.InvariantCulture));
+        }
 
         public class NotFoundException : Java.Lang.RuntimeException
         {
