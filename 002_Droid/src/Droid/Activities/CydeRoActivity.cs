@@ -8,24 +8,16 @@ using Com.Cydero.Afaudiolib.Dal;
 using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Source;
 using Com.Google.Android.Exoplayer2.Source.Hls;
-using Droid.Activities.Bible;
 using Droid.Fragments;
-using Droid.Fragments.Bible;
 using Droid.Services;
 using MobileApp.Shared.Analytics;
-using MobileApp.Shared.Cache;
-using MobileApp.Shared.Feeds;
 using MobileApp.Shared.Network;
 using MobileApp.Shared.Network.API;
 using MobileApp.Shared.Network.API.Model;
-using MobileApp.Shared.Network.API.Request.Query;
 
-using MobileApp.Shared.PersonalDevice.Media;
-using MobileApp.Shared.Security;
 using System.Collections.Generic;
 using System.Linq;
 using MobileApp.Shared;
-using Com.Cydero.Afaudiolib.Helpers;
 using AndroidX.ViewPager.Widget;
 using Object = Java.Lang.Object;
 
@@ -305,8 +297,8 @@ namespace Droid.Activities
                 mConnectDisconnectBtn.Visibility = ViewStates.Gone;
                 mConnectDisconnectBtn.Enabled = false;
 
-                mAccessWifiSettingsBtn.Visibility = ViewStates.Gone;
-                mAccessWifiSettingsBtn.Enabled = false;
+                mAccessWifiSettingsBtn.Visibility = ViewStates.Visible;
+                mAccessWifiSettingsBtn.Enabled = true;
             }
             else if (mAudioService.ChannelsReady)
             {

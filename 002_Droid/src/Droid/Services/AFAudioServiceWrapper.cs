@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Net;
 using AndroidX.Core.App;
 using Android.Media;
-using Android.Media.Session;
 using Android.Widget;
 using Android.Content.PM;
 using Com.Cydero.Afaudiolib.Bll.App;
