@@ -473,6 +473,7 @@ namespace Device
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "host": Host(words[1]); break;
+                case "notification": TapNotification(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
                 case "link": Link(words[1]); break;

@@ -60,6 +60,8 @@ namespace Android.App
         /// <summary>The app's notifications in the shade, in the order posted (a new one under an existing id replaces it).</summary>
         public static IReadOnlyList<Notification> Notifications => notifications.Select(n => n.notification).ToList();
 
+        internal static IReadOnlyList<(int id, Notification notification)> Shade => notifications.ToList();
+
         internal static void Post(int id, Notification notification)
         {
             var i = notifications.FindIndex(n => n.id == id);
