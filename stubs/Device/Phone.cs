@@ -264,15 +264,22 @@ namespace Device
             Longitude = double.Parse(place[1], CultureInfo.InvariantCulture),
         };
 
+        /// <summary>Taps the Nth notification of the app in the shade (in the order posted).</summary>
+        public void TapNotification(int n = 1) => Run(() =>
+        {
+            var shade = ActivityThread.Notifications;
+            if (shade.Count < n)
+                Print("tap: no notification" + (n > 1 ? " #" + n : ""));
+            else
+                ActivityThread.Tap(shade[n - 1]);
+        });
+
         public void Wait(int millis)
         {
             Thread.Sleep(millis);
             WaitForIdle();
         }
 
-        /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
-        public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
-            new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
         /// <summary>
         /// Answers the picker or camera the app opened with the image file: the picker hands back its file:// address,
         /// the camera writes the image where the app asked (its output extra).
@@ -313,6 +320,10 @@ namespace Device
 
             public Android.Net.Uri Url { get; }
         }
+
+        /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
+        public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
+            new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
 
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text or hint) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
@@ -426,6 +437,9 @@ namespace Device
                     case WebView w:
                         line.Append(" " + w.Url + (w.Data != null ? " " + w.Data : ""));
                         break;
+                    case AndroidX.ViewPager.Widget.ViewPager pager:
+                        line.Append($" page {pager.CurrentItem + 1} of {pager.Adapter?.Count ?? 0}");
+                        break;
                     case ViewGroup g when (v.Id == View.NoId || !v.HasOnClickListeners) && drawn == "":
                         continue;
                     case ProgressBar b:
@@ -439,6 +453,10 @@ namespace Device
                 }
                 if (drawn != "")
                     line.Append(" drawn: " + drawn);
+                if (v.BackgroundSource != null)
+                    line.Append(" bg=" + v.BackgroundSource);
+                if (v is ImageView && v.Alpha < 1)
+                    line.Append(" alpha=" + v.Alpha.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 if (!v.Enabled)
                     line.Append(" (disabled)");
                 sb.AppendLine(line.ToString());
@@ -468,6 +486,7 @@ namespace Device
             var (id, n) = words.Length > 1 ? Target(words[1]) : ("", 1);
             switch (words[0])
             {
+                case "tap" when id == "notification": TapNotification(n); break;
                 case "tap": Tap(id, n); break;
                 case "type": Type(id, words.Length > 2 ? words[2] : "", n); break;
                 case "doubletap": DoubleTap(id, n); break;
@@ -485,6 +504,7 @@ namespace Device
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
                 case "host": Host(words[1]); break;
+                case "notification": TapNotification(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
                 case "link": Link(words[1]); break;

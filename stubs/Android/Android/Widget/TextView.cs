@@ -49,10 +49,6 @@ namespace Android.Widget
 
         public string Hint { get; set; }
 
-        /// <summary>The height in pixels that the text view keeps whatever its text (null: as tall as its text).</summary>
-        internal int? FixedHeight { get; private set; }
-
-        public void SetHeight(int pixels) => FixedHeight = pixels;
         /// <summary>The view's text as a watcher edits it.</summary>
         sealed class Editable : Java.Lang.Object, IEditable
         {
@@ -73,6 +69,11 @@ namespace Android.Widget
 
             public override string ToString() => view.Text;
         }
+
+        /// <summary>The height in pixels that the text view keeps whatever its text (null: as tall as its text).</summary>
+        internal int? FixedHeight { get; private set; }
+
+        public void SetHeight(int pixels) => FixedHeight = pixels;
     }
 
     public class EditText : TextView
