@@ -53,6 +53,13 @@ namespace Tests
 
             s.Phone.Tap("takeNotesButton");
             Assert.StartsWith("[NotesActivity]", s.Screen);
+            s.Phone.Back();
+            s.Phone.Tap("nextStepsProgress");
+            Assert.StartsWith("[NextStepsActivity]", s.Screen);
+            s.Phone.Back();
+            s.Phone.Tap("Mia Garcia");
+            Assert.Contains("[ChildDetailActivity]", s.Screen);
+            Assert.Contains("name TextView \"Mia Garcia\"", s.Screen);
         }
 
         [Fact]
@@ -273,6 +280,8 @@ namespace Tests
             using var s = new PhoneSession();
             s.Phone.Open("midaria://home/give");
             Assert.Contains("tithe TextView", s.Screen);
+            s.Phone.Open("midaria://home/watch");
+            Assert.Contains("current_series_title TextView \"Rooted\"", s.Screen);
             s.Phone.Open("midaria://home");
             Assert.Contains("welcomeLabel TextView", s.Screen);
         }

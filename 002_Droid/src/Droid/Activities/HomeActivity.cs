@@ -61,6 +61,8 @@ namespace Droid.Activities
                     return HomeFragment.NewInstance();
                 case DeepLinks.Home_Give:
                     return GiveFragment.NewInstance();
+                case DeepLinks.Home_Watch:
+                    return MessagesFragment.NewInstance();
                 default:
                     return PlaceholderFragment.NewInstance(path);
             }
@@ -132,6 +134,9 @@ namespace Droid.Activities
 
         public void OnFamilyMemberClicked(HomeFragment fragment, FamilyMember familyMember)
         {
+            var intent = new Intent(this, typeof(ChildDetailActivity));
+            intent.PutExtra(ChildDetailActivity.CHILD_FAMILYMEMBER_GUID, familyMember.GroupMemberGuid);
+            StartActivity(intent);
         }
 
         public void OnGroupClicked(HomeFragment fragment, MobileAppGroup group)
@@ -141,6 +146,11 @@ namespace Droid.Activities
         public void OnLifeTrainingClicked(HomeFragment fragment)
         {
             StartActivity(new Intent(this, typeof(LifeTrainingActivity)));
+        }
+
+        public void OnNextStepsClicked(HomeFragment fragment)
+        {
+            StartActivity(new Intent(this, typeof(NextStepsActivity)));
         }
 
         public void OnMediaLibraryClicked(HomeFragment fragment)

@@ -331,6 +331,10 @@ namespace Droid.Fragments
             {
                 listener?.OnLifeTrainingClicked(this);
             };
+            nextStepsProgress.Click += (sender, e) =>
+            {
+                listener?.OnNextStepsClicked(this);
+            };
             view.FindViewById<View>(Resource.Id.mediaLibraryButton).Click += (sender, e) =>
             {
                 listener?.OnMediaLibraryClicked(this);
@@ -894,6 +898,8 @@ namespace Droid.Fragments
             void OnGroupClicked(HomeFragment fragment, MobileAppGroup group);
 
             void OnLifeTrainingClicked(HomeFragment fragment);
+
+            void OnNextStepsClicked(HomeFragment fragment);
 
             void OnMediaLibraryClicked(HomeFragment fragment);
 
