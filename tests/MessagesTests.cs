@@ -167,6 +167,15 @@ namespace Tests
         }
 
         [Fact]
+        public void SpanishLink_OpensMidariaCyderoOnTheTranslationScreen()
+        {
+            using var s = new PhoneSession();
+            s.Phone.Host(Messages);
+            s.Phone.Tap("spanish_link");
+            Assert.StartsWith("[CydeRoIntroActivity]", s.Screen);
+        }
+
+        [Fact]
         public void HlsIsChosenByTheAddressFileExtension()
         {
             Assert.Equal(".m3u8", "https://cdn.example/v/Index.M3U8?token=a.mp4#t".FileExtensionFromURL());
