@@ -64,7 +64,9 @@ namespace Android.Webkit
                         fetchedUrl = url;
                         try
                         {
-                            html = await Http.GetStringAsync(url);
+                            // Only this machine is reachable from the phone: a page elsewhere can't be had.
+                            if (new Uri(url).IsLoopback)
+                                html = await Http.GetStringAsync(url);
                         }
                         catch (Exception)
                         {
