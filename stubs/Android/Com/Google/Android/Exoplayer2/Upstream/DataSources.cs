@@ -27,6 +27,9 @@ namespace Com.Google.Android.Exoplayer2.Upstream
 
         internal byte[] Read(global::Android.Net.Uri uri)
         {
+            // Only this machine is reachable from the phone.
+            if (!new System.Uri(uri.ToString()).IsLoopback)
+                throw new IOException("Unable to connect to " + uri);
             using var request = new HttpRequestMessage(HttpMethod.Get, uri.ToString());
             request.Headers.UserAgent.ParseAdd(userAgent);
             using var response = http.Send(request);
