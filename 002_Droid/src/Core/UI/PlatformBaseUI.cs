@@ -66,9 +66,27 @@ namespace Core.UI
         public System.Drawing.RectangleF Bounds { get { return getBounds(); } set { setBounds(value); } }
 
         // Setting the position keeps the size.
-        public System.Drawing.PointF Position { get { return frame.Location; } set { setFrame(new System.Drawing.RectangleF(value, frame.Size)); } }
+        protected virtual System.Drawing.PointF getPosition() { return frame.Location; }
+        protected virtual void setPosition(System.Drawing.PointF position) { setFrame(new System.Drawing.RectangleF(position, frame.Size)); }
+        public System.Drawing.PointF Position { get { return getPosition(); } set { setPosition(value); } }
 
-        public bool UserInteractionEnabled { get { return NativeView.Enabled; } set { NativeView.Enabled = value; } }
+        protected virtual bool getUserInteractionEnabled() { return NativeView.Enabled; }
+        protected virtual void setUserInteractionEnabled(bool enabled) { NativeView.Enabled = enabled; }
+        public bool UserInteractionEnabled { get { return getUserInteractionEnabled(); } set { setUserInteractionEnabled(value); } }
+
+        // Opacity is the view's alpha; drawing does nothing here, so the corner radius and depth are only kept.
+        protected virtual float getOpacity() { return NativeView.Alpha; }
+        protected virtual void setOpacity(float opacity) { NativeView.Alpha = opacity; }
+        public float Opacity { get { return getOpacity(); } set { setOpacity(value); } }
+
+        float cornerRadius, zPosition;
+        protected virtual float getCornerRadius() { return cornerRadius; }
+        protected virtual void setCornerRadius(float radius) { cornerRadius = radius; }
+        public float CornerRadius { get { return getCornerRadius(); } set { setCornerRadius(value); } }
+
+        protected virtual float getZPosition() { return zPosition; }
+        protected virtual void setZPosition(float zPosition) { this.zPosition = zPosition; }
+        public float ZPosition { get { return getZPosition(); } set { setZPosition(value); } }
 
         /// <summary>
         /// Sizes the view to its text on one line, measured as the phone's fonts are: each character 0.6 of the

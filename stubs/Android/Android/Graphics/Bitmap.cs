@@ -92,6 +92,13 @@ namespace Android.Graphics
 
     public static class BitmapFactory
     {
+        /// <summary>Decodes the image in the stream; null when it is no image.</summary>
+        public static Bitmap DecodeStream(Stream stream)
+        {
+            var pixels = SKBitmap.Decode(stream);
+            return pixels == null ? null : new Bitmap(pixels);
+        }
+
         /// <summary>
         /// Decodes the image file: only its size when InJustDecodeBounds (null is returned), else its pixels, made
         /// InSampleSize times smaller (rounded down to a power of 2). Null when the file is no image.

@@ -19,5 +19,7 @@ namespace Android.Graphics
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);
 
         public static Color WhiteSmoke => new Color(245, 245, 245, 255);
+
+        public static Color Transparent => new Color(0, 0, 0, 0);
     }
 }

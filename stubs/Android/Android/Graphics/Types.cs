@@ -88,5 +88,9 @@ namespace Android.Graphics.Drawables
 {
     public partial class Drawable : Java.Lang.Object
     {
+        // Drawing does nothing here.
+        public virtual void Draw(Android.Graphics.Canvas canvas)
+        {
+        }
     }
 }

@@ -14,6 +14,26 @@ namespace Android.Views
         Gone = 8,
     }
 
+    public enum MeasureSpecMode
+    {
+        Unspecified = 0,
+        Exactly = 1073741824,
+        AtMost = -2147483648,
+    }
+
+    [Flags]
+    public enum GravityFlags
+    {
+        NoGravity = 0,
+        CenterHorizontal = 1,
+        Left = 3,
+        Right = 5,
+        CenterVertical = 16,
+        Center = 17,
+        Top = 48,
+        Bottom = 80,
+    }
+
     public enum ScrollbarStyles
     {
         InsideOverlay = 0,
@@ -116,6 +136,46 @@ namespace Android.Views
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
         }
+
+        // Nothing is drawn or measured: Draw and OnDraw do nothing, and a view measures as its
+        // LayoutParameters' size in pixels (0 for match or wrap).
+        public virtual void Draw(Android.Graphics.Canvas canvas) => OnDraw(canvas);
+
+        protected virtual void OnDraw(Android.Graphics.Canvas canvas)
+        {
+        }
+
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
+        {
+        }
+
+        public void Invalidate()
+        {
+        }
+
+        public int MeasuredWidth { get; private set; }
+        public int MeasuredHeight { get; private set; }
+
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            MeasuredWidth = Math.Max(0, LayoutParameters?.Width ?? 0);
+            MeasuredHeight = Math.Max(0, LayoutParameters?.Height ?? 0);
+        }
+
+        public static class MeasureSpec
+        {
+            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & 0x3FFFFFFF) | (int)mode;
+        }
+
+        public bool Focusable { get; set; } = true;
+        public bool FocusableInTouchMode { get; set; } = true;
+
+        public void SetScrollContainer(bool isScrollContainer)
+        {
+        }
+
+        /// <summary>An animator of this view's properties (see ViewPropertyAnimator).</summary>
+        public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
 
         /// <summary>Moves the view to the end of its parent's children, on top of its siblings.</summary>
         public void BringToFront()
@@ -235,6 +295,10 @@ namespace Android.Views
         }
 
         public int ChildCount => children.Count;
+
+        protected virtual void DispatchDraw(Android.Graphics.Canvas canvas)
+        {
+        }
 
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 

@@ -74,6 +74,32 @@ namespace Android.Widget
         internal int? FixedHeight { get; private set; }
 
         public void SetHeight(int pixels) => FixedHeight = pixels;
+
+        // Drawing does nothing here: the input type, gravity, filters, font, colours and widths are only kept.
+        public Android.Text.InputTypes InputType { get; set; } = Android.Text.InputTypes.ClassText;
+        public GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Left;
+        Android.Text.IInputFilter[] filters = new Android.Text.IInputFilter[0];
+        Android.Graphics.Typeface typeface;
+        float textSize;
+        int minWidth, maxWidth = int.MaxValue;
+        Android.Graphics.Color textColor, hintTextColor;
+        bool horizontallyScrolling;
+
+        public void SetFilters(Android.Text.IInputFilter[] filters) => this.filters = filters;
+
+        public void SetHorizontallyScrolling(bool whether) => horizontallyScrolling = whether;
+
+        public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) => typeface = tf;
+
+        public void SetTextSize(ComplexUnitType unit, float size) => textSize = TypedValue.ApplyDimension(unit, size, Context.Resources.DisplayMetrics);
+
+        public void SetMinWidth(int minPixels) => minWidth = minPixels;
+
+        public void SetMaxWidth(int maxPixels) => maxWidth = maxPixels;
+
+        public void SetTextColor(Android.Graphics.Color color) => textColor = color;
+
+        public void SetHintTextColor(Android.Graphics.Color color) => hintTextColor = color;
     }
 
     public class EditText : TextView
@@ -150,6 +176,28 @@ namespace Android.Widget
             }
 
             public bool IsChecked { get; }
+        }
+    }
+
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context)
+        {
+        }
+
+        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class Switch : CompoundButton
+    {
+        public Switch(Context context) : base(context)
+        {
+        }
+
+        public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
         }
     }
 }

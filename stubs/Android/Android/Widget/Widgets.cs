@@ -42,6 +42,18 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>An adapter that hands a list its items and a view for each.</summary>
+    public abstract class BaseAdapter : Java.Lang.Object
+    {
+        public abstract int Count { get; }
+
+        public abstract Java.Lang.Object GetItem(int position);
+
+        public abstract long GetItemId(int position);
+
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+    }
+
     public enum LayoutRules
     {
         Below = 3,

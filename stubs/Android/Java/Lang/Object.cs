@@ -8,6 +8,9 @@ namespace Java.Lang
 {
     public class Object : IJavaObject, IJavaPeerable, IDisposable
     {
+        /// <summary>An int handed to Java is boxed as a java.lang.Integer.</summary>
+        public static implicit operator Object(int value) => new Integer(value);
+
         IntPtr handle;
 
         /// <summary>

@@ -89,6 +89,13 @@ namespace Android.Content.Res
             return (int)Math.Round(float.Parse(number, System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        /// <summary>A dimension from values/*.xml in pixels, not rounded.</summary>
+        public float GetDimension(int id)
+        {
+            var value = Value("dimen", GetResourceEntryName(id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a dimension");
+            return float.Parse(System.Text.RegularExpressions.Regex.Match(value, @"^-?[\d.]+").Value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public class NotFoundException : Java.Lang.RuntimeException
         {
             public NotFoundException(string message) : base(message)

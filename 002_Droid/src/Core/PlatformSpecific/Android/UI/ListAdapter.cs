@@ -5,7 +5,6 @@ using Android.Content;
 using Core.PlatformSpecific.Android.Util;
 using Android.Widget;
 using Android.Graphics;
-using Core.PlatformSpecific.Android.Views;
 using static Core.PlatformSpecific.Android.Util.AsyncLoader;
 
 namespace Core.PlatformSpecific.Android.UI {
