@@ -402,11 +402,12 @@ namespace MidariaServer
             Get("CheckAttendance", c => Need(c, me =>
                 Reply(c, Store.Attendance.Any(a => a.PersonId == me.Id && a.Day == DateTime.UtcNow.Date) ? Check.Attended : Check.NotAttended)));
 
-            // The caller's own photo or their child's.
+            // The caller's own photo, their child's, or that of a member of a group they lead.
             Post("PersonPhoto", c => Need(c, me =>
             {
                 var target = Store.People.FirstOrDefault(p => p.PrimaryAliasGuid != null && p.PrimaryAliasGuid == c.Field("PrimaryAliasGuid"));
-                if (target == null || !(target == me || (target.FamilyId == me.FamilyId && target.Age(DateTime.UtcNow) < 18)))
+                if (target == null || !(target == me || (target.FamilyId == me.FamilyId && target.Age(DateTime.UtcNow) < 18)
+                    || Store.Groups.Any(g => Leads(g, me) && g.Members.Any(m => m.PersonId == target.Id))))
                     return Reply(c, Photo.PersonNotEligible);
                 byte[] bytes;
                 try

@@ -14,7 +14,6 @@ using BumpTech.GlideLib;
 using BumpTech.GlideLib.Requests;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API.Model;
-using RestSharp;
 using App.Shared.Utils;
 
 namespace Droid.Fragments

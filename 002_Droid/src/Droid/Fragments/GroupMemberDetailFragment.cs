@@ -15,7 +15,6 @@ using Newtonsoft.Json;
 using App.Shared.Utils;
 using Core.Util.Strings;
 using MobileApp.Shared.Analytics;
-using RestSharp;
 
 namespace Droid.Fragments
 {

@@ -22,6 +22,7 @@ namespace Android.Content
         public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";

@@ -22,6 +22,7 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         public bool HasFixedSize { get; set; }
+        public bool NestedScrollingEnabled { get; set; }
 
         public Adapter GetAdapter() => adapter;
 
