@@ -193,7 +193,7 @@ namespace Android.App
             bool found = false;
             foreach (var r in records.ToList())
             {
-                foreach (var b in r.Bindings)
+                foreach (var b in r.Bindings.ToList())
                 {
                     var mine = b.Connections.Where(c => c.conn == conn).ToList();
                     if (mine.Count == 0)
