@@ -1,6 +1,7 @@
 // Stand-in for the Android platform: notification channels, notifications and pending intents. A posted
 // notification is kept for the phone, which prints it.
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 
 namespace Android.App
@@ -70,12 +71,15 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
+            ActivityThread.Post(id, notification);
             ActivityThread.Print($"notification: {notification.Title ?? notification.ContentView?.Texts}: {notification.Text}");
         }
 
-        public void Cancel(int id)
-        {
-        }
+        public void Cancel(int id) => ActivityThread.Cancel(id);
+
+        /// <summary>The app's notifications on show, in the order they were first posted.</summary>
+        public Android.Service.Notification.StatusBarNotification[] GetActiveNotifications() =>
+            ActivityThread.Shade.Select(n => new Android.Service.Notification.StatusBarNotification(n.id, n.notification)).ToArray();
     }
 
     public sealed class PendingIntent : Java.Lang.Object
@@ -115,5 +119,20 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
+    }
+}
+
+namespace Android.Service.Notification
+{
+    public class StatusBarNotification : Java.Lang.Object
+    {
+        internal StatusBarNotification(int id, Android.App.Notification notification)
+        {
+            Id = id;
+            Notification = notification;
+        }
+
+        public int Id { get; }
+        public Android.App.Notification Notification { get; }
     }
 }

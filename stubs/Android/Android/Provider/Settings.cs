@@ -4,6 +4,7 @@ namespace Android.Provider
     public static class Settings
     {
         public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
+        public const string ActionWifiSettings = "android.settings.WIFI_SETTINGS";
 
         public static class System
         {
