@@ -60,6 +60,9 @@ namespace Tests
             s.Phone.Tap("Mia Garcia");
             Assert.Contains("[ChildDetailActivity]", s.Screen);
             Assert.Contains("name TextView \"Mia Garcia\"", s.Screen);
+            s.Phone.Back();
+            s.Phone.Tap("Tuesday Life Group");
+            Assert.StartsWith("[GroupDetailActivity]", s.Screen);
         }
 
         [Fact]

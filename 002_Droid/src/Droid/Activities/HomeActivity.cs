@@ -141,6 +141,9 @@ namespace Droid.Activities
 
         public void OnGroupClicked(HomeFragment fragment, MobileAppGroup group)
         {
+            var intent = new Intent(this, typeof(GroupDetailActivity));
+            intent.PutExtra(GroupDetailActivity.GROUP_GUID, group.Guid);
+            StartActivity(intent);
         }
 
         public void OnLifeTrainingClicked(HomeFragment fragment)

@@ -21,5 +21,7 @@ namespace Android.Graphics
         public static Color Gray => new Color(128, 128, 128, 255);
         public static Color Red => new Color(255, 0, 0, 255);
         public static Color WhiteSmoke => new Color(245, 245, 245, 255);
+
+        public static Color Transparent => new Color(0, 0, 0, 0);
     }
 }
