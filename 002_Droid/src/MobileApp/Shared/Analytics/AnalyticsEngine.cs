@@ -107,8 +107,9 @@ namespace MobileApp.Shared.Analytics
 		private static void BeginUpload()
 		{
 			Timer timeCheck = null;
-			// A due time of 0 and a period of -1 fire the timer once. Each run re-arms it 15 s
-			// later, either after the upload callback or when there is nothing to send.
+			// Created stopped and then started, so timeCheck is set before the first run uses it.
+			// A period of -1 fires the timer once. Each run re-arms it 15 s later, either after
+			// the upload callback or when there is nothing to send.
 			timeCheck = new Timer((Object g) =>
 			{
 				// Was the buffer cleared & Lock Obtained
@@ -156,7 +157,8 @@ namespace MobileApp.Shared.Analytics
 					Console.WriteLine("Nothing to upload. Will sleep now.");
 					timeCheck.Change(AnalyticsEngine.TimerRateMS, -1);
 				}
-			}, null, 0, -1);
+			}, null, -1, -1);
+			timeCheck.Change(0, -1);
 
 		}
 	}
