@@ -121,44 +121,63 @@ namespace Android.App
         {
         }
 
-        public class Builder : Java.Lang.Object
+        public class Builder : AlertDialogBuilder<Builder, AlertDialog>
         {
-            readonly Context context;
-            readonly List<(int, string, EventHandler<DialogClickEventArgs>)> buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
-            string title, message;
-            View view;
-            bool cancelable = true;
-
-            public Builder(Context context)
+            public Builder(Context context) : base(context)
             {
-                this.context = context;
             }
 
             public Builder(Context context, int themeResId) : this(context)
             {
             }
 
-            public Builder SetTitle(string title) { this.title = title; return this; }
-            public Builder SetMessage(string message) { this.message = message; return this; }
-            public Builder SetView(View view) { this.view = view; return this; }
-            public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonPositive, text, handler)); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNegative, text, handler)); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNeutral, text, handler)); return this; }
+            protected override AlertDialog NewDialog(Context context) => new AlertDialog(context);
+        }
+    }
 
-            public AlertDialog Create()
-            {
-                var dialog = new AlertDialog(context);
-                dialog.SetAlertContent(title, message, view, buttons, cancelable);
-                return dialog;
-            }
+    /// <summary>
+    /// The builder both AlertDialogs (the platform's and AppCompat's) share: they differ only in the dialog class
+    /// they make.
+    /// </summary>
+    public abstract class AlertDialogBuilder<TBuilder, TDialog> : Java.Lang.Object
+        where TBuilder : AlertDialogBuilder<TBuilder, TDialog>
+        where TDialog : Dialog
+    {
+        readonly Context context;
+        readonly List<(int, string, EventHandler<DialogClickEventArgs>)> buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
+        string title, message;
+        View view;
+        bool cancelable = true;
 
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
-                return dialog;
-            }
+        protected AlertDialogBuilder(Context context)
+        {
+            this.context = context;
+        }
+
+        protected abstract TDialog NewDialog(Context context);
+
+        TBuilder Self => (TBuilder)this;
+
+        public TBuilder SetTitle(string title) { this.title = title; return Self; }
+        public TBuilder SetMessage(string message) { this.message = message; return Self; }
+        public TBuilder SetView(View view) { this.view = view; return Self; }
+        public TBuilder SetCancelable(bool cancelable) { this.cancelable = cancelable; return Self; }
+        public TBuilder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((AlertDialog.ButtonPositive, text, handler)); return Self; }
+        public TBuilder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((AlertDialog.ButtonNegative, text, handler)); return Self; }
+        public TBuilder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((AlertDialog.ButtonNeutral, text, handler)); return Self; }
+
+        public TDialog Create()
+        {
+            var dialog = NewDialog(context);
+            dialog.SetAlertContent(title, message, view, buttons, cancelable);
+            return dialog;
+        }
+
+        public TDialog Show()
+        {
+            var dialog = Create();
+            dialog.Show();
+            return dialog;
         }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for AndroidX Activity and AppCompat: ComponentActivity (a lifecycle owner), AppCompatActivity, AppCompatDialog and AlertDialog.
-using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
 using AndroidX.Lifecycle;
@@ -38,44 +36,17 @@ namespace AndroidX.AppCompat.App
         {
         }
 
-        public class Builder : Java.Lang.Object
+        public class Builder : Android.App.AlertDialogBuilder<Builder, AlertDialog>
         {
-            readonly Context context;
-            readonly List<(int, string, EventHandler<DialogClickEventArgs>)> buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
-            string title, message;
-            View view;
-            bool cancelable = true;
-
-            public Builder(Context context)
+            public Builder(Context context) : base(context)
             {
-                this.context = context;
             }
 
             public Builder(Context context, int themeResId) : this(context)
             {
             }
 
-            public Builder SetTitle(string title) { this.title = title; return this; }
-            public Builder SetMessage(string message) { this.message = message; return this; }
-            public Builder SetView(View view) { this.view = view; return this; }
-            public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((Android.App.AlertDialog.ButtonPositive, text, handler)); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((Android.App.AlertDialog.ButtonNegative, text, handler)); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((Android.App.AlertDialog.ButtonNeutral, text, handler)); return this; }
-
-            public AlertDialog Create()
-            {
-                var dialog = new AlertDialog(context);
-                dialog.SetAlertContent(title, message, view, buttons, cancelable);
-                return dialog;
-            }
-
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
-                return dialog;
-            }
+            protected override AlertDialog NewDialog(Context context) => new AlertDialog(context);
         }
     }
 }
