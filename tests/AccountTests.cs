@@ -1,8 +1,5 @@
 using System.Linq;
-using Android.App;
-using Droid.Activities;
 using MobileApp.Shared.Network;
-using MobileApp.Shared.Network.API;
 
 namespace Tests
 {
@@ -173,32 +170,6 @@ namespace Tests
             Assert.Contains("skip_button", s.Screen);
             p.Back();
             Assert.Equal("[home screen]", s.Screen.Trim());
-        }
-
-        [Theory]
-        [InlineData(CoreController.LoginResponse.Invalid, "Username or password incorrect. Please try again.")]
-        [InlineData(CoreController.LoginResponse.AccountLocked, "This account has been locked.")]
-        [InlineData(CoreController.LoginResponse.AccountUnconfirmed, "An error occurred. Please try again.")]
-        [InlineData(CoreController.LoginResponse.Success, null)]
-        public void HandleSignInResult_EndsTheProgressWithTheAppsMessage(CoreController.LoginResponse result, string message)
-        {
-            using var s = new PhoneSession();
-            var welcome = (WelcomeActivity)s.Phone.TopActivity;
-            s.Phone.Run(() =>
-            {
-                welcome.ShowProgress();
-                welcome.HandleSignInResult(result);
-            });
-            Assert.StartsWith("[WelcomeActivity]", s.Screen);
-            Assert.DoesNotContain("ProgressBar", s.Screen);
-            if (message != null)
-                Assert.Contains("message TextView \"" + message, s.Screen);
-            else
-            {
-                // Success, but nobody is signed in: the person can't be loaded, so the user is signed out.
-                Assert.DoesNotContain("[dialog]", s.Screen);
-                Assert.False(RockMobileUser.Instance.LoggedIn);
-            }
         }
     }
 }

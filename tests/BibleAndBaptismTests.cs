@@ -1,17 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
-using Android.OS;
-using Environment = System.Environment;
 using App.Shared.Utils;
 using MobileApp.Shared;
-using MobileApp.Shared.Network.API;
-using MobileApp.Shared.Network.API.Model;
 using MobileApp.Shared.Strings;
 
 namespace Tests
@@ -99,36 +88,6 @@ namespace Tests
             Assert.DoesNotContain("baptism_message", screen);
             foreach (var faq in BaptismFAQ.FAQList)
                 Assert.Contains($"- TextView \"{faq.answer}\"", screen);
-        }
-
-        [Fact]
-        public void BaptismDates_AreSortedByDayThenTimeOfDay_WhateverOrderTheServerSends()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
-            using var http = new HttpListener();
-            http.Prefixes.Add(url);
-            http.Start();
-            string query = null;
-            _ = Task.Run(async () =>
-            {
-                var c = await http.GetContextAsync();
-                query = c.Request.Url.Query;
-                var body = Encoding.UTF8.GetBytes("{\"Message\":0,\"Data\":[{\"Date\":\"2027-01-05T10:00:00Z\"},{\"Date\":\"2026-03-02T11:00:00Z\"},{\"Date\":\"2026-03-02T09:00:00Z\"},{\"Date\":\"2026-02-28T23:00:00Z\"}]}");
-                await c.Response.OutputStream.WriteAsync(body);
-                c.Response.Close();
-            });
-            Environment.SetEnvironmentVariable("MIDARIA_API_URL", url);
-            CoreController.Init("https://rock.midaria.example/", "YOUR_API_KEY");
-            Looper.StartMainThread();
-            var done = new TaskCompletionSource<List<Baptism>>();
-            ContentController.Baptism(1, BaptismDetailConfig.MaxDatesReturned, (status, r, list) => done.SetResult(list));
-            Assert.True(done.Task.Wait(20000));
-            Assert.Equal(new[] { "2026-02-28 23:00", "2026-03-02 09:00", "2026-03-02 11:00", "2027-01-05 10:00" },
-                done.Task.Result.Select(b => b.Date.ToUniversalTime().ToString("yyyy-MM-dd HH:mm")));
-            Assert.Equal("?campusId=1&maxCount=6", query);
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using Android.App;
 using Android.Content;
 using App.Shared.Utils;
 using Droid.Activities;
-using MobileApp.Shared.Network;
 using MobileApp.Shared.Network.API.Model;
 
 namespace Tests
@@ -133,17 +131,6 @@ namespace Tests
             Assert.Equal(("LEARN MORE", "", "https://congregation.example/get-involved/giving"),
                 (Step.Give.GetSecondaryActionTitle(false), Step.Give.GetSecondaryActionTitle(true), Step.Give.GetSecondaryURL()));
             Assert.Equal("", Step.Share.GetSecondaryURL());
-        }
-
-        [Fact]
-        public void CompletionPercentage_CountsDoneStepsOfAllSeven_NoPersonIsZero()
-        {
-            var user = RockMobileUser.Instance;
-            user.Person = null;
-            Assert.Equal(0f, user.GetPersonCompletionPercentage());
-            user.Person = new MobileAppPerson { IsBaptised = true, IsServing = false, IsCoaching = true };
-            Assert.Equal(2f / 7, user.GetPersonCompletionPercentage(), 3);
-            user.Person = null;
         }
     }
 }

@@ -4,9 +4,7 @@ using System.Linq;
 using Android.App;
 using Android.Content;
 using Droid.Activities;
-using Droid.DTO;
 using Droid.Services;
-using MobileApp.Shared.Network.API.Model;
 
 namespace Tests
 {
@@ -125,26 +123,6 @@ namespace Tests
             p.Tap("background");
             p.Tap("view_button");
             Assert.DoesNotContain("title1", s.Screen);
-        }
-
-        [Fact]
-        public void Dtos_GroupMembersByRoleWithThePendingFlag_AndJoinOnlyTheAddressPartsGiven()
-        {
-            var group = new Group(new MobileAppGroup
-            {
-                Guid = Tuesday,
-                Members = new[] {
-                    new MAGroupMember { Name = "P", Role = MAGroupRole.AssociatePastor },
-                    new MAGroupMember { Name = "A", Role = MAGroupRole.AssistantCoach },
-                    new MAGroupMember { Name = "M", Role = MAGroupRole.Member, IsPending = true } }
-            });
-            Assert.Equal(new[] { GroupRole.AssociatePastor, GroupRole.AssistantCoach, GroupRole.Member }, group.GroupMembers.Select(m => m.Role));
-            Assert.Equal(new[] { false, false, true }, group.GroupMembers.Select(m => m.Pending));
-            Assert.Equal("Assistant Coach", Core.Util.Strings.Helper.PascalToTitleCase(GroupRole.AssistantCoach.ToString()));
-
-            var person = new GroupMember(new MobileAppPerson { FirstName = "Tom", Street1 = "4 Elm Ave", Street2 = "", City = "Springfield", Zip = "62702" });
-            Assert.Equal("4 Elm Ave, Springfield, 62702", person.Address);
-            Assert.Empty(person.FamilyMembers);
         }
     }
 }

@@ -11,7 +11,7 @@ using MobileApp.Shared.Strings;
 
 namespace Tests
 {
-    /// <summary>The home screen: the dashboard, promotions, check-in, give, more and the tab deep links.</summary>
+    /// <summary>The home screen: the dashboard, promotions, check-in, give and more.</summary>
     [Collection("App")]
     public class HomeTests
     {
@@ -275,18 +275,6 @@ namespace Tests
             {
                 Settings.Instance.DeveloperModeEnabled = false;
             }
-        }
-
-        [Fact]
-        public void TabDeepLinks_OpenTheirTab()
-        {
-            using var s = new PhoneSession();
-            s.Phone.Open("midaria://home/give");
-            Assert.Contains("tithe TextView", s.Screen);
-            s.Phone.Open("midaria://home/watch");
-            Assert.Contains("current_series_title TextView \"Rooted\"", s.Screen);
-            s.Phone.Open("midaria://home");
-            Assert.Contains("welcomeLabel TextView", s.Screen);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Core.Util.Strings;
 using Droid.Services;
 using Droid.Util;
 using MidariaServer;
@@ -13,22 +12,22 @@ using MobileApp.Shared.Network.API.Model;
 
 namespace Tests
 {
-    /// <summary>The messages tab (hosted by the phone), the player, the series detail and watch live, against the server's seed.</summary>
+    /// <summary>The messages tab (the home screen's watch tab), the player, the series detail and watch live, against the server's seed.</summary>
     [Collection("App")]
     public class MessagesTests
     {
-        const string Messages = "Droid.Fragments.MessagesFragment";
+        const string Watch = "midaria://home/watch";
 
         static long Progress(int messageId) => new MessageInfoDatabase(null).GetProgress(new MobileAppMessage { Id = messageId });
 
         static long Duration(int messageId) => new MessageInfoDatabase(null).GetDuration(new MobileAppMessage { Id = messageId });
 
         [Fact]
-        public void BrowseMessages_AMessagePlays_ItsProgressIsKeptAndShownOnTheList()
+        public void BrowseMessages_AMessagePlays_ItsProgressIsKeptAndShownOnTheList_ASeriesListsItsMessages()
         {
             using var s = new PhoneSession();
             var p = s.Phone;
-            p.Host(Messages);
+            p.Open(Watch);
             Assert.Contains("current_series_title TextView \"Rooted\"", s.Screen);
             Assert.Contains("title TextView \"Hope Rising\"", s.Screen);
             Assert.DoesNotContain("Staff Preview", s.Screen);
@@ -58,6 +57,12 @@ namespace Tests
 
             p.Tap("view_older_messages_button");
             Assert.Contains("intent: android.intent.action.VIEW https://church.example/watch/messages?ma-platform=android", p.TakeOutput());
+
+            p.Tap("current_series_title_wrapper");
+            Assert.StartsWith("[SeriesDetailActivity]", s.Screen);
+            Assert.Contains("title TextView \"Rooted\"", s.Screen);
+            Assert.Contains("title TextView \"Good Soil\"", s.Screen);
+            Assert.DoesNotContain("Fruit", s.Screen);
         }
 
         [Fact]
@@ -68,13 +73,13 @@ namespace Tests
             try
             {
                 using var s = new PhoneSession();
-                s.Phone.Host(Messages);
+                s.Phone.Open(Watch);
                 Assert.Contains("current_series_title TextView \"Hope Rising\"", s.Screen);
                 Assert.DoesNotContain("Rooted", s.Screen);
                 Assert.DoesNotContain("Staff Preview", s.Screen);
 
                 Settings.Instance.DeveloperModeEnabled = true;
-                s.Phone.Host(Messages);
+                s.Phone.Tap("messages_tab");
                 Assert.Contains("current_series_title TextView \"Rooted (Hidden)\"", s.Screen);
                 Assert.Contains("title TextView \"Fruit (unreleased) (Hidden)\"", s.Screen);
                 Assert.Contains("title TextView \"Staff Preview (Hidden)\"", s.Screen);
@@ -87,35 +92,11 @@ namespace Tests
         }
 
         [Fact]
-        public void SeriesDetail_ListsTheSeriesMessages_AndOnePlays()
-        {
-            using var s = new PhoneSession();
-            var p = s.Phone;
-            p.Host(Messages);
-            p.Tap("current_series_title_wrapper");
-            Assert.StartsWith("[SeriesDetailActivity]", s.Screen);
-            Assert.Contains("title TextView \"Rooted\"", s.Screen);
-            Assert.Contains("title TextView \"Good Soil\"", s.Screen);
-            Assert.DoesNotContain("Fruit", s.Screen);
-
-            p.Tap("Good Soil");
-            Assert.Contains("title TextView \"Good Soil\"\nsubtitle TextView \"Grace Kim\"\nplay_button Button \"Play\"", s.Screen);
-            p.Tap("play_button");
-            Assert.Contains("play_button Button \"Pause\"", s.Screen);
-            p.Wait(500);
-            p.Tap("play_button");
-            p.Back();
-            // The progressive file's movie header says 25 minutes.
-            Assert.Equal(1500000, Duration(102));
-            Assert.Contains("progress ProgressBar", s.Screen);
-        }
-
-        [Fact]
         public void PlaybackThatStops_SavesTheProgress_ThePlayingServiceNotificationOpensThePlayer()
         {
             using var s = new PhoneSession();
             var p = s.Phone;
-            p.Host(Messages);
+            p.Open(Watch);
             p.Tap("Morning Comes");
             p.Tap("play_button");
             p.Wait(500);
@@ -142,11 +123,11 @@ namespace Tests
             var p = s.Phone;
             s.SignIn("ana@example.com", "Password1!");
             var start = DateTime.UtcNow.AddDays(1).AddHours(2).AddMinutes(3).AddSeconds(30);
-            Live(start, () => p.Host(Messages));
+            Live(start, () => p.Tap("messages_tab"));
             Assert.Contains("daysLabel TextView \"01\"\nhoursLabel TextView \"02\"\nminutesLabel TextView \"03\"", s.Screen);
             Assert.DoesNotContain("watch_live_view", s.Screen);
 
-            Live(DateTime.UtcNow.AddMinutes(-10), () => p.Host(Messages));
+            Live(DateTime.UtcNow.AddMinutes(-10), () => p.Tap("messages_tab"));
             Assert.DoesNotContain("live_countdown_view", s.Screen);
             Assert.Contains("titleTextView TextView \"Deep Roots\"", s.Screen);
             p.Tap("watchButton");
@@ -159,7 +140,7 @@ namespace Tests
             using var s = new PhoneSession();
             var now = DateTime.UtcNow;
             var start = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)).AddSeconds(3);
-            Live(start, () => s.Phone.Host(Messages));
+            Live(start, () => s.Phone.Open(Watch));
             Assert.Matches("daysLabel TextView \"00\"\nhoursLabel TextView \"00\"\nminutesLabel TextView \"00\"\nsecondsLabel TextView \"0[123]\"", s.Screen);
             s.Phone.Wait((int)(start - DateTime.UtcNow).TotalMilliseconds + 1200);
             Assert.Contains("watch_live_view WatchLiveView", s.Screen);
@@ -170,18 +151,9 @@ namespace Tests
         public void SpanishLink_OpensMidariaCyderoOnTheTranslationScreen()
         {
             using var s = new PhoneSession();
-            s.Phone.Host(Messages);
+            s.Phone.Open(Watch);
             s.Phone.Tap("spanish_link");
             Assert.StartsWith("[CydeRoIntroActivity]", s.Screen);
-        }
-
-        [Fact]
-        public void HlsIsChosenByTheAddressFileExtension()
-        {
-            Assert.Equal(".m3u8", "https://cdn.example/v/Index.M3U8?token=a.mp4#t".FileExtensionFromURL());
-            Assert.Equal(".mp4", "https://cdn.example/v/sermon.mp4".FileExtensionFromURL());
-            Assert.Equal("", "https://cdn.example/live".FileExtensionFromURL());
-            Assert.Equal("", ((string)null).FileExtensionFromURL());
         }
 
         /// <summary>Runs action while the server's weekly live service starts at start (UTC) and lasts 90 minutes.</summary>

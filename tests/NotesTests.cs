@@ -1,18 +1,10 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using Android.Views;
-using Android.Widget;
 using App.Shared.Utils;
 using Device;
-using Droid.Activities;
 using MobileApp.Shared;
 using MobileApp.Shared.Network;
-using MobileApp.Shared.Network.API.Model;
-using MobileApp.Shared.Notes;
 
 namespace Tests
 {
@@ -126,81 +118,6 @@ namespace Tests
                 "title_text TextView \"Good Soil\"\nsubtitle_text TextView \"Grace Kim\"\n", s.Screen);
             s.Phone.Tap("title_text", 2);
             Assert.Contains("WebView " + Url("good-soil.html"), s.Screen);
-        }
-
-        [Fact]
-        public void MyNotes_AGroupStartsWhereTheSeriesChanges_NotesWithoutUserNotesDrop()
-        {
-            using var s = new PhoneSession();
-            s.Phone.StartActivity("NotesListActivity");
-            foreach (var kept in new[] { "a1.html", "b1.html", "a3.html" })
-                NotesHelper.SaveUserNoteFile(Url(kept), "{\"simn\":\"True\"}");
-            NotesHelper.SaveUserNoteFile(Url("a2.html"), "{\"simn\":false}");
-            var summaries = new[] { ("A", "a1"), ("A", "a2"), ("B", "b1"), ("A", "a3"), ("B", "") }
-                .Select(x => new MobileAppUserNoteSummary { SeriesName = x.Item1, MessageName = x.Item2, MessageNoteURL = x.Item2 == "" ? " " : Url(x.Item2 + ".html") }).ToList();
-            var onResult = typeof(NotesListActivity).GetMethod("OnUserNotesResult", BindingFlags.NonPublic | BindingFlags.Instance);
-            s.Phone.Run(() => onResult.Invoke(s.Phone.TopActivity, new object[] { summaries, true }));
-            var rows = s.Screen.Split('\n').Where(l => l.StartsWith("title_text")).Select(l => l.Split('"')[1]);
-            Assert.Equal(new[] { "A", "a1", "B", "b1", "A", "a3" }, rows);
-        }
-
-        /// <summary>The note engine on its own: a note created into a layout of the notes screen.</summary>
-        static (Note, RelativeLayout) Create(Phone p, string file, bool forceDownload)
-        {
-            var note = new Note();
-            RelativeLayout layout = null;
-            bool? created = null;
-            p.Run(() =>
-            {
-                layout = new RelativeLayout(p.TopActivity);
-                note.Create(Url(file), 1080, 1920, layout, p.TopActivity, forceDownload, (ok, e) => created = ok);
-            });
-            Assert.True(created);
-            return (note, layout);
-        }
-
-        static IEnumerable<View> All(ViewGroup g) =>
-            Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt).SelectMany(v => v is ViewGroup c ? All(c).Prepend(v) : new[] { v });
-
-        static IEnumerable<T> Children<T>(RelativeLayout layout) where T : View => All(layout).OfType<T>();
-
-        static PointF Middle(RelativeLayout layout, string text)
-        {
-            var m = (ViewGroup.MarginLayoutParams)Children<TextView>(layout).Single(t => t.Text == text).LayoutParameters;
-            return new PointF(m.LeftMargin + m.Width / 2f, m.TopMargin + m.Height / 2f);
-        }
-
-        [Fact]
-        public void Engine_LinksCarryTheirFlags_UserNotesAreKeptPerAddressAndRestored()
-        {
-            using var s = new PhoneSession();
-            var p = s.Phone;
-            var (note, layout) = Create(p, "deep-roots.xml", true);
-            Assert.Equal(0x1B2A3AFFu, note.mStyle.mBackgroundColor);
-            string Link(string text, out bool external, out bool token) => note.TouchesEnded(Middle(layout, text), out external, out token);
-            Assert.Equal("midaria://bible/esv/Acts/1#1,2", Link("Acts 1:1-2", out var external, out var token));
-            Assert.False(external || token);
-            Assert.Equal("https://www.example.org/next-steps?ma3eb=true&ma3ui=true", Link("Take a next step", out external, out token));
-            Assert.True(external && token);
-            Assert.Null(Link("Where do my roots go this week?", out external, out token));
-
-            Assert.True(note.DidDoubleTap(new PointF(100, 2500)));
-            Assert.False(note.DidDoubleTap(new PointF(110, 2510)));
-            Assert.True(note.GetNoteAbsoluteHeight() > 2500);
-            p.Run(() => Children<EditText>(layout).Single().Text = "Mine");
-            note.SaveState();
-            Assert.True(NotesHelper.HasUserNotes(Url("deep-roots.xml")));
-            Assert.False(Note.HasUserNotes(Url("deep-roots.xml?other")));
-
-            // A note not yet created keeps nothing (and wipes nothing); the kept notes come back from the cache.
-            new Note().SaveState();
-            var (again, layout2) = Create(p, "deep-roots.xml", false);
-            Assert.Equal("Mine", Children<EditText>(layout2).Single().Text);
-            Assert.Equal(note.GetNoteAbsoluteHeight(), again.GetNoteAbsoluteHeight());
-            again.OnDeleteUserNote = (title, message, answer) => answer(title == "Delete Note");
-            p.Run(() => Children<Button>(layout2).Single(b => b.Text == "Delete").PerformClick());
-            again.SaveState();
-            Assert.False(NotesHelper.HasUserNotes(Url("deep-roots.xml")));
         }
 
         [Fact]

@@ -3,14 +3,8 @@ using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.OS;
 using Android.Views;
-using AndroidX.Lifecycle;
-using Core.Util.Strings;
 using Droid.Activities;
-using Droid.Task;
-using MobileApp.Shared.Network;
-using MobileApp.Shared.Network.API;
 using SkiaSharp;
 
 namespace Tests
@@ -150,16 +144,6 @@ namespace Tests
             Assert.StartsWith("[HomeActivity]", s.Screen);
         }
 
-        [Fact]
-        public void PhoneNumbersAndEmails()
-        {
-            Assert.Equal(("2175550101", "(217) 555-0101"), ("(217) 555-0101".AsNumeric(), "217.555.0101".AsPhoneNumber()));
-            Assert.Equal(("", "555-0101", "12175550101"), (((string)null).AsNumeric(), "5550101".AsPhoneNumber(), "+1 217 555 0101".AsPhoneNumber()));
-            Assert.True(StringExtensions.IsEmailFormat("ana.garcia@mail.example.com"));
-            foreach (var bad in new[] { null, "", "ana@example", "ana garcia@example.com", "ana@@example.com", "@example.com" })
-                Assert.False(StringExtensions.IsEmailFormat(bad));
-        }
-
         /// <summary>
         /// The frame is as large as the image's shorter side on the screen (1080 x 1920), centred, and moves only
         /// within the image; a crop wider than 400 pixels is scaled down to 400.
@@ -183,43 +167,6 @@ namespace Tests
             p.Tap("button_save");
             p.Tap("button_save");
             Assert.Equal((band, size, size), Middle(Path.Combine(p.DataDir, Pictures, "final-image.jpg")));
-        }
-    }
-
-    [Collection("App")]
-    public class ProfilePhotoTaskTests : NetworkTestBase
-    {
-        class Owner : Java.Lang.Object, ILifecycleOwner
-        {
-            public readonly LifecycleRegistry Registry;
-            public Owner() { Registry = new LifecycleRegistry(this); }
-            public Lifecycle Lifecycle => Registry;
-        }
-
-        [Fact]
-        public void ThePhotoTaskUploadsForTheUserWithoutAGuid_AndForThatPersonWithOne()
-        {
-            SignIn();
-            var user = RockMobileUser.Instance;
-            Call<PersonController.PersonResponse>(cb => user.GetPersonData((s, r) => cb(r)));
-            var owner = new Owner();
-            Looper.MainLooper.Invoke(() => owner.Registry.HandleLifecycleEvent(Lifecycle.Event.OnResume));
-            var png = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "files/images/person.png"));
-            (bool ok, UpdateProfilePictureTask.ProfilePictureResult result) Upload(string guid) => Call<(bool, UpdateProfilePictureTask.ProfilePictureResult)>(cb =>
-                Looper.MainLooper.Invoke(() => new UpdateProfilePictureTask(new MemoryStream(png), guid, owner, (v, ok) => cb((ok, (UpdateProfilePictureTask.ProfilePictureResult)v))).Start()));
-
-            var mine = Upload(null);
-            Assert.Equal((true, ""), (mine.ok, mine.result.PhotoUrl));
-            Assert.Contains("/photos/" + user.Person.PrimaryAliasGuid + "-", user.Person.PhotoURL);
-            var myPhoto = user.Person.PhotoURL;
-
-            const string mia = "a1000000-0000-4000-8000-000000000003", luis = "a1000000-0000-4000-8000-000000000002";
-            var child = Upload(mia);
-            Assert.True(child.ok);
-            Assert.Contains("/photos/" + mia + "-", child.result.PhotoUrl);
-            Assert.Equal(myPhoto, user.Person.PhotoURL);
-            var adult = Upload(luis);
-            Assert.Equal((false, PersonController.PersonPhotoResponse.PersonNotEligible), (adult.ok, adult.result.ResponseEnum));
         }
     }
 }

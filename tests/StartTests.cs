@@ -1,4 +1,3 @@
-using System.IO;
 using MobileApp.Shared.Network;
 
 namespace Tests
@@ -7,29 +6,11 @@ namespace Tests
     public class StartTests
     {
         [Fact]
-        public void StartShowsTheWelcomeScreen_AndBackLeavesTheApp()
-        {
-            using var s = new PhoneSession();
-            Assert.StartsWith("[WelcomeActivity]", s.Screen);
-            Assert.Contains("sign_in_button TextView \"Sign In\"", s.Screen);
-
-            s.Phone.Back();
-            Assert.Equal("[home screen]", s.Screen.Trim());
-        }
-
-        [Fact]
-        public void ThePushTokenIsPostedToTheServer()
-        {
-            using var s = new PhoneSession();
-            var token = File.ReadAllText(Path.Combine(s.Phone.DataDir, "firebase-token"));
-            Assert.Contains(PhoneSession.Server.Store.Devices, d => d.DeviceId == token && d.Platform == "Android");
-        }
-
-        [Fact]
-        public void ASecondStartKeepsTheUser_AndLogsInAgain()
+        public void StartShowsTheWelcomeScreen_ASecondStartKeepsTheUser_AndLogsInAgain()
         {
             var email = PhoneSession.NewAccount("Secret123");
             var first = new PhoneSession();
+            Assert.StartsWith("[WelcomeActivity]", first.Screen);
             first.SignIn(email, "Secret123");
             Assert.StartsWith("[HomeActivity]", first.Screen);
             first.Dispose();

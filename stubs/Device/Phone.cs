@@ -321,10 +321,6 @@ namespace Device
             public Android.Net.Uri Url { get; }
         }
 
-        /// <summary>Shows one of the app's fragments (its full class name) on a screen of the phone's own.</summary>
-        public void Host(string fragmentClass) => Run(() => ActivityThread.Application.StartActivity(
-            new Intent(ActivityThread.Application, typeof(FragmentHostActivity)).PutExtra(FragmentHostActivity.FragmentKey, fragmentClass).AddFlags(ActivityFlags.NewTask)));
-
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text or hint) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
         {
@@ -503,7 +499,6 @@ namespace Device
                         StartActivity(id, pairs);
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
-                case "host": Host(words[1]); break;
                 case "notification": TapNotification(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
