@@ -1,12 +1,18 @@
 // Stand-in for the Android platform: android.webkit.WebView. It renders nothing: it records the address it loads
 // (the phone prints it) and calls its WebViewClient's page callbacks on the main looper. Scripts run in the page
-// (fetched, with its DOM and its own scripts, on the first script run) through AngleSharp's JavaScript engine.
+// (fetched, with its DOM and its own scripts, on the first script run) through AngleSharp's JavaScript engine; with
+// DomStorageEnabled they get localStorage, kept in the app's data folder.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
+using System.Text.Json;
 using System.Threading.Tasks;
 using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Js;
+using AngleSharp.Scripting;
+using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
@@ -78,8 +84,8 @@ namespace Android.Webkit
                         try
                         {
                             if (fresh)
-                                page = html == null ? null : BrowsingContext.New(Configuration.Default.WithJs()).OpenAsync(r => r.Content(html).Address(url)).Result;
-                            result = page.ExecuteScript("JSON.stringify(eval(" + System.Text.Json.JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
+                                page = html == null ? null : Open(url, html);
+                            result = page.ExecuteScript("JSON.stringify(eval(" + JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
                         }
                         catch (Exception)
                         {
@@ -88,6 +94,15 @@ namespace Android.Webkit
                         resultCallback?.OnReceiveValue(new Java.Lang.String(result));
                     });
                 }).Unwrap();
+        }
+
+        IDocument Open(string url, string html)
+        {
+            var context = BrowsingContext.New(Configuration.Default.WithJs());
+            // Set before the page's own scripts run, so they can read what an earlier visit kept.
+            if (Settings.DomStorageEnabled)
+                context.GetService<JsScriptingService>().External["localStorage"] = new Storage(new Uri(url).GetLeftPart(UriPartial.Authority));
+            return context.OpenAsync(r => r.Content(html).Address(url)).Result;
         }
 
         /// <summary>Shows the HTML as the page at baseUrl (about:blank when none is given).</summary>
@@ -113,6 +128,42 @@ namespace Android.Webkit
         }
 
         public WebViewClient WebViewClient => client;
+    }
+
+    /// <summary>
+    /// A page's localStorage: the items of its origin (scheme, host and port), kept in the app's data folder
+    /// (app_webview/localStorage.json, by origin) so that they outlast the app's process.
+    /// </summary>
+    sealed class Storage
+    {
+        readonly string origin;
+
+        public Storage(string origin)
+        {
+            this.origin = origin;
+        }
+
+        static string FilePath => System.IO.Path.Combine(ActivityThread.DataDir, "app_webview", "localStorage.json");
+
+        static Dictionary<string, Dictionary<string, string>> Read() => File.Exists(FilePath)
+            ? JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, string>>>(File.ReadAllText(FilePath))
+            : new Dictionary<string, Dictionary<string, string>>();
+
+        public string GetItem(string key) => Read().TryGetValue(origin, out var items) && items.TryGetValue(key, out var value) ? value : null;
+
+        public void SetItem(string key, string value) => Change(items => items[key] = value);
+
+        public void RemoveItem(string key) => Change(items => items.Remove(key));
+
+        void Change(Action<Dictionary<string, string>> change)
+        {
+            var all = Read();
+            if (!all.TryGetValue(origin, out var items))
+                all[origin] = items = new Dictionary<string, string>();
+            change(items);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(FilePath));
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(all));
+        }
     }
 
     public class WebSettings : Java.Lang.Object
