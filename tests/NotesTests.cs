@@ -112,6 +112,18 @@ namespace Tests
             s.Phone.Back();
             Assert.Equal("{\"simn\":true,\"fields\":[\"\",\"Good ground\"]}\n", File.ReadAllText(NotesHelper.NoteStateFileNameFromURL(Url("good-soil.html"))));
             Assert.True(NotesHelper.HasUserNotes(Url("good-soil.html")));
+
+            s.Dispose();
+            using var again = new PhoneSession(s);
+            Open(again.Phone, "good-soil.html");
+            again.Phone.TakeOutput();
+            again.Phone.Script("document.querySelectorAll('textarea')[1].value");
+            again.Phone.Tap("share_button");
+            var output = again.Phone.TakeOutput();
+            Assert.Equal("js: \"Good ground\"", output[0]);
+            Assert.EndsWith("My notes\n\nGood ground", output[1]);
+            again.Phone.Back();
+            Assert.True(NotesHelper.HasUserNotes(Url("good-soil.html")));
         }
 
         [Fact]
