@@ -94,9 +94,9 @@ namespace Tests
         }
 
         [Fact]
-        public void TakeNotes_Web_LeavingKeepsWhatSaveReturned()
+        public void TakeNotes_Web_LeavingKeepsWhatSaveReturned_ReopenedAfterARestartTheFieldsHoldIt()
         {
-            using var s = new PhoneSession();
+            var s = new PhoneSession();
             Open(s.Phone, "good-soil.html");
             Assert.Contains("WebView " + Url("good-soil.html") + "?d=", s.Screen);
             Assert.False(NotesHelper.HasUserNotes(Url("good-soil.html")));
