@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using Droid.Activities;
 using Droid.Fragments;
 using MobileApp.Shared.Network.API.Model;
-using MobileApp.Shared.Strings;
 
 namespace Tests
 {
@@ -28,7 +27,7 @@ namespace Tests
             // The book's row has a cover, the link's none.
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(s.Screen, "thumbnail_image ImageView image=.*/book.png"));
             p.Tap("talkToSomeoneButton");
-            Assert.Contains("intent: android.intent.action.VIEW " + URLS.TALK_TO_SOMEONE_URL, p.TakeOutput());
+            Assert.Contains("intent: android.intent.action.VIEW https://church.example/ministries/adults/life-training/pastoral-care", p.TakeOutput());
 
             p.Tap("title_text");
             Assert.Contains("titleView TextView \"Good Grief\"", s.Screen);

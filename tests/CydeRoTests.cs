@@ -86,7 +86,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NoBoxesOrNoWifi_ShowTheWifiMessageAndTheSettingsButton()
+        public void NoBoxesOrNoWifi_ShowTheWifiMessage_TheSettingsButtonStaysHidden()
         {
             foreach (var venue in new[] { "{\"wifi\": true, \"boxes\": []}", "{\"wifi\": false}" })
             {
@@ -96,8 +96,7 @@ namespace Tests
                 s.Phone.Wait(1500);
                 Assert.Contains(Searching, s.Screen);
                 Assert.DoesNotContain("cydeRoConnectDisconnectBtn", s.Screen);
-                s.Phone.Tap("cydeRoAccessWifiSettingsBtn");
-                Assert.Contains("intent: android.settings.WIFI_SETTINGS", s.Phone.TakeOutput());
+                Assert.DoesNotContain(WifiButton, s.Screen);
                 // Without Wi-Fi the wrapper tears the audio service down for the rest of the process.
                 Assert.Equal(venue.Contains("false"), AFAudioServiceWrapper.TerminatedService);
             }

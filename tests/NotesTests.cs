@@ -37,9 +37,11 @@ namespace Tests
             s.SignIn("ana@example.com", "Password1!");
             Open(p, "deep-roots.xml");
             Assert.Contains("- TextView \"Roots grow where no one sees them.", s.Screen);
-            Assert.DoesNotContain(Tooltip, s.Screen);
+            // The tooltip is on screen from the start; two seconds after the note loads it slides down.
+            int TooltipTop() => ((ViewGroup.MarginLayoutParams)p.Find<TextView>(Tooltip).LayoutParameters).TopMargin;
+            var top = TooltipTop();
             p.Wait(2600);
-            Assert.Contains(Tooltip, s.Screen);
+            Assert.True(TooltipTop() > top);
             p.Tap("\uE633");
             p.Wait(700);
             Assert.DoesNotContain(Tooltip, s.Screen);
@@ -49,7 +51,7 @@ namespace Tests
             p.Tap("close_button");
             Open(p, "deep-roots.xml");
             p.Wait(2600);
-            Assert.DoesNotContain(Tooltip, s.Screen);
+            Assert.Equal(top, TooltipTop());
             Assert.Contains("- EditText \"Wait for the promise\" hint=\"Note\"", s.Screen);
 
             p.TakeOutput();

@@ -297,8 +297,8 @@ namespace Droid.Activities
                 mConnectDisconnectBtn.Visibility = ViewStates.Gone;
                 mConnectDisconnectBtn.Enabled = false;
 
-                mAccessWifiSettingsBtn.Visibility = ViewStates.Visible;
-                mAccessWifiSettingsBtn.Enabled = true;
+                mAccessWifiSettingsBtn.Visibility = ViewStates.Gone;
+                mAccessWifiSettingsBtn.Enabled = false;
             }
             else if (mAudioService.ChannelsReady)
             {

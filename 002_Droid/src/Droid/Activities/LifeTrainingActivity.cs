@@ -81,7 +81,7 @@ namespace Droid.Activities
 		{
 			AnalyticsEngine.Log(AnalyticsType.Care_And_Support.Talk_To_Someone, lifeTrainingTitle);
 			var intent = new Intent(Intent.ActionView);
-			intent.SetData(Android.Net.Uri.Parse(MobileApp.Shared.Strings.URLS.TALK_TO_SOMEONE_URL));
+			intent.SetData(Android.Net.Uri.Parse("https://church.example/ministries/adults/life-training/pastoral-care"));
 			StartActivity(intent);
 		}
 		public void OnViewBookClicked(LifeTrainingBookDetailFragment fragment, LifeTrainingResource resource)

@@ -13,6 +13,7 @@ using MobileApp.Shared.Network;
 using BumpTech.GlideLib;
 using Core.UI;
 
+using Core.Graphics;
 using MobileApp.Shared.Network.API.Model;
 using MobileApp.Shared.UI;
 using Android.Telephony;
@@ -22,6 +23,7 @@ using Android.Text;
 using Google.Android.Material.TextField;
 using Core.Util.Strings;
 using Android.Views.InputMethods;
+using AndroidX.ConstraintLayout.Widget;
 using MobileApp.Shared.Analytics;
 using Droid.Util;
 

@@ -11,6 +11,7 @@ using Droid.Util;
 using MobileApp.Shared;
 using MobileApp.Shared.Network;
 using BumpTech.GlideLib;
+using AndroidX.ConstraintLayout.Widget;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API.Model;
 

@@ -6,6 +6,8 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
+using Droid.Adapters;
+using MobileApp.Shared.UI;
 
 using MobileApp.Shared.Network.API;
 

@@ -2,6 +2,7 @@ using System;
 using Android.OS;
 using Android.Util;
 using Android.Views;
+using MobileApp.Shared.UI;
 
 namespace Droid.Fragments
 {

@@ -48,11 +48,6 @@ namespace MobileApp.Shared.UI
 			// Only the background gets bounds, and the label and button keep their fitted sizes.
 			// SetPosition must follow to place all three.
 			SetBounds(bounds);
-
-			// Hidden until Show reveals it, as Hide leaves it.
-			Background.Hidden = true;
-			DismissButton.Hidden = true;
-			MessageLabel.Hidden = true;
 		}
 
         public void SetBounds(System.Drawing.RectangleF bounds)
