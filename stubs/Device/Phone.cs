@@ -524,9 +524,13 @@ namespace Device
             return (parts[0], parts.Length > 1 && int.TryParse(parts[1], out var n) ? n : 1);
         }
 
-        /// <summary>Ends the app's process (its activities go away without callbacks, as when Android kills it).</summary>
+        /// <summary>
+        /// Quits the app as a user does: it leaves the screen (the home button), then its process ends (its activities go
+        /// away without further callbacks, as when Android kills it).
+        /// </summary>
         public void Dispose()
         {
+            Run(ActivityThread.Home);
             looper.Invoke(ActivityThread.Stop);
             ActivityThread.Output -= Print;
         }

@@ -62,6 +62,15 @@ namespace Droid.Activities
                 .Show();
         }
 
+        /// <summary>
+        /// The device settings are saved each time an activity leaves the foreground.
+        /// </summary>
+        protected override void OnPause()
+        {
+            base.OnPause();
+            MobileApp.Shared.Settings.Instance.SaveToDevice();
+        }
+
         public void HideKeyboard()
         {
             var focus = CurrentFocus;

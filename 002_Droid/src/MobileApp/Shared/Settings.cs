@@ -82,7 +82,6 @@ namespace MobileApp.Shared
 			{
 				developerToggleCount = 0;
 				DeveloperModeEnabled = !DeveloperModeEnabled;
-				SaveToDevice();
 				return true;
 			}
 			return false;

@@ -104,6 +104,16 @@ namespace Android.App
             StartActivity(Application, launcher, -1);
         }
 
+        /// <summary>The home button: the activity on screen is paused and stopped, the app stays in the background.</summary>
+        public static void Home()
+        {
+            var top = TopActivity;
+            if (top?.stage == Activity.Stage.Resumed)
+                top.PerformPause();
+            if (top?.stage == Activity.Stage.Started)
+                top.PerformStop();
+        }
+
         /// <summary>Ends the process: its activities, dialogs and notifications are dropped without callbacks, as when Android kills it.</summary>
         public static void Stop()
         {
