@@ -4,251 +4,244 @@ using Java.Interop;
 
 namespace Com.Cydero.Afaudiolib.Bll.App
 {
-    /// <summary>
-    /// The library's facade for an app: the audio subsystem, the current channel, and the two message queues (out:
-    /// channels received and Wi-Fi status; in: set channel). Instances come from AFAudioService.Api().
-    /// </summary>
-    [Register("com/cydero/afaudiolib/bll/app/AfApi", DoNotGenerateAcw = true)]
-    public sealed class AfApi : Java.Lang.Object
-    {
-        internal static readonly JniPeerMembers _members = new XAPeerMembers("com/cydero/afaudiolib/bll/app/AfApi", typeof(AfApi));
+	/// <summary>
+	/// The library's facade for an app: the audio subsystem, the current channel, and the two message queues (out:
+	/// channels received and Wi-Fi status; in: set channel). Instances come from AFAudioService.Api().
+	/// </summary>
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']"
+	[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/app/AfApi", DoNotGenerateAcw=true)]
+	public sealed class AfApi : global::Java.Lang.Object {
 
-        internal static IntPtr class_ref
-        {
-            get { return _members.JniPeerType.PeerReference.Handle; }
-        }
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/cydero/afaudiolib/bll/app/AfApi", typeof (AfApi));
 
-        public override Java.Interop.JniPeerMembers JniPeerMembers
-        {
-            get { return _members; }
-        }
+		internal static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
 
-        protected override IntPtr ThresholdClass
-        {
-            get { return _members.JniPeerType.PeerReference.Handle; }
-        }
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
 
-        protected override Type ThresholdType
-        {
-            get { return _members.ManagedPeerType; }
-        }
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
 
-        internal AfApi(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
 
-        /// <summary>
-        /// Has to be set before InitAudioSubsystem; set to null when the service is torn down.
-        /// </summary>
-        public unsafe Android.Content.Context AppContext
-        {
-            [Register("getAppContext", "()Landroid/content/Context;", "")]
-            get
-            {
-                const string __id = "getAppContext.()Landroid/content/Context;";
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, null);
-                return Java.Lang.Object.GetObject<Android.Content.Context>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
-            }
-            [Register("setAppContext", "(Landroid/content/Context;)V", "")]
-            set
-            {
-                const string __id = "setAppContext.(Landroid/content/Context;)V";
-                try
-                {
-                    JniArgumentValue* __args = stackalloc JniArgumentValue[1];
-                    __args[0] = new JniArgumentValue(value == null ? IntPtr.Zero : ((Java.Lang.Object)value).Handle);
-                    _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, __args);
-                }
-                finally
-                {
-                    GC.KeepAlive(value);
-                }
-            }
-        }
+		internal AfApi (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-        public unsafe bool IsAudioPlaying
-        {
-            [Register("isAudioPlaying", "()Z", "")]
-            get
-            {
-                const string __id = "isAudioPlaying.()Z";
-                return _members.InstanceMethods.InvokeVirtualBooleanMethod(__id, this, null);
-            }
-        }
+		/// <summary>
+		/// Has to be set before InitAudioSubsystem; set to null when the service is torn down.
+		/// </summary>
+		public unsafe global::Android.Content.Context AppContext {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='getAppContext' and count(parameter)=0]"
+			[Register ("getAppContext", "()Landroid/content/Context;", "")]
+			get {
+				const string __id = "getAppContext.()Landroid/content/Context;";
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+				return global::Java.Lang.Object.GetObject<global::Android.Content.Context> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='setAppContext' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
+			[Register ("setAppContext", "(Landroid/content/Context;)V", "")]
+			set {
+				const string __id = "setAppContext.(Landroid/content/Context;)V";
+				try {
+					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+					__args [0] = new JniArgumentValue (value == null ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
+				} finally {
+					GC.KeepAlive (value);
+				}
+			}
+		}
 
-        public unsafe int CurrentChannel
-        {
-            [Register("getCurrentChannel", "()I", "")]
-            get
-            {
-                const string __id = "getCurrentChannel.()I";
-                return _members.InstanceMethods.InvokeVirtualInt32Method(__id, this, null);
-            }
-        }
+		public unsafe bool IsAudioPlaying {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='isAudioPlaying' and count(parameter)=0]"
+			[Register ("isAudioPlaying", "()Z", "")]
+			get {
+				const string __id = "isAudioPlaying.()Z";
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
+			}
+		}
 
-        [Register("initAudioSubsystem", "()V", "")]
-        public unsafe void InitAudioSubsystem()
-        {
-            const string __id = "initAudioSubsystem.()V";
-            _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, null);
-        }
+		public unsafe int CurrentChannel {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='getCurrentChannel' and count(parameter)=0]"
+			[Register ("getCurrentChannel", "()I", "")]
+			get {
+				const string __id = "getCurrentChannel.()I";
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, null);
+			}
+		}
 
-        [Register("startAudio", "()V", "")]
-        public unsafe void StartAudio()
-        {
-            const string __id = "startAudio.()V";
-            _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, null);
-        }
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='initAudioSubsystem' and count(parameter)=0]"
+		[Register ("initAudioSubsystem", "()V", "")]
+		public unsafe void InitAudioSubsystem ()
+		{
+			const string __id = "initAudioSubsystem.()V";
+			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, null);
+		}
 
-        [Register("stopAudio", "()V", "")]
-        public unsafe void StopAudio()
-        {
-            const string __id = "stopAudio.()V";
-            _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, null);
-        }
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='startAudio' and count(parameter)=0]"
+		[Register ("startAudio", "()V", "")]
+		public unsafe void StartAudio ()
+		{
+			const string __id = "startAudio.()V";
+			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, null);
+		}
 
-        /// <summary>
-        /// The library's messages to the app: ChannelsReceivedMsg and WifiStatusMsg.
-        /// </summary>
-        [Register("outMsgs", "()Lcom/cydero/afaudiolib/api/ApiMessenger;", "")]
-        public unsafe Com.Cydero.Afaudiolib.Api.ApiMessenger OutMsgs()
-        {
-            const string __id = "outMsgs.()Lcom/cydero/afaudiolib/api/ApiMessenger;";
-            var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, null);
-            return Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Api.ApiMessenger>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
-        }
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='stopAudio' and count(parameter)=0]"
+		[Register ("stopAudio", "()V", "")]
+		public unsafe void StopAudio ()
+		{
+			const string __id = "stopAudio.()V";
+			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, null);
+		}
 
-        /// <summary>
-        /// The app's messages to the library: SetChannelMsg.
-        /// </summary>
-        [Register("inMsgs", "()Lcom/cydero/afaudiolib/api/ApiMessenger;", "")]
-        public unsafe Com.Cydero.Afaudiolib.Api.ApiMessenger InMsgs()
-        {
-            const string __id = "inMsgs.()Lcom/cydero/afaudiolib/api/ApiMessenger;";
-            var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, null);
-            return Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Api.ApiMessenger>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
-        }
+		/// <summary>
+		/// The library's messages to the app: ChannelsReceivedMsg and WifiStatusMsg.
+		/// </summary>
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='outMsgs' and count(parameter)=0]"
+		[Register ("outMsgs", "()Lcom/cydero/afaudiolib/api/ApiMessenger;", "")]
+		public unsafe global::Com.Cydero.Afaudiolib.Api.ApiMessenger OutMsgs ()
+		{
+			const string __id = "outMsgs.()Lcom/cydero/afaudiolib/api/ApiMessenger;";
+			var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+			return global::Java.Lang.Object.GetObject<global::Com.Cydero.Afaudiolib.Api.ApiMessenger> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+		}
 
-        /// <summary>
-        /// Sent when a search of the venue finishes: how many boxes answered and the channels they carry.
-        /// </summary>
-        [Register("com/cydero/afaudiolib/bll/app/AfApi$ChannelsReceivedMsg", DoNotGenerateAcw = true)]
-        public sealed class ChannelsReceivedMsg : Java.Lang.Object
-        {
-            internal static readonly JniPeerMembers _members = new XAPeerMembers("com/cydero/afaudiolib/bll/app/AfApi$ChannelsReceivedMsg", typeof(ChannelsReceivedMsg));
+		/// <summary>
+		/// The app's messages to the library: SetChannelMsg.
+		/// </summary>
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi']/method[@name='inMsgs' and count(parameter)=0]"
+		[Register ("inMsgs", "()Lcom/cydero/afaudiolib/api/ApiMessenger;", "")]
+		public unsafe global::Com.Cydero.Afaudiolib.Api.ApiMessenger InMsgs ()
+		{
+			const string __id = "inMsgs.()Lcom/cydero/afaudiolib/api/ApiMessenger;";
+			var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+			return global::Java.Lang.Object.GetObject<global::Com.Cydero.Afaudiolib.Api.ApiMessenger> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+		}
 
-            public override Java.Interop.JniPeerMembers JniPeerMembers
-            {
-                get { return _members; }
-            }
+		/// <summary>
+		/// Sent when a search of the venue finishes: how many boxes answered and the channels they carry.
+		/// </summary>
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.ChannelsReceivedMsg']"
+		[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/app/AfApi$ChannelsReceivedMsg", DoNotGenerateAcw=true)]
+		public sealed class ChannelsReceivedMsg : global::Java.Lang.Object {
 
-            protected override IntPtr ThresholdClass
-            {
-                get { return _members.JniPeerType.PeerReference.Handle; }
-            }
+			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/cydero/afaudiolib/bll/app/AfApi$ChannelsReceivedMsg", typeof (ChannelsReceivedMsg));
 
-            protected override Type ThresholdType
-            {
-                get { return _members.ManagedPeerType; }
-            }
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
 
-            internal ChannelsReceivedMsg(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            {
-            }
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
 
-            [Register("hostCount")]
-            public int HostCount
-            {
-                get { return _members.InstanceFields.GetInt32Value("hostCount.I", this); }
-            }
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
 
-            /// <summary>
-            /// Whether the boxes name their channels; Channel.AllChannels then holds them.
-            /// </summary>
-            [Register("hasApbChannels")]
-            public bool HasApbChannels
-            {
-                get { return _members.InstanceFields.GetBooleanValue("hasApbChannels.Z", this); }
-            }
+			internal ChannelsReceivedMsg (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-            [Register("channels")]
-            public System.Collections.IList Channels
-            {
-                get { return JavaList.FromJniHandle(_members.InstanceFields.GetObjectValue("channels.Ljava/util/ArrayList;", this).Handle, JniHandleOwnership.TransferLocalRef); }
-            }
-        }
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.ChannelsReceivedMsg']/field[@name='hostCount']"
+			[Register ("hostCount")]
+			public int HostCount {
+				get {
+					return _members.InstanceFields.GetInt32Value ("hostCount.I", this);
+				}
+			}
 
-        [Register("com/cydero/afaudiolib/bll/app/AfApi$WifiStatusMsg", DoNotGenerateAcw = true)]
-        public sealed class WifiStatusMsg : Java.Lang.Object
-        {
-            internal static readonly JniPeerMembers _members = new XAPeerMembers("com/cydero/afaudiolib/bll/app/AfApi$WifiStatusMsg", typeof(WifiStatusMsg));
+			/// <summary>
+			/// Whether the boxes name their channels; Channel.AllChannels then holds them.
+			/// </summary>
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.ChannelsReceivedMsg']/field[@name='hasApbChannels']"
+			[Register ("hasApbChannels")]
+			public bool HasApbChannels {
+				get {
+					return _members.InstanceFields.GetBooleanValue ("hasApbChannels.Z", this);
+				}
+			}
 
-            public override Java.Interop.JniPeerMembers JniPeerMembers
-            {
-                get { return _members; }
-            }
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.ChannelsReceivedMsg']/field[@name='channels']"
+			[Register ("channels")]
+			public global::System.Collections.IList Channels {
+				get {
+					return JavaList.FromJniHandle (_members.InstanceFields.GetObjectValue ("channels.Ljava/util/ArrayList;", this).Handle, JniHandleOwnership.TransferLocalRef);
+				}
+			}
+		}
 
-            protected override IntPtr ThresholdClass
-            {
-                get { return _members.JniPeerType.PeerReference.Handle; }
-            }
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.WifiStatusMsg']"
+		[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/app/AfApi$WifiStatusMsg", DoNotGenerateAcw=true)]
+		public sealed class WifiStatusMsg : global::Java.Lang.Object {
 
-            protected override Type ThresholdType
-            {
-                get { return _members.ManagedPeerType; }
-            }
+			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/cydero/afaudiolib/bll/app/AfApi$WifiStatusMsg", typeof (WifiStatusMsg));
 
-            internal WifiStatusMsg(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            {
-            }
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
 
-            [Register("connected")]
-            public bool Connected
-            {
-                get { return _members.InstanceFields.GetBooleanValue("connected.Z", this); }
-            }
-        }
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
 
-        /// <summary>
-        /// Asks the library to change to a channel (its global number: base channel plus box channel).
-        /// </summary>
-        [Register("com/cydero/afaudiolib/bll/app/AfApi$SetChannelMsg", DoNotGenerateAcw = true)]
-        public sealed class SetChannelMsg : Java.Lang.Object
-        {
-            internal static readonly JniPeerMembers _members = new XAPeerMembers("com/cydero/afaudiolib/bll/app/AfApi$SetChannelMsg", typeof(SetChannelMsg));
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
 
-            public override Java.Interop.JniPeerMembers JniPeerMembers
-            {
-                get { return _members; }
-            }
+			internal WifiStatusMsg (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-            protected override IntPtr ThresholdClass
-            {
-                get { return _members.JniPeerType.PeerReference.Handle; }
-            }
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.WifiStatusMsg']/field[@name='connected']"
+			[Register ("connected")]
+			public bool Connected {
+				get {
+					return _members.InstanceFields.GetBooleanValue ("connected.Z", this);
+				}
+			}
+		}
 
-            protected override Type ThresholdType
-            {
-                get { return _members.ManagedPeerType; }
-            }
+		/// <summary>
+		/// Asks the library to change to a channel (its global number: base channel plus box channel).
+		/// </summary>
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.SetChannelMsg']"
+		[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/app/AfApi$SetChannelMsg", DoNotGenerateAcw=true)]
+		public sealed class SetChannelMsg : global::Java.Lang.Object {
 
-            internal SetChannelMsg(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            {
-            }
+			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/cydero/afaudiolib/bll/app/AfApi$SetChannelMsg", typeof (SetChannelMsg));
 
-            [Register(".ctor", "(I)V", "")]
-            public unsafe SetChannelMsg(int channel) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-            {
-                if (Handle != IntPtr.Zero)
-                    return;
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
 
-                const string __id = "(I)V";
-                JniArgumentValue* __args = stackalloc JniArgumentValue[1];
-                __args[0] = new JniArgumentValue(channel);
-                var __r = _members.InstanceMethods.StartCreateInstance(__id, GetType(), __args);
-                SetHandle(__r.Handle, JniHandleOwnership.TransferLocalRef);
-                _members.InstanceMethods.FinishCreateInstance(__id, this, __args);
-            }
-        }
-    }
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
+
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
+
+			internal SetChannelMsg (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+			// Metadata.xml XPath constructor reference: path="/api/package[@name='com.cydero.afaudiolib.bll.app']/class[@name='AfApi.SetChannelMsg']/constructor[@name='AfApi.SetChannelMsg' and count(parameter)=1 and parameter[1][@type='int']]"
+			[Register (".ctor", "(I)V", "")]
+			public unsafe SetChannelMsg (int channel) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				if (Handle != IntPtr.Zero)
+					return;
+
+				const string __id = "(I)V";
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (channel);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
+			}
+		}
+	}
 }

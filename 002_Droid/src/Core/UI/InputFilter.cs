@@ -35,7 +35,10 @@ namespace Core.UI
                 this.text = text;
             }
 
-            public override string ToString() => text;
+            public override string ToString()
+            {
+                return text;
+            }
         }
     }
 }

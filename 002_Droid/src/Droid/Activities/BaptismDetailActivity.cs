@@ -76,14 +76,28 @@ namespace Droid.Activities
 
             public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
             {
-                return new RecyclerView.ViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.ViewHolderBaptismTime, parent, false));
+                return new BaptismTimeViewHolder(parent);
             }
 
             public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
             {
+                var viewHolder = holder as BaptismTimeViewHolder;
                 var date = Baptisms[position].Date.ToLocalTime();
-                holder.ItemView.FindViewById<TextView>(Resource.Id.baptism_date).Text = date.ToString("dddd, MMMM d");
-                holder.ItemView.FindViewById<TextView>(Resource.Id.baptism_time).Text = date.ToString("h:mm tt");
+                viewHolder.Date.Text = date.ToString("dddd, MMMM d");
+                viewHolder.Time.Text = date.ToString("h:mm tt");
+            }
+
+            private class BaptismTimeViewHolder : RecyclerView.ViewHolder
+            {
+                public TextView Date { get; private set; }
+                public TextView Time { get; private set; }
+
+                public BaptismTimeViewHolder(ViewGroup parent) : base(LayoutInflater.From(parent.Context)
+                    .Inflate(Resource.Layout.ViewHolderBaptismTime, parent, false))
+                {
+                    Date = ItemView.FindViewById<TextView>(Resource.Id.baptism_date);
+                    Time = ItemView.FindViewById<TextView>(Resource.Id.baptism_time);
+                }
             }
         }
     }

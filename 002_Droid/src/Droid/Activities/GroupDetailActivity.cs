@@ -182,23 +182,40 @@ namespace Droid.Activities
         }
 
         // GroupDetailFragment.IListener
-        public void OnBackArrowClicked(GroupDetailFragment fragment) => Finish();
+        public void OnBackArrowClicked(GroupDetailFragment fragment)
+        {
+            Finish();
+        }
 
-        public void OnShareClicked(GroupDetailFragment fragment, Group group) => Share(URLS.SHARE_GROUP_URL);
+        public void OnShareClicked(GroupDetailFragment fragment, Group group)
+        {
+            Share(URLS.SHARE_GROUP_URL);
+        }
 
-        public void OnToolboxClicked(GroupDetailFragment fragment, Group group) => ShowToolbox(group.Guid);
+        public void OnToolboxClicked(GroupDetailFragment fragment, Group group)
+        {
+            ShowToolbox(group.Guid);
+        }
 
-        public void OnShowMap(GroupDetailFragment fragment, Group group) =>
+        public void OnShowMap(GroupDetailFragment fragment, Group group)
+        {
             ShowMap($"{group.Latitude},{group.Longitude}", $"{group.Street}, {group.City}, {group.State} {group.Zip}");
+        }
 
-        public void OnEmailGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember) => Email(groupMember);
+        public void OnEmailGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember)
+        {
+            Email(groupMember);
+        }
 
         public void OnSmsGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember)
         {
             StartActivity(new Intent(Intent.ActionSendto, Android.Net.Uri.Parse("smsto:" + groupMember.PhoneNumber)));
         }
 
-        public void OnCallGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember) => Call(groupMember);
+        public void OnCallGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember)
+        {
+            Call(groupMember);
+        }
 
         public void OnViewGroupMemberClicked(GroupDetailFragment fragment, GroupMember groupMember)
         {
@@ -218,13 +235,25 @@ namespace Droid.Activities
         }
 
         // GroupMemberDetailFragment.IListener
-        public void OnBackArrowClicked(GroupMemberDetailFragment fragment) => SupportFragmentManager.PopBackStack();
+        public void OnBackArrowClicked(GroupMemberDetailFragment fragment)
+        {
+            SupportFragmentManager.PopBackStack();
+        }
 
-        public void OnCallGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember) => Call(groupMember);
+        public void OnCallGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember)
+        {
+            Call(groupMember);
+        }
 
-        public void OnEmailGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember) => Email(groupMember);
+        public void OnEmailGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember)
+        {
+            Email(groupMember);
+        }
 
-        public void OnMapGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember) => ShowMap("0,0", groupMember.Address);
+        public void OnMapGroupMemberClicked(GroupMemberDetailFragment fragment, GroupMember groupMember)
+        {
+            ShowMap("0,0", groupMember.Address);
+        }
 
         public void OnPhotoClicked(GroupMemberDetailFragment fragment, GroupMember groupMember)
         {
@@ -253,7 +282,10 @@ namespace Droid.Activities
             }
         }
 
-        void ProfilePictureManager.IListener.OnError(string title, string message) => ShowMessage(title, message);
+        void ProfilePictureManager.IListener.OnError(string title, string message)
+        {
+            ShowMessage(title, message);
+        }
 
         private void OnUpdateProfilePictureComplete(object val, bool success)
         {
@@ -271,11 +303,20 @@ namespace Droid.Activities
         }
 
         // GroupCoachToolboxFragment.IListener
-        public void OnBackArrowClicked(GroupCoachToolboxFragment fragment) => SupportFragmentManager.PopBackStack();
+        public void OnBackArrowClicked(GroupCoachToolboxFragment fragment)
+        {
+            SupportFragmentManager.PopBackStack();
+        }
 
-        public void OnPlayVideo(GroupCoachToolboxFragment fragment, MobileAppMessage message) => PlayVideo(message.VideoURL);
+        public void OnPlayVideo(GroupCoachToolboxFragment fragment, MobileAppMessage message)
+        {
+            PlayVideo(message.VideoURL);
+        }
 
-        public void OnPlayAPBoardVideo(GroupCoachToolboxFragment fragment, string url, string title, string subtitle) => PlayVideo(url);
+        public void OnPlayAPBoardVideo(GroupCoachToolboxFragment fragment, string url, string title, string subtitle)
+        {
+            PlayVideo(url);
+        }
 
         public void OnOpenBrowser(GroupCoachToolboxFragment fragment, string url, bool useAccessToken)
         {

@@ -24,9 +24,15 @@ namespace Droid.Util
         /// <summary>Milliseconds.</summary>
         public long Duration { get; set; }
 
-        public void Open() => AnimateTo(openedHeight);
+        public void Open()
+        {
+            AnimateTo(openedHeight);
+        }
 
-        public void Close() => AnimateTo(closedHeight);
+        public void Close()
+        {
+            AnimateTo(closedHeight);
+        }
 
         private void AnimateTo(int height)
         {

@@ -74,7 +74,10 @@ namespace MobileApp.Shared.Notes
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), name);
         }
 
-        static string UserNotesPath(string url) => PersonalPath(url, "_user_notes.json");
+        static string UserNotesPath(string url)
+        {
+            return PersonalPath(url, "_user_notes.json");
+        }
 
         /// <summary>
         /// Gets the note (from the cache unless forceDownload, else from its address) off the UI thread, then lays

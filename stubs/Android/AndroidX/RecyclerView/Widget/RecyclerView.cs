@@ -86,7 +86,7 @@ namespace AndroidX.RecyclerView.Widget
             public void NotifyDataSetChanged() => view?.RequestLayout();
         }
 
-        public class ViewHolder : Java.Lang.Object
+        public abstract class ViewHolder : Java.Lang.Object
         {
             public ViewHolder(View itemView)
             {
