@@ -61,13 +61,16 @@ class Program
         foreach (var apb in boxes)
             Console.WriteLine($"    box {apb.ApbIndex}: {apb.Name} {apb.Ipaddress} serial {apb.WaioSerialNumber}, mode {apb.AudioMode} ({apb.WaioMode}), " +
                 $"{apb.TotalUsersConnected} listening, channels [{string.Join(", ", apb.WaioChannels.Select(c => c.Name))}], ACE buffer for 75 ms: {apb.GetAceBufferSetting(75)}");
-        Show("Apb.FindApbByIp(\"" + boxes.Last().Ipaddress + "\", boxes).Name", Apb.FindApbByIp(boxes.Last().Ipaddress, boxes)?.Name);
+        var last = boxes.LastOrDefault();
+        Show("Apb.FindApbByIp(" + (last == null ? "null" : "\"" + last.Ipaddress + "\"") + ", boxes).Name", Apb.FindApbByIp(last?.Ipaddress, boxes)?.Name);
 
         Console.WriteLine("Channels (Channel.AllChannels):");
         foreach (Channel c in Channel.AllChannels)
             Console.WriteLine($"    channel {c.ChannelIndex} = base {c.BaseChannel} + box channel {c.ApbChannel}: {c.NameOrChannel}, best box {c.BestApbToConnectTo?.Ipaddress}");
-        var spanish = Channel.AllChannels.Cast<Channel>().First(c => c.Name.EndsWith("_S"));
-        var english = Channel.AllChannels.Cast<Channel>().First(c => c.Name.EndsWith("_E"));
+        var spanish = Channel.AllChannels.Cast<Channel>().FirstOrDefault(c => c.Name.EndsWith("_S"));
+        var english = Channel.AllChannels.Cast<Channel>().FirstOrDefault(c => c.Name.EndsWith("_E"));
+        Show("the first channel ending in _S", spanish?.Name);
+        Show("the first channel ending in _E", english?.Name);
 
         Console.WriteLine("Playing:");
         Show("StartNativeAudio(44100, 512)", nc.StartNativeAudio(44100, 512));
@@ -75,12 +78,15 @@ class Program
         Show("ConnectedApbIp", nc.ConnectedApbIp);
         Show("SetBufferSize(75).BufferSize (the box's ACE setting applied)", nc.SetBufferSize(75).BufferSize);
 
-        Console.WriteLine($"Changing to channel {english.ChannelIndex} ({english.Name}):");
-        nc.QueueChannelChange(english.ChannelIndex);
-        Show($"QueueChannelChange({english.ChannelIndex}); ConnectedApbIp at once", nc.ConnectedApbIp);
-        Thread.Sleep(500);
-        Show("ConnectedApbIp 500 ms later (after the 350 ms debounce)", nc.ConnectedApbIp);
-        Show("ConnectedApbSerial", nc.ConnectedApbSerial);
+        if (english != null)
+        {
+            Console.WriteLine($"Changing to channel {english.ChannelIndex} ({english.Name}):");
+            nc.QueueChannelChange(english.ChannelIndex);
+            Show($"QueueChannelChange({english.ChannelIndex}); ConnectedApbIp at once", nc.ConnectedApbIp);
+            Thread.Sleep(500);
+            Show("ConnectedApbIp 500 ms later (after the 350 ms debounce)", nc.ConnectedApbIp);
+            Show("ConnectedApbSerial", nc.ConnectedApbSerial);
+        }
         Try("QueueChannelChange(7)", () => { nc.QueueChannelChange(7); return "queued"; });
         Show("PauseNativeAudio()", nc.PauseNativeAudio());
         Show("AudioStatus (2 = no audio)", nc.AudioStatus);
@@ -90,7 +96,7 @@ class Program
         Show("GetInt(\"example.runs\", 0) (runs before this one)", PREFS.GetInt("example.runs", 0));
         Show("GetString(\"example.lastChannel\", \"none\") (kept by the last run)", PREFS.GetString("example.lastChannel", "none"));
         PREFS.PutInt("example.runs", PREFS.GetInt("example.runs", 0) + 1);
-        PREFS.PutString("example.lastChannel", spanish.Name);
+        PREFS.PutString("example.lastChannel", spanish?.Name);
         Show("PutInt, then GetInt(\"example.runs\", 0)", PREFS.GetInt("example.runs", 0));
         Show("GetInt(\"example.lastChannel\", -1) (a string, read as an int)", PREFS.GetInt("example.lastChannel", -1));
 
