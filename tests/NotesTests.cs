@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Android.Views;
+using Android.Widget;
 using App.Shared.Utils;
 using Device;
 using MobileApp.Shared;
