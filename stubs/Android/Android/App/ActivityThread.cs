@@ -107,11 +107,17 @@ namespace Android.App
         /// <summary>The home button: the activity on screen is paused and stopped, the app stays in the background.</summary>
         public static void Home()
         {
-            var top = TopActivity;
-            if (top?.stage == Activity.Stage.Resumed)
-                top.PerformPause();
-            if (top?.stage == Activity.Stage.Started)
-                top.PerformStop();
+            if (TopActivity != null)
+                Cover(TopActivity);
+        }
+
+        /// <summary>Another app (or the home screen) now covers the activity: it is paused and stopped.</summary>
+        static void Cover(Activity activity)
+        {
+            if (activity.stage == Activity.Stage.Resumed)
+                activity.PerformPause();
+            if (activity.stage == Activity.Stage.Started)
+                activity.PerformStop();
         }
 
         /// <summary>Ends the process: its activities, dialogs and notifications are dropped without callbacks, as when Android kills it.</summary>
@@ -164,13 +170,7 @@ namespace Android.App
                 {
                     // The phone's app covers the caller until it answers (AnswerForResult) or is backed out of.
                     forResult = (caller, requestCode, new Intent(intent));
-                    Post(() =>
-                    {
-                        if (caller.stage == Activity.Stage.Resumed)
-                            caller.PerformPause();
-                        if (caller.stage == Activity.Stage.Started)
-                            caller.PerformStop();
-                    });
+                    Post(() => Cover(caller));
                 }
                 return;
             }
