@@ -86,6 +86,19 @@ namespace Tests
         }
 
         [Fact]
+        public void LeavingRightAfterTheStartTap_TheChannelStillPlays()
+        {
+            using var s = Start();
+            OpenAndFindChannels(s);
+            s.Phone.Tap("cydeRoConnectDisconnectBtn");
+            s.Phone.Back(); // before the audio starts, 500 ms after the tap
+            s.Phone.Wait(1200);
+            Assert.True(AFAudioService.Api().IsAudioPlaying);
+            s.Phone.Tap("StartAudioTranslation");
+            Until(s, "cydeRoConnectDisconnectBtn Button \"Terminar\"");
+        }
+
+        [Fact]
         public void NoBoxesOrNoWifi_ShowTheWifiMessage_TheSettingsButtonStaysHidden()
         {
             foreach (var venue in new[] { "{\"wifi\": true, \"boxes\": []}", "{\"wifi\": false}" })

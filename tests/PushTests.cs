@@ -57,21 +57,27 @@ namespace Tests
         }
 
         [Fact]
-        public void WithoutALink_TheTapJustOpensTheApp_ADataOnlyMessageShowsNothing()
+        public void EachTapOpensItsOwnMessage_WithoutALinkJustTheApp_ADataOnlyMessageShowsNothing()
         {
             using var s = new PhoneSession();
             s.Phone.Tap("skip_button");
             Assert.StartsWith("[HomeActivity]", s.Screen);
 
-            // No metaData, and a metaData whose first key is not deep-link: the welcome screen, no link.
+            // No metaData: the welcome screen, no link (the older notification still opens); a metaData whose first key
+            // is not deep-link: its link.
             Push(s, "Hello", "No link", ("campus", "1"));
             Push(s, "Hello", "Link second", ("metaData", "{\"campus\":\"1\",\"deep-link\":\"midaria://myfamily\"}"));
             Assert.Equal(2, ActivityThread.Notifications.Count);
             s.Phone.TapNotification();
             Assert.StartsWith("[WelcomeActivity]", s.Screen);
             s.Phone.TapNotification();
+            Assert.StartsWith("[MyFamilyActivity]", s.Screen);
+
+            // An empty metaData: the welcome screen, no link.
+            Push(s, "Hello", "Empty", ("metaData", "{}"));
+            s.Phone.TapNotification();
             Assert.StartsWith("[WelcomeActivity]", s.Screen);
-            Assert.DoesNotContain(ActivityThread.Activities, a => a is MyFamilyActivity);
+            Assert.Single(ActivityThread.Activities, a => a is MyFamilyActivity);
 
             s.Phone.TakeOutput();
             Push(s, null, null, ("metaData", FamilyLink));

@@ -163,26 +163,30 @@ namespace Com.Cydero.Afaudiolib.Dal
             // The list is converted into a new Java array that the Java method receives in place
             // of the managed one.
             var native_list = Android.Runtime.JNIEnv.NewArray(list);
-            JniArgumentValue* __args = stackalloc JniArgumentValue[2];
-            __args [0] = new JniArgumentValue (native_ip);
-            __args [1] = new JniArgumentValue (native_list);
-            // Arguments go in the order ip, then list, to match the JNI signature in the id
-            // string.
-            var __rm = _members.StaticMethods.InvokeObjectMethod ("findApbByIp.(Ljava/lang/String;[Lcom/cydero/afaudiolib/dal/Apb;)Lcom/cydero/afaudiolib/dal/Apb;", __args);
-            // TransferLocalRef hands the returned local reference to the wrapper, which releases
-            // it. A Java null comes back as null.
-            var __retval = global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
-            Android.Runtime.JNIEnv.DeleteLocalRef (native_ip);
-            // The Java side worked on its own array, so elements are copied back into list. With a
-            // null list no Java array was made and there is nothing to release.
-            if (list != null) {
-                Android.Runtime.JNIEnv.CopyArray (native_list, list);
-                Android.Runtime.JNIEnv.DeleteLocalRef (native_list);
+            try {
+                JniArgumentValue* __args = stackalloc JniArgumentValue[2];
+                __args [0] = new JniArgumentValue (native_ip);
+                __args [1] = new JniArgumentValue (native_list);
+                // Arguments go in the order ip, then list, to match the JNI signature in the id
+                // string.
+                var __rm = _members.StaticMethods.InvokeObjectMethod ("findApbByIp.(Ljava/lang/String;[Lcom/cydero/afaudiolib/dal/Apb;)Lcom/cydero/afaudiolib/dal/Apb;", __args);
+                // TransferLocalRef hands the returned local reference to the wrapper, which releases
+                // it. A Java null comes back as null.
+                var __retval = global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
+                return __retval;
+            } finally {
+                // Runs also when the Java method throws, so the local references are released.
+                Android.Runtime.JNIEnv.DeleteLocalRef (native_ip);
+                // The Java side worked on its own array, so elements are copied back into list. With a
+                // null list no Java array was made and there is nothing to release.
+                if (list != null) {
+                    Android.Runtime.JNIEnv.CopyArray (native_list, list);
+                    Android.Runtime.JNIEnv.DeleteLocalRef (native_list);
+                }
+                // Stops list and its peers from being collected before the Java call above is finished
+                // with them.
+                GC.KeepAlive (list);
             }
-            // Stops list and its peers from being collected before the Java call above is finished
-            // with them.
-            GC.KeepAlive (list);
-            return __retval;
         }
 
         [Register ("findAudioMode", "(Ljava/lang/String;)I", "")]

@@ -44,6 +44,12 @@ namespace Droid.Activities
         /// </summary>
         protected AFAudioServiceWrapper mAudioService;
 
+        /// <summary>
+        /// True from BindService in OnResume until UnbindService in OnPause, whether or not the
+        /// service has connected meanwhile.
+        /// </summary>
+        protected bool mBound;
+
         protected Handler mUIHandler;
 
         protected TextView mStatusTextViewEs;
@@ -151,6 +157,7 @@ namespace Droid.Activities
                 Intent intent = new Intent(this, typeof(AFAudioServiceWrapper));
                 StartService(intent);
                 BindService(intent, this, Bind.None);
+                mBound = true;
 
                 UpdateUI();
             }
@@ -162,10 +169,12 @@ namespace Droid.Activities
 
             // The listener is cleared so that a service that outlives this activity holds no
             // reference to it.
-            if (mAudioService != null)
+            if (mBound)
             {
                 UnbindService(this);
-                mAudioService.mListener = null;
+                mBound = false;
+                if (mAudioService != null)
+                    mAudioService.mListener = null;
                 mAudioService = null;
             }
         }
@@ -233,11 +242,13 @@ namespace Droid.Activities
 
                         // Audio starts 500 ms after SetChannel, and the UI refreshes 500 ms after
                         // that, about 1 s after the click. That gives the service time to settle
-                        // before IsAudioPlaying is read.
+                        // before IsAudioPlaying is read. The service is kept from the click, as
+                        // OnPause may clear mAudioService meanwhile; the started service plays on.
+                        AFAudioServiceWrapper audioService = mAudioService;
                         mUIHandler.PostDelayed(delegate
                         {
 
-                            mAudioService.StartAudio();
+                            audioService.StartAudio();
 
                             mUIHandler.PostDelayed(delegate
                             {

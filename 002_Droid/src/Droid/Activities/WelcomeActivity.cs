@@ -307,9 +307,9 @@ namespace Droid.Activities
                 if( metaDataJSON != null )
                 {
                     var metaData = JsonConvert.DeserializeObject<Dictionary<string, string>>( metaDataJSON );
-                    // Only the first key of the dictionary is examined, so a "deep-link" entry
-                    // anywhere else is ignored. An empty JSON object makes First() throw.
-                    if( metaData != null && metaData.Keys.First() == "deep-link" )
+                    // The "deep-link" entry is taken wherever it is among the keys; an empty JSON
+                    // object holds no link.
+                    if( metaData != null && metaData.ContainsKey( "deep-link" ) )
                     {
                         mPendingDeepLink = metaData["deep-link"];
                     }

@@ -48,9 +48,11 @@ namespace Droid.Services
                         intent.PutExtra(key, remoteMessage.Data[key]);
                 }
 
-                // CancelCurrent with request code 0 replaces the earlier PendingIntent, so older
-                // notifications then open with the newest message's extras.
-                var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.CancelCurrent | PendingIntentFlags.Immutable);
+                // The notification's id serves as the request code, so each notification has a
+                // PendingIntent of its own, with its own extras; CancelCurrent only cancels one
+                // under the same code.
+                var notificationId = new Random().Next();
+                var pendingIntent = PendingIntent.GetActivity(this, notificationId, intent, PendingIntentFlags.CancelCurrent | PendingIntentFlags.Immutable);
 
                 var notificationBuilder = new NotificationCompat.Builder(this, MidariaApplication.REMOTE_NOTIFICATION_CHANNEL_ID)
                     .SetSmallIcon(Resource.Drawable.notification)
@@ -62,7 +64,7 @@ namespace Droid.Services
                 var notificationManager = GetSystemService(NotificationService) as NotificationManager;
                 // A random id stops each message from replacing the last one, though two ids can
                 // still collide.
-                notificationManager.Notify(new Random().Next(), notificationBuilder.Build());
+                notificationManager.Notify(notificationId, notificationBuilder.Build());
             }
         }
 

@@ -84,25 +84,40 @@ namespace Android.App
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        readonly bool service;
+        static readonly List<PendingIntent> issued = new List<PendingIntent>();
 
-        PendingIntent(Context context, Intent intent, bool service = false)
+        readonly bool service;
+        readonly int requestCode;
+        bool canceled;
+
+        PendingIntent(Context context, Intent intent, bool service = false, int requestCode = 0, PendingIntentFlags flags = 0)
         {
             Context = context;
             Intent = intent;
             this.service = service;
+            this.requestCode = requestCode;
+            // As on Android, a PendingIntent is known by its kind, request code and Intent.filterEquals (extras do not
+            // count): CancelCurrent cancels the one made earlier under the same key.
+            foreach (var p in issued.Where(p => p.service == service && p.requestCode == requestCode && ActiveServices.Same(p.Intent, intent)).ToList())
+            {
+                p.canceled |= flags.HasFlag(PendingIntentFlags.CancelCurrent);
+                issued.Remove(p);
+            }
+            issued.Add(this);
         }
 
         internal Context Context { get; }
         internal Intent Intent { get; }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent));
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent), false, requestCode, flags);
 
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent), true);
+        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, new Intent(intent), true, requestCode, flags);
 
-        /// <summary>Runs the intent as its creator would (a tapped notification opens its activity, a button starts its service).</summary>
+        /// <summary>Runs the intent as its creator would (a tapped notification opens its activity, a button starts its service); a cancelled one does nothing.</summary>
         public void Send()
         {
+            if (canceled)
+                return;
             if (service)
                 Context.StartService(new Intent(Intent));
             else

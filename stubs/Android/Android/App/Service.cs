@@ -104,7 +104,7 @@ namespace Android.App
         }
 
         /// <summary>Intent.filterEquals: the same action, data, type, component and categories (extras do not count).</summary>
-        static bool Same(Intent a, Intent b) =>
+        internal static bool Same(Intent a, Intent b) =>
             a.Action == b.Action && a.Data?.ToString() == b.Data?.ToString() && a.Type == b.Type &&
             a.Component?.ClassName == b.Component?.ClassName &&
             (a.Categories ?? new string[0]).OrderBy(c => c).SequenceEqual((b.Categories ?? new string[0]).OrderBy(c => c));

@@ -126,7 +126,7 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues.Base
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues.base']/class[@name='ControllerBase']/field[@name='REST_ADS_URI']"
 		[Register ("REST_ADS_URI")]
-		public const string RestAdsUri = (string) "http://www.vendor.example/wp-content/plugins/waio/api/ads/%s?wd=%d&ht=%d?android=1";
+		public const string RestAdsUri = (string) "http://www.vendor.example/wp-content/plugins/waio/api/ads/%s?wd=%d&ht=%d&android=1";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues.base']/class[@name='ControllerBase']/field[@name='REST_BASE_URI']"
 		[Register ("REST_BASE_URI")]
