@@ -47,6 +47,11 @@ namespace Core.Media
 
                     StartActivityForResult(takePictureIntent, TAKE_PICTURE_REQUEST_CODE);
                 }
+                else
+                {
+                    // No app takes pictures: finishing reports the capture as cancelled.
+                    Finish();
+                }
             }
         }
 

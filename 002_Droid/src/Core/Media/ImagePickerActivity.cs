@@ -79,18 +79,21 @@ namespace Core.Media {
                 // A null suffix gives the ".tmp" ending, and random digits are added after the
                 // prefix, so picks made in the same second do not collide.
                 var newFile = File.CreateTempFile(imageName, null, dir);
-                var inputStream = new FileInputStream(
-                    this.ContentResolver.OpenFile(data?.Data, "r", null)
-                    .FileDescriptor);
+                var fileDescriptor = this.ContentResolver.OpenFile(data?.Data, "r", null);
+                var inputStream = new FileInputStream(fileDescriptor.FileDescriptor);
                 var outputStream = new FileOutputStream(newFile, false);
-                byte[] buf = new byte[1024];
-                int len;
-                // Read returns -1 only at end of stream, so a read of 0 bytes does not stop the
-                // copy.
-                while ((len = inputStream.Read(buf, 0, buf.Length)) > -1)
-                    outputStream.Write(buf, 0, len);
-                inputStream.Close();
-                outputStream.Close();
+                try {
+                    byte[] buf = new byte[1024];
+                    int len;
+                    // Read returns -1 only at end of stream, so a read of 0 bytes does not stop the
+                    // copy.
+                    while ((len = inputStream.Read(buf, 0, buf.Length)) > -1)
+                        outputStream.Write(buf, 0, len);
+                } finally {
+                    inputStream.Close();
+                    outputStream.Close();
+                    fileDescriptor.Close();
+                }
 
                 ResultCode = resultCode;
                 // The authority must match the FileProvider declared in the manifest, or

@@ -151,7 +151,9 @@ namespace Droid.Activities
             }
             catch (FileNotFoundException e)
             {
+                HideProgress();
                 Log.Error("ChildDetailActivity", $"Failed to open and upload profile pic, exception: {e.Message}");
+                ShowMessage("Photo Error", "There was a problem using the selected picture. Please try again.");
             }
         }
 

@@ -67,8 +67,13 @@ namespace Droid.Adapters
                 Title = ItemView.FindViewById<global::Android.Widget.TextView>(Resource.Id.title_text);
                 Subtitle = ItemView.FindViewById<global::Android.Widget.TextView>(Resource.Id.subtitle_text);
                 // Reads the item at click time through AdapterPosition, so the right resource is
-                // passed after recycling.
-                ItemView.Click += (e, o) => owner.ResourceClick(owner.ResourceList[AdapterPosition]);
+                // passed after recycling; a row without a position (the list is being laid out
+                // again) ignores the tap.
+                ItemView.Click += (e, o) =>
+                {
+                    if (AdapterPosition != AndroidX.RecyclerView.Widget.RecyclerView.NoPosition)
+                        owner.ResourceClick?.Invoke(owner.ResourceList[AdapterPosition]);
+                };
             }
         }
     }

@@ -21,33 +21,14 @@ namespace Droid.Adapters
             // The displayed name joins first and last name with one space.
             viewHolder.Name.Text = item.FirstName + " " + item.LastName;
 
-            bool isSelected;
             if (position == SelectedIndex)
             {
                 viewHolder.Selected.Checked = true;
-                isSelected = true;
             }
             else
             {
                 viewHolder.Selected.Checked = false;
-                isSelected = false;
             }
-
-            // A handler is added on each bind and never removed, so a recycled button gains one
-            // handler per bind. The toggle uses the local flag, not SelectedIndex.
-            viewHolder.Selected.Click += (a, b) =>
-            {
-                if (isSelected)
-                {
-                    viewHolder.Selected.Checked = false;
-                    isSelected = false;
-                }
-                else
-                {
-                    viewHolder.Selected.Checked = true;
-                    isSelected = true;
-                }
-            };
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(global::Android.Views.ViewGroup parent, int viewType)
@@ -71,6 +52,8 @@ namespace Droid.Adapters
                     owner.SelectedIndex = AdapterPosition;
                     owner.NotifyDataSetChanged();
                 };
+                // The radio button selects its row as the row itself does.
+                Selected.Click += (e, o) => ItemView.PerformClick();
             }
         }
     }

@@ -43,6 +43,7 @@ namespace Droid.Adapters
             // Set on every bind because holders are reused and the flag decides whether the drawer
             // and its buttons respond.
             viewHolder.MenuEnabled = showContactInfo;
+            viewHolder.CloseMenu();
 
             var glideHelper = new GlideHelper(glide);
             glideHelper.LoadProfilePhoto(viewHolder.Image, item.ThumbnailPhotoUrl);
@@ -109,8 +110,7 @@ namespace Droid.Adapters
                     {
                         drawerAnimation.Open();
                     }
-                    // The open state lives in the holder, not per member, so a recycled row keeps
-                    // the state of the member it last showed.
+                    // The open state lives in the holder, not per member, so binding closes it.
                     menuOpened = !menuOpened;
                 };
 
@@ -147,6 +147,18 @@ namespace Droid.Adapters
                         owner.ViewClick(owner.GroupMemberList[AdapterPosition]);
                     }
                 };
+            }
+
+            /// <summary>
+            /// A rebound row starts closed, whichever member opened it before.
+            /// </summary>
+            public void CloseMenu()
+            {
+                if (menuOpened)
+                {
+                    drawerAnimation.Close();
+                    menuOpened = false;
+                }
             }
         }
     }

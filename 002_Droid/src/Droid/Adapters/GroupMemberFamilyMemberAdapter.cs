@@ -17,11 +17,12 @@ namespace Droid.Adapters
             var viewHolder = holder as GroupMemberFamilyMemberViewHolder;
             var item = FamilyMemberList[position];
             viewHolder.Name.Text = item.Name;
-            // Visibility is only set to Gone, never back to Visible, so a recycled row that hid
-            // the relation keeps it hidden for the next member even when that member has one.
+            // Visibility is set on every bind, since a recycled row may have hidden the relation
+            // for an earlier member.
             if (!string.IsNullOrEmpty(item.Relation))
             {
                 viewHolder.Relation.Text = item.Relation;
+                viewHolder.Relation.Visibility = global::Android.Views.ViewStates.Visible;
             }
             else
             {

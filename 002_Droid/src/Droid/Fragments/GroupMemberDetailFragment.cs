@@ -144,10 +144,9 @@ namespace Droid.Fragments
             if (groupMember.Birthday != null)
             {
                 var date = groupMember.Birthday.GetValueOrDefault();
-                // Approximate age from whole days divided by 365, ignoring leap days. Born
-                // 2000-03-01, today 2024-02-28: 8764 days / 365 = 24.01, floor 24, though the
-                // birthday has not yet come. Right near a birthday the result can be one year off.
-                age.Text = $"Age {Math.Floor((DateTime.Today - date).TotalDays / 365)}";
+                // Whole years, less one while this year's birthday has not yet come.
+                var years = DateTime.Today.Year - date.Year;
+                age.Text = $"Age {(date.Date > DateTime.Today.AddYears(-years) ? years - 1 : years)}";
                 birthday.Text = App.Shared.Utils.DateHelper.FormattedDate(date);
             }
             else

@@ -1,5 +1,6 @@
 // Stand-in for AndroidX RecyclerView: the adapter creates and binds a view holder for every item at the next
 // layout pass (posted on the main looper), so every item is on screen.
+using System.Collections.Generic;
 using Android.Content;
 using Android.OS;
 using Android.Util;
@@ -9,6 +10,9 @@ namespace AndroidX.RecyclerView.Widget
 {
     public class RecyclerView : ViewGroup
     {
+        public const int NoPosition = -1;
+
+        readonly List<ViewHolder> holders = new List<ViewHolder>();
         Adapter adapter;
         LayoutManager layout;
         bool layoutPending;
@@ -60,6 +64,7 @@ namespace AndroidX.RecyclerView.Widget
         void LayoutItems()
         {
             RemoveAllViews();
+            holders.Clear();
             if (adapter == null || layout == null)
                 return;
             for (int position = 0; position < adapter.ItemCount; position++)
@@ -67,8 +72,17 @@ namespace AndroidX.RecyclerView.Widget
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
                 holder.AdapterPosition = position;
                 adapter.OnBindViewHolder(holder, position);
+                holders.Add(holder);
                 AddView(holder.ItemView);
             }
+        }
+
+        /// <summary>As Android marks the holders on screen invalid: until the next layout they have no position.</summary>
+        void DataSetChanged()
+        {
+            foreach (var holder in holders)
+                holder.AdapterPosition = NoPosition;
+            RequestLayout();
         }
 
         public abstract class Adapter : Java.Lang.Object
@@ -83,7 +97,7 @@ namespace AndroidX.RecyclerView.Widget
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
 
-            public void NotifyDataSetChanged() => view?.RequestLayout();
+            public void NotifyDataSetChanged() => view?.DataSetChanged();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -95,7 +109,7 @@ namespace AndroidX.RecyclerView.Widget
 
             public View ItemView { get; }
 
-            public int AdapterPosition { get; internal set; } = -1;
+            public int AdapterPosition { get; internal set; } = NoPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
