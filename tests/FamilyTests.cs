@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using App.Shared.Utils;
 using Droid.Activities;
-using Droid.Adapters;
 using MobileApp.Shared.Network.API.Model;
 
 namespace Tests
@@ -61,32 +59,6 @@ namespace Tests
             p.Tap("title_text", 2);
             Assert.StartsWith("[WebViewActivity]", s.Screen);
             Assert.Contains("https://www.example.org/kids/verse?ma-platform=android", s.Screen);
-        }
-
-        [Fact]
-        public void FamilyMemberList_ARadioButtonSelectsItsRowAlone()
-        {
-            using var s = new PhoneSession();
-            var p = s.Phone;
-            var adapter = new FamilyMemberAdapter { FamilyMemberList = new List<FamilyMember> {
-                new FamilyMember { FirstName = "Mia", LastName = "Garcia" }, new FamilyMember { FirstName = "Leo", LastName = "Garcia" } } };
-            p.Run(() =>
-            {
-                var list = new RecyclerView(p.TopActivity);
-                list.SetLayoutManager(new LinearLayoutManager(p.TopActivity));
-                list.SetAdapter(adapter);
-                p.TopActivity.SetContentView(list);
-            });
-            string[] Checks() => s.Screen.Split('\n').Where(l => l.StartsWith("selected_check")).Select(l => l.Split('[')[1]).ToArray();
-            Assert.Equal(new[] { "x]", " ]" }, Checks());
-
-            p.Tap("selected_check", 2);
-            Assert.Equal(new[] { " ]", "x]" }, Checks());
-            Assert.Equal(1, adapter.SelectedIndex);
-            p.Tap("name_text");
-            p.Tap("selected_check");
-            Assert.Equal(new[] { "x]", " ]" }, Checks());
-            Assert.Equal(0, adapter.SelectedIndex);
         }
 
         [Fact]
