@@ -123,6 +123,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TakeNotes_Web_NotesSayingNullAreSharedAndKept_ADismissedConfirmLetsThePageGoOn()
+        {
+            using var s = new PhoneSession();
+            var p = s.Phone;
+            Open(p, "good-soil.html");
+            p.Script("document.querySelectorAll('textarea')[1].value = 'null and void'");
+            p.TakeOutput();
+            p.Tap("share_button");
+            Assert.EndsWith("My notes\n\nnull and void", p.TakeOutput().Single());
+
+            p.Script("confirm('Delete this note?')");
+            Assert.Contains("Do you want to delete this note?", s.Screen);
+            p.Back();
+            Assert.Equal(new[] { "js: false" }, p.TakeOutput());
+            p.Back();
+            Assert.Equal("{\"simn\":true,\"fields\":[\"\",\"null and void\"]}\n", File.ReadAllText(NotesHelper.NoteStateFileNameFromURL(Url("good-soil.html"))));
+        }
+
+        [Fact]
         public void MyNotes_ListsBySeriesOnlyTheNotesWithUserNotes_TapOpens()
         {
             using var s = new PhoneSession();

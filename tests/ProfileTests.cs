@@ -128,6 +128,9 @@ namespace Tests
             (person.Street1, person.City, person.State, person.Zip) = ("5 Elm Rd", "Lancaster", "PA", "17601-1234");
             using var s = SignedIn(email);
             var p = s.Phone;
+            // An icon of the page that fails to load leaves the page shown.
+            p.FailResource("https://files.example/filestore/MobileAppWebUI/groupfinderv2/icon.png");
+            p.FailResource("https://campus-content.example/favicon.ico");
             foreach (var link in new[] { "midaria://findagroup", "midaria://findacourse" })
             {
                 p.Open(link);

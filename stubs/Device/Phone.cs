@@ -64,6 +64,7 @@ namespace Device
             FirebaseMessaging.DeviceToken = File.ReadAllText(tokenFile);
             var place = Path.Combine(DataDir, "location");
             LocationServices.PhoneLocation = File.Exists(place) ? LocationAt(File.ReadAllText(place).Split(' ')) : null;
+            WebView.FailingResources.Clear();
             ActivityThread.Output -= Print;
             ActivityThread.Output += Print;
             Looper.UncaughtException = e =>
@@ -99,10 +100,10 @@ namespace Device
             var end = Environment.TickCount64 + timeoutMillis;
             while (Environment.TickCount64 < end)
             {
-                while ((HttpWatch.InFlight > 0 || HttpWatch.AwaitingCallback) && Environment.TickCount64 < end)
+                while ((HttpWatch.InFlight > 0 || HttpWatch.AwaitingCallback || WebView.ScriptsRunning > 0) && Environment.TickCount64 < end)
                     Thread.Sleep(5);
                 var completed = ThreadPool.CompletedWorkItemCount;
-                if (looper.WaitForIdle(50, timeoutMillis) && HttpWatch.InFlight == 0 && !HttpWatch.AwaitingCallback &&
+                if (looper.WaitForIdle(50, timeoutMillis) && HttpWatch.InFlight == 0 && !HttpWatch.AwaitingCallback && WebView.ScriptsRunning == 0 &&
                     ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed)
                     break;
             }
@@ -319,7 +320,12 @@ namespace Device
             }
 
             public Android.Net.Uri Url { get; }
+
+            public bool IsForMainFrame => true;
         }
+
+        /// <summary>Makes the image, script or icon at that address fail to load on the web pages of its host loaded from now on.</summary>
+        public void FailResource(string url) => WebView.FailingResources.Add(new Uri(url).AbsoluteUri);
 
         /// <summary>The Nth visible view with that id (a name that is no id: showing that text or hint) in the window that takes touches (the top dialog, else the top activity).</summary>
         public T Find<T>(string id, int n = 1) where T : View
@@ -503,6 +509,7 @@ namespace Device
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;
                 case "link": Link(words[1]); break;
+                case "fail": FailResource(words[1]); break;
                 case "location": Location(double.Parse(words[1], CultureInfo.InvariantCulture), double.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 default: return $"unknown command: {words[0]}\n";
             }

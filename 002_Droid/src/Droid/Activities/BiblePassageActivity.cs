@@ -33,8 +33,8 @@ namespace Droid.Activities
             SetContentView(Resource.Layout.activity_fragment_host);
 
             // The whole link, scheme and query included, goes to the fragment, which is left to
-            // pull the passage reference out of it.
-            string passage = Intent.Data.ToString(); // Ex: midaria://bible?ref=genesis+1
+            // pull the passage reference out of it; an intent without a link passes an empty one.
+            string passage = Intent.Data?.ToString() ?? string.Empty; // Ex: midaria://bible?ref=genesis+1
 
             // After recreation the fragment manager restores the existing fragment, so adding it
             // again here would stack a second copy.

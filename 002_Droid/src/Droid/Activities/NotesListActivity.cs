@@ -77,13 +77,13 @@ namespace Droid.Activities
                 var currentSeries = string.Empty;
                 var currentGroup = new NotesListAdapter.SeriesGroup();
                 var seriesList = new List<NotesListAdapter.SeriesGroup>();
-                // A new group starts whenever the series name differs from the previous item.
-                // Items of one series share a group only if they arrive next to each other: A, A,
-                // B, A gives three groups. An empty filtered list gives an empty series list.
+                // A new group starts at the first item and whenever the series name differs from the
+                // previous item. Items of one series share a group only if they arrive next to each
+                // other: A, A, B, A gives three groups. An empty filtered list gives an empty series list.
                 foreach (var summary in summaryList)
                 {
                     // only get this once for each new series
-                    if (currentSeries != summary.SeriesName)
+                    if (seriesList.Count == 0 || currentSeries != summary.SeriesName)
                     {
                         currentGroup = new NotesListAdapter.SeriesGroup();
                         seriesList.Add(currentGroup);

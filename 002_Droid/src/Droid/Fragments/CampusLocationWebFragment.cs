@@ -50,8 +50,12 @@ namespace Droid.Fragments
 		{
 		    base.OnReceivedError(view, request, error);
 		    // OnReceivedError may run before OnPageFinished; the fragment ignores the second
-		    // report because its state is no longer Loading.
-		    ParentFragment?.OnPageFinished(false, error);
+		    // report because its state is no longer Loading. A failed image, script or icon of the
+		    // page leaves the page loading; only the main frame's error fails it.
+		    if (request.IsForMainFrame)
+		    {
+			    ParentFragment?.OnPageFinished(false, error);
+		    }
 		}
 	}
 

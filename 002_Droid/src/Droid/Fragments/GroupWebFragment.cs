@@ -53,8 +53,12 @@ namespace Droid.Fragments
         {
             base.OnReceivedError(view, request, error);
             // A failed load can also raise OnPageFinished; the fragment's Loading check makes sure
-            // only the first of these is acted on.
-            ParentFragment?.OnPageFinished(false, error);
+            // only the first of these is acted on. A failed sub-resource (an image, an icon) leaves
+            // the page loading; only the main frame's error fails it.
+            if (request.IsForMainFrame)
+            {
+                ParentFragment?.OnPageFinished(false, error);
+            }
         }
     }
 

@@ -68,8 +68,9 @@ namespace Droid.Fragments
         public override void OnDetach()
         {
             base.OnDetach();
-            // Only the reference is dropped here; views created after detach would pass null to
-            // the blur transform.
+            // The context is destroyed and dropped here; views created after detach would pass
+            // null to the blur transform.
+            renderScript?.Destroy();
             renderScript = null;
             listener = null;
         }

@@ -51,13 +51,16 @@ namespace Droid.Fragments
         }
 
         /// <summary>
-        /// Any resource error, not only a failure of the main page, is reported to the fragment as
-        /// a failed load.
+        /// Only a failure of the main page is reported to the fragment as a failed load; a failed
+        /// sub-resource (an image, a script) leaves the page loading.
         /// </summary>
         public override void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
         {
             base.OnReceivedError(view, request, error);
-            ParentFragment?.OnPageFinished(false, error);
+            if (request.IsForMainFrame)
+            {
+                ParentFragment?.OnPageFinished(false, error);
+            }
         }
     }
 
@@ -67,8 +70,8 @@ namespace Droid.Fragments
 
         /// <summary>
         /// Every JavaScript confirm is shown as a delete-note dialog, whatever message the page
-        /// sends. Returning true means the page waits for Confirm or Cancel. The dialog can still
-        /// be dismissed with neither button, and then neither is called.
+        /// sends. Returning true means the page waits for Confirm or Cancel; dismissing the dialog
+        /// with neither button cancels.
         /// </summary>
         public override bool OnJsConfirm(WebView view, string url, string message, JsResult result)
         {
@@ -83,7 +86,9 @@ namespace Droid.Fragments
             {
                 result.Confirm();
             });
-            alert.Create().Show();
+            AlertDialog dialog = alert.Create();
+            dialog.CancelEvent += (sender, ev) => result.Cancel();
+            dialog.Show();
             return true;
         }
     }
@@ -232,9 +237,9 @@ namespace Droid.Fragments
             mJSEvalCallbackHandler.Callback = delegate (Java.Lang.String resultJavaStr)
             {
                 string resultStr = string.Empty;
-                // Any result containing "null" counts as no notes. Otherwise the JSON string
-                // literal is unwrapped; for example "\"<p>hi</p>\"" becomes <p>hi</p>.
-                if (resultJavaStr != null && resultJavaStr.ToString().Contains("null") == false)
+                // A null result counts as no notes. Otherwise the JSON string literal is
+                // unwrapped; for example "\"<p>hi</p>\"" becomes <p>hi</p>.
+                if (resultJavaStr != null && resultJavaStr.ToString() != "null")
                 {
                     resultStr = Newtonsoft.Json.JsonConvert.DeserializeObject<Newtonsoft.Json.Linq.JValue>(resultJavaStr.ToString()).ToString();
                 }
@@ -287,10 +292,12 @@ namespace Droid.Fragments
 
         private void Share()
         {
-            mJSEvalCallbackHandler.Callback = delegate (Java.Lang.String resultJavaStr)
+            // A handler of its own, so a save on pause cannot take over the share's result.
+            JSEvalCallbackHandler shareCallbackHandler = new JSEvalCallbackHandler();
+            shareCallbackHandler.Callback = delegate (Java.Lang.String resultJavaStr)
             {
                 string resultStr = string.Empty;
-                if (resultJavaStr != null && resultJavaStr.ToString().Contains("null") == false)
+                if (resultJavaStr != null && resultJavaStr.ToString() != "null")
                 {
                     resultStr = Newtonsoft.Json.JsonConvert.DeserializeObject<Newtonsoft.Json.Linq.JValue>(resultJavaStr.ToString()).ToString();
                 }
@@ -301,7 +308,7 @@ namespace Droid.Fragments
                     mListener?.OnShareClicked(this, resultStr, mNoteName);
                 }
             };
-            mNotesWebView.EvaluateJavascript("getHtml(false);", mJSEvalCallbackHandler);
+            mNotesWebView.EvaluateJavascript("getHtml(false);", shareCallbackHandler);
         }
 
         /// <summary>

@@ -173,6 +173,7 @@ namespace Droid.Fragments
         public override void OnDetach()
         {
             base.OnDetach();
+            renderScript?.Destroy();
             renderScript = null;
             listener = null;
         }

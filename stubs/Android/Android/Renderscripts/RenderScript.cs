@@ -8,6 +8,10 @@ namespace Android.Renderscripts
     public class RenderScript : Java.Lang.Object
     {
         public static RenderScript Create(Context ctx) => new RenderScript();
+
+        public void Destroy()
+        {
+        }
     }
 
     public class Element : Java.Lang.Object

@@ -1,12 +1,15 @@
 // Stand-in for the Android platform: android.webkit.WebView. It renders nothing: it records the address it loads
-// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper. Scripts run in the page
-// (fetched, with its DOM and its own scripts, on the first script run) through AngleSharp's JavaScript engine; with
-// DomStorageEnabled they get localStorage, kept in the app's data folder.
+// (the phone prints it) and calls its WebViewClient's page callbacks on the main looper, with an error for each
+// sub-resource of the page that the phone makes fail. Scripts run in the page (fetched, with its DOM and its own
+// scripts, on the first script run) off the main looper, as in the page's renderer, through AngleSharp's JavaScript
+// engine; a confirm() waits for the WebChromeClient's answer; with DomStorageEnabled they get localStorage, kept in
+// the app's data folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 using AngleSharp;
 using AngleSharp.Dom;
@@ -24,6 +27,16 @@ namespace Android.Webkit
     public class WebView : ViewGroup
     {
         static readonly HttpClient Http = new HttpClient();
+        internal static int running;
+
+        /// <summary>Scripts run or waiting to run, less those waiting on a confirm() that the app shows (the phone waits for them).</summary>
+        public static int ScriptsRunning => Volatile.Read(ref running);
+
+        /// <summary>
+        /// Images, scripts or icons that fail to load (the phone sets them): a page that loads from the same host reports
+        /// each one to its WebViewClient's OnReceivedError, not for the main frame, before it finishes.
+        /// </summary>
+        public static readonly List<string> FailingResources = new List<string>();
 
         WebViewClient client = new WebViewClient();
         WebChromeClient chromeClient = new WebChromeClient();
@@ -53,13 +66,14 @@ namespace Android.Webkit
         public void SetWebChromeClient(WebChromeClient client) => chromeClient = client ?? new WebChromeClient();
 
         /// <summary>
-        /// Runs the script in the page shown, one script after another, on the main looper (the page is fetched off
-        /// it first); the callback gets the JSON of the script's value ("null" when the page could not be had or the
-        /// script failed).
+        /// Runs the script in the page shown, one script after another, off the main looper (the page is fetched
+        /// first); the callback gets the JSON of the script's value ("null" when the page could not be had or the
+        /// script failed) on the main looper.
         /// </summary>
         public void EvaluateJavascript(string script, IValueCallback resultCallback)
         {
             var url = Url;
+            Interlocked.Increment(ref running);
             lock (gate)
                 scripts = scripts.ContinueWith(async _ =>
                 {
@@ -78,22 +92,33 @@ namespace Android.Webkit
                         {
                         }
                     }
-                    new Handler(Looper.MainLooper).Post(() =>
+                    string result;
+                    try
                     {
-                        string result;
-                        try
-                        {
-                            if (fresh)
-                                page = html == null ? null : Open(url, html);
-                            result = page.ExecuteScript("JSON.stringify(eval(" + JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
-                        }
-                        catch (Exception)
-                        {
-                            result = "null";
-                        }
-                        resultCallback?.OnReceiveValue(new Java.Lang.String(result));
-                    });
+                        if (fresh)
+                            page = html == null ? null : Open(url, html);
+                        result = page.ExecuteScript("JSON.stringify(eval(" + JsonSerializer.Serialize(script) + "))")?.ToString() ?? "null";
+                    }
+                    catch (Exception)
+                    {
+                        result = "null";
+                    }
+                    new Handler(Looper.MainLooper).Post(() => resultCallback?.OnReceiveValue(new Java.Lang.String(result)));
+                    Interlocked.Decrement(ref running);
                 }).Unwrap();
+        }
+
+        /// <summary>A page's confirm(): the WebChromeClient shows it (else the page gets false); the page waits for the answer.</summary>
+        bool Confirm(string url, string message)
+        {
+            var result = new JsResult();
+            Interlocked.Decrement(ref running);
+            new Handler(Looper.MainLooper).Post(() =>
+            {
+                if (!chromeClient.OnJsConfirm(this, url, message, result))
+                    result.Cancel();
+            });
+            return result.Wait();
         }
 
         IDocument Open(string url, string html)
@@ -102,7 +127,10 @@ namespace Android.Webkit
             // Set before the page's own scripts run, so they can read what an earlier visit kept.
             if (Settings.DomStorageEnabled)
                 context.GetService<JsScriptingService>().External["localStorage"] = new Storage(new Uri(url).GetLeftPart(UriPartial.Authority));
-            return context.OpenAsync(r => r.Content(html).Address(url)).Result;
+            context.GetService<JsScriptingService>().External["confirmByApp"] = new Func<string, bool>(message => Confirm(url, message));
+            var document = context.OpenAsync(r => r.Content(html).Address(url)).Result;
+            document.ExecuteScript("window.confirm = function (message) { return confirmByApp(String(message)); }");
+            return document;
         }
 
         /// <summary>Shows the HTML as the page at baseUrl (about:blank when none is given).</summary>
@@ -123,11 +151,31 @@ namespace Android.Webkit
                 if (Url != url)
                     return;
                 client.OnPageStarted(this, url, null);
+                foreach (var resource in FailingResources)
+                    if (Uri.TryCreate(url, UriKind.Absolute, out var shown) && new Uri(resource).Host == shown.Host)
+                        client.OnReceivedError(this, new ResourceRequest(resource), new HostLookupError());
                 client.OnPageFinished(this, url);
             });
         }
 
         public WebViewClient WebViewClient => client;
+
+        sealed class ResourceRequest : Java.Lang.Object, IWebResourceRequest
+        {
+            public ResourceRequest(string url)
+            {
+                Url = Android.Net.Uri.Parse(url);
+            }
+
+            public Android.Net.Uri Url { get; }
+
+            public bool IsForMainFrame => false;
+        }
+
+        sealed class HostLookupError : WebResourceError
+        {
+            public override ClientError ErrorCode => ClientError.HostLookup;
+        }
     }
 
     /// <summary>
@@ -199,26 +247,45 @@ namespace Android.Webkit
         public virtual bool OnJsConfirm(WebView view, string url, string message, JsResult result) => false;
     }
 
+    /// <summary>The answer to a page's confirm(): the first of Confirm and Cancel lets the page's script go on.</summary>
     public class JsResult : Java.Lang.Object
     {
-        // No page script waits on a confirm() here, so the answer goes nowhere.
-        public void Confirm()
+        readonly ManualResetEventSlim answered = new ManualResetEventSlim();
+        bool confirmed;
+
+        public void Confirm() => Answer(true);
+
+        public void Cancel() => Answer(false);
+
+        void Answer(bool confirm)
         {
+            lock (answered)
+            {
+                if (answered.IsSet)
+                    return;
+                confirmed = confirm;
+                Interlocked.Increment(ref WebView.running);
+                answered.Set();
+            }
         }
 
-        public void Cancel()
+        internal bool Wait()
         {
+            answered.Wait();
+            return confirmed;
         }
     }
 
     public interface IWebResourceRequest : Android.Runtime.IJavaObject
     {
         Android.Net.Uri Url { get; }
+        bool IsForMainFrame { get; }
     }
 
     public enum ClientError
     {
         Unknown = -1,
+        HostLookup = -2,
     }
 
     public abstract class WebResourceError : Java.Lang.Object
