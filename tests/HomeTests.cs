@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using Droid.Fragments;
@@ -165,6 +168,13 @@ namespace Tests
                 s.Phone.Tap("checkInButton");
                 Assert.Contains("- TextView \"Checked in\"", s.Screen);
                 Assert.DoesNotContain("checkInButton", s.Screen);
+
+                // A link opened over the confirmation, then the give tab, within its 3 s: the home tab is gone when they end.
+                s.Phone.Open("midaria://bible/esv/Acts/1#1,2");
+                s.Phone.Back();
+                s.Phone.Tap("give_tab");
+                s.Phone.Wait(3200);
+                Assert.Contains("give_now_button", s.Screen);
             }
 
             using (var s = SignedIn(PhoneSession.NewAccount("Secret123"), Campus))
@@ -181,6 +191,64 @@ namespace Tests
 
             using (var s = SignedIn(PhoneSession.NewAccount("Secret123"), "location 40.7128 -74.0060"))
                 Assert.DoesNotContain("checkInButton", s.Screen);
+        }
+
+        /// <summary>The home tab left while the campus lookup is on its way: the campus found is kept for the tab's return.</summary>
+        [Fact]
+        public void CheckIn_HomeTabLeftDuringTheCampusLookup_OffersTheCheckInOnItsReturn()
+        {
+            var email = PhoneSession.NewAccount("Secret123");
+            using (var leave = new TapWhenSent("/IsOnCampus", Droid.Resource.Id.give_tab))
+            using (var s = SignedIn(email, Campus))
+            {
+                Assert.True(leave.Tapped);
+                Assert.Contains("give_now_button", s.Screen);
+                s.Phone.Tap("home_tab");
+                Assert.Contains("checkInButton", s.Screen);
+            }
+        }
+
+        /// <summary>Taps the view once, as soon as the app sends a request to the path: a user quicker than the network.</summary>
+        sealed class TapWhenSent : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>, IDisposable
+        {
+            readonly string path;
+            readonly int viewId;
+            readonly List<IDisposable> subscriptions = new List<IDisposable>();
+
+            public TapWhenSent(string path, int viewId)
+            {
+                this.path = path;
+                this.viewId = viewId;
+                subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(this));
+            }
+
+            public bool Tapped { get; private set; }
+
+            public void OnNext(DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener")
+                    subscriptions.Add(listener.Subscribe(this));
+            }
+
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (!Tapped && e.Key == "System.Net.Http.HttpRequestOut.Start" &&
+                    e.Value.GetType().GetProperty("Request")?.GetValue(e.Value) is HttpRequestMessage request && request.RequestUri.AbsolutePath.EndsWith(path))
+                {
+                    Tapped = true;
+                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => Android.App.ActivityThread.TopActivity.FindViewById(viewId).PerformClick());
+                }
+            }
+
+            public void OnCompleted()
+            {
+            }
+
+            public void OnError(Exception error)
+            {
+            }
+
+            public void Dispose() => subscriptions.ForEach(x => x.Dispose());
         }
 
         [Fact]

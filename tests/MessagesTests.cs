@@ -83,6 +83,13 @@ namespace Tests
                 Assert.Contains("current_series_title TextView \"Rooted (Hidden)\"", s.Screen);
                 Assert.Contains("title TextView \"Fruit (unreleased) (Hidden)\"", s.Screen);
                 Assert.Contains("title TextView \"Staff Preview (Hidden)\"", s.Screen);
+
+                // Back from a message the series are shown again, each tagged once.
+                s.Phone.Tap("Anchor");
+                s.Phone.Back();
+                Assert.Contains("current_series_title TextView \"Rooted (Hidden)\"", s.Screen);
+                Assert.Contains("title TextView \"Staff Preview (Hidden)\"", s.Screen);
+                Assert.DoesNotContain("(Hidden) (Hidden)", s.Screen);
             }
             finally
             {

@@ -459,10 +459,15 @@ namespace Device
             }
         }
 
-        /// <summary>What a view that draws itself (its class overrides OnDraw) draws, as its canvas records it.</summary>
+        /// <summary>
+        /// What a view that draws itself (its class overrides OnDraw) draws, as its canvas records it. As on Android, a
+        /// view that will not draw and has no background is skipped: only its children are drawn.
+        /// </summary>
         static string Drawing(View v)
         {
             if (v.GetType().GetMethod("OnDraw", BindingFlags.NonPublic | BindingFlags.Instance).DeclaringType == typeof(View))
+                return "";
+            if (v.WillNotDraw() && v.Background == null && v.BackgroundSource == null)
                 return "";
             var canvas = new Android.Graphics.Canvas();
             v.Draw(canvas);

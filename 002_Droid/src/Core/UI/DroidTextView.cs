@@ -253,7 +253,7 @@ namespace Core.UI
 			// are lost, not replayed.
 			if (!Animating) {
 				TextView.SetMinWidth ((int)bounds.Width);
-				TextView.SetMaxWidth (TextView.LayoutParameters.Width);
+				TextView.SetMaxWidth ((int)bounds.Width);
 				TextView.LayoutParameters.Height = (int)bounds.Height;
 				NaturalSize = new System.Drawing.SizeF (bounds.Width, bounds.Height);
 			}

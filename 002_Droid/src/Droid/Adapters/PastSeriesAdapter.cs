@@ -83,8 +83,11 @@ namespace Droid.Adapters
                 itemView.FindViewById(Resource.Id.verticalScrollView).Click += (sender, e) =>
                 {
                     // AdapterPosition is read at click time, so the index is current; it is -1
-                    // while the row has no position.
-                    Owner.SeriesClicked?.Invoke(Owner.Series[AdapterPosition]);
+                    // while the row has no position, and the click is then ignored.
+                    if (AdapterPosition != RecyclerView.NoPosition)
+                    {
+                        Owner.SeriesClicked?.Invoke(Owner.Series[AdapterPosition]);
+                    }
                 };
             }
 

@@ -57,13 +57,19 @@ namespace Droid.Adapters
             vh.ItemView.Click += (sender, e) =>
             {
                 // The message is looked up at click time through AdapterPosition; it is -1 while
-                // the row has no position, which makes the indexer throw.
-                MessageClicked?.Invoke(Messages[vh.AdapterPosition]);
+                // the row has no position, and the click is then ignored.
+                if (vh.AdapterPosition != RecyclerView.NoPosition)
+                {
+                    MessageClicked?.Invoke(Messages[vh.AdapterPosition]);
+                }
             };
 
             vh.takeNotes.Click += (sender, e) =>
             {
-                NotesClicked?.Invoke(Messages[vh.AdapterPosition]);
+                if (vh.AdapterPosition != RecyclerView.NoPosition)
+                {
+                    NotesClicked?.Invoke(Messages[vh.AdapterPosition]);
+                }
             };
 
             return vh;

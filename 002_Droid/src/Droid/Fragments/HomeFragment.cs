@@ -243,6 +243,7 @@ namespace Droid.Fragments
         private MobileAppLatestMessage latestMessage;
 
         private CurrentCampusService campusService;
+        private bool campusServiceBound;
 
         public static HomeFragment NewInstance()
         {
@@ -436,11 +437,17 @@ namespace Droid.Fragments
             // callback then finds no dialog.
             DismissCheckInSuccessDialog();
 
-            // The service is unbound only once a connection has delivered it. If pause happens
-            // before OnServiceConnected, the bind is left in place.
-            if (campusService != null)
+            // The bind made on resume is undone even before OnServiceConnected, since the next
+            // resume binds again.
+            if (campusServiceBound)
             {
                 Activity.UnbindService(this);
+                campusServiceBound = false;
+            }
+
+            if (campusService != null)
+            {
+                campusService.CampusChanged -= HandleCampusLocation;
                 campusService = null;
             }
         }
@@ -462,6 +469,9 @@ namespace Droid.Fragments
         {
             base.OnDetach();
             listener = null;
+            // A pending dismissal would query the child fragment manager, which a detached
+            // fragment no longer has.
+            checkInSuccessTimer?.Cancel();
         }
 
         public void OnServiceConnected(ComponentName name, IBinder binder)
@@ -757,10 +767,10 @@ namespace Droid.Fragments
                             checkInButton.Visibility = ViewStates.Gone;
 
                             string tag = CHECK_IN_SUCCESS_TAG;
-                            // The success dialog is shown and its timer started only when no
-                            // dialog with this tag already exists, so repeated successes do not
-                            // stack dialogs.
-                            if (ChildFragmentManager.FindFragmentByTag(tag) == null)
+                            // The success dialog is shown and its timer started only while the
+                            // fragment is attached and no dialog with this tag already exists, so
+                            // repeated successes do not stack dialogs.
+                            if (IsAdded && ChildFragmentManager.FindFragmentByTag(tag) == null)
                             {
                                 SimpleDialogFragment frag = SimpleDialogFragment.NewInstance(Resource.Layout.check_in_successful);
                                 frag.Show(ChildFragmentManager, tag);
@@ -796,7 +806,7 @@ namespace Droid.Fragments
                 Intent intent = new Intent(Context, typeof(CurrentCampusService));
                 // Bind.None does not create the service. The connection only arrives if the
                 // service is already running or started elsewhere.
-                Activity.BindService(intent, this, Bind.None);
+                campusServiceBound = Activity.BindService(intent, this, Bind.None);
             }
         }
 

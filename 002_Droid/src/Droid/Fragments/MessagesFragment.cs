@@ -248,9 +248,9 @@ namespace Droid.Fragments
                         // (Hidden)" in their names.
                         if (!series.Hidden || Settings.Instance.DeveloperModeEnabled)
                         {
-                            // The name is changed on the loaded object itself, so a series
-                            // delivered again would gain the suffix a second time.
-                            series.Name = series.Name + (series.Hidden ? " (Hidden)" : "");
+                            // The name is changed on the loaded object itself, which is delivered
+                            // again on each resume, so the suffix is added only once.
+                            series.Name = series.Name + (series.Hidden && series.Name?.EndsWith(" (Hidden)") != true ? " (Hidden)" : "");
 
                             if (!Settings.Instance.DeveloperModeEnabled)
                             {
@@ -260,9 +260,9 @@ namespace Droid.Fragments
                             }
                             else
                             {
-                                foreach (MobileAppMessage message in series.Messages)
+                                foreach (MobileAppMessage message in series.Messages?.Where(o => o != null) ?? Enumerable.Empty<MobileAppMessage>())
                                 {
-                                    message.Name = message.Name + (message.Hidden ? " (Hidden)" : "");
+                                    message.Name = message.Name + (message.Hidden && message.Name?.EndsWith(" (Hidden)") != true ? " (Hidden)" : "");
                                 }
                             }
 

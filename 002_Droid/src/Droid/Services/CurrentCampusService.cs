@@ -105,8 +105,9 @@ namespace Droid.Services
                 if (CurrentCampusId != campusId)
                 {
                     CurrentCampusId = campusId;
-                    // Throws if no handler is subscribed when the id changes.
-                    CampusChanged.Invoke(campusId);
+                    // With no handler subscribed the id is only stored; a client binding later
+                    // reads CurrentCampusId.
+                    CampusChanged?.Invoke(campusId);
                 }
             }
         }

@@ -38,6 +38,8 @@ namespace Droid.Views
 
             this.incompletePaint.SetStyle(Paint.Style.Stroke);
             this.completePaint.SetStyle(Paint.Style.Stroke);
+
+            this.SetWillNotDraw(false);
         }
 
         public float StrokeWidth

@@ -31,7 +31,7 @@ namespace Droid.Views
         {
             var save = canvas.Save();
             canvas.ClipPath(this.path);
-            base.DispatchDraw(canvas);
+            base.Draw(canvas);
             canvas.RestoreToCount(save);
         }
 

@@ -141,6 +141,13 @@ namespace Android.Views
         // LayoutParameters' size in pixels (0 for match or wrap).
         public virtual void Draw(Android.Graphics.Canvas canvas) => OnDraw(canvas);
 
+        bool willNotDraw;
+
+        /// <summary>A view that will not draw (a ViewGroup's default) is skipped by drawing unless it has a background.</summary>
+        public void SetWillNotDraw(bool willNotDraw) => this.willNotDraw = willNotDraw;
+
+        public bool WillNotDraw() => willNotDraw;
+
         protected virtual void OnDraw(Android.Graphics.Canvas canvas)
         {
         }
@@ -288,10 +295,12 @@ namespace Android.Views
 
         public ViewGroup(Context context) : base(context)
         {
+            SetWillNotDraw(true);
         }
 
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            SetWillNotDraw(true);
         }
 
         public int ChildCount => children.Count;

@@ -80,7 +80,7 @@ namespace Core.UI.DroidNative
                 // example, 2 dp at density 2.0 gives px = 4.
                 float px = TypedValue.ApplyDimension(ComplexUnitType.Dip, bgPainter.BorderWidth, Core.PlatformSpecific.Android.Global.Resources.DisplayMetrics);
 
-                canvas.Translate(0, px);
+                canvas.Translate(px, px);
                 // Shrinks the content uniformly so it fits between the borders. With canvas width
                 // 200 and px 4, scale = (200 - 8) / 200 = 0.96.
                 float scale = (canvas.Width - (px * 2)) / canvas.Width;
@@ -160,8 +160,8 @@ namespace Core.UI.DroidNative
         }
 
         /// <summary>
-        /// Same inset as the button: the content is shifted down by the border and scaled to fit
-        /// the width.
+        /// Same inset as the button: the content is shifted right and down by the border and scaled
+        /// to fit the width.
         /// </summary>
         protected override void OnDraw(Canvas canvas)
         {
@@ -171,7 +171,7 @@ namespace Core.UI.DroidNative
             {
                 float px = TypedValue.ApplyDimension(ComplexUnitType.Dip, bgPainter.BorderWidth, Core.PlatformSpecific.Android.Global.Resources.DisplayMetrics);
 
-                canvas.Translate(0, px);
+                canvas.Translate(px, px);
                 float scale = (canvas.Width - (px * 2)) / canvas.Width;
                 canvas.Scale(scale, scale);
             }
@@ -253,7 +253,7 @@ namespace Core.UI.DroidNative
             {
                 float px = TypedValue.ApplyDimension(ComplexUnitType.Dip, bgPainter.BorderWidth, Core.PlatformSpecific.Android.Global.Resources.DisplayMetrics);
 
-                canvas.Translate(0, px);
+                canvas.Translate(px, px);
                 float scale = (canvas.Width - (px * 2)) / canvas.Width;
                 canvas.Scale(scale, scale);
             }

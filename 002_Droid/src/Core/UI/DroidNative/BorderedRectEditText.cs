@@ -58,7 +58,7 @@ namespace Core.UI.DroidNative
         }
 
         /// <summary>
-        /// Same inset as the button: the text is shifted down by the border and scaled to fit the width.
+        /// Same inset as the button: the text is shifted right and down by the border and scaled to fit the width.
         /// </summary>
         protected override void OnDraw(Canvas canvas)
         {
@@ -68,7 +68,7 @@ namespace Core.UI.DroidNative
             {
                 float px = TypedValue.ApplyDimension(ComplexUnitType.Dip, bgPainter.BorderWidth, Core.PlatformSpecific.Android.Global.Resources.DisplayMetrics);
 
-                canvas.Translate(0, px);
+                canvas.Translate(px, px);
                 float scale = (canvas.Width - (px * 2)) / canvas.Width;
                 canvas.Scale(scale, scale);
             }

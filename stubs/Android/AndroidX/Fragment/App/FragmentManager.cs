@@ -233,6 +233,7 @@ namespace AndroidX.Fragment.App
                         f.OnDetach();
                         f.state = Fragment.Initializing;
                         f.manager = null;
+                        f.childManager = null;
                         break;
                 }
             }

@@ -9,6 +9,8 @@ namespace AndroidX.RecyclerView.Widget
 {
     public class RecyclerView : ViewGroup
     {
+        public const int NoPosition = -1;
+
         Adapter adapter;
         LayoutManager layout;
         bool layoutPending;
