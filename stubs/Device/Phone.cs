@@ -274,6 +274,9 @@ namespace Device
                 ActivityThread.Tap(shade[n - 1]);
         });
 
+        /// <summary>The activity on the screen is recreated, as after a configuration change (a locale or theme switch).</summary>
+        public void Recreate() => Run(() => ActivityThread.TopActivity?.Recreate());
+
         public void Wait(int millis)
         {
             Thread.Sleep(millis);
@@ -499,6 +502,7 @@ namespace Device
                         StartActivity(id, pairs);
                     break;
                 case "wait": Wait(int.Parse(words[1])); break;
+                case "recreate": Recreate(); break;
                 case "notification": TapNotification(words.Length > 1 ? int.Parse(words[1]) : 1); break;
                 case "screen": WaitForIdle(); break;
                 case "pick": Pick(command.Trim().Substring(4).Trim()); break;

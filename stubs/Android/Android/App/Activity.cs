@@ -47,6 +47,7 @@ namespace Android.App
         internal readonly List<(int request, Result result, Intent data)> pendingResults = new List<(int, Result, Intent)>();
         internal Result resultCode = Result.Canceled;
         internal Intent resultData;
+        internal Bundle savedState;
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; private set; }
@@ -82,6 +83,9 @@ namespace Android.App
         }
 
         public void StartActivityForResult(Intent intent, int requestCode) => ActivityThread.StartActivity(this, intent, requestCode);
+
+        /// <summary>Recreates the activity as a configuration change does: a new instance replaces it, created from its saved state.</summary>
+        public void Recreate() => ActivityThread.Recreate(this);
 
         public void OverridePendingTransition(int enterAnim, int exitAnim)
         {
@@ -174,6 +178,11 @@ namespace Android.App
             Dispatch(Lifecycle.Event.OnResume);
         }
 
+        internal void PerformRestoreInstanceState(Bundle savedInstanceState)
+        {
+            OnRestoreInstanceState(savedInstanceState);
+        }
+
         internal void PerformNewIntent(Intent intent)
         {
             OnNewIntent(intent);
@@ -193,7 +202,7 @@ namespace Android.App
             stage = Stage.Created;
             stopped = true;
             if (!IsFinishing)
-                OnSaveInstanceState(new Bundle());
+                OnSaveInstanceState(savedState = new Bundle());
         }
 
         internal void PerformDestroy()

@@ -240,6 +240,36 @@ namespace Android.App
                 Print("(the app has left the screen)");
         });
 
+        /// <summary>
+        /// Relaunches the activity as after a configuration change: it is paused, stopped (saving its state) and
+        /// destroyed, and a new instance takes its place in the task, created from that state and brought back as far.
+        /// </summary>
+        internal static void Recreate(Activity activity) => Post(() =>
+        {
+            if (activity.IsDestroyed || activity.IsFinishing || !task.Contains(activity))
+                return;
+            var stage = activity.stage;
+            Cover(activity);
+            activity.PerformDestroy();
+            foreach (var dialog in dialogs.Where(d => d.Context == activity).ToList())
+                dialog.Dismiss();
+            var fresh = (Activity)Activator.CreateInstance(activity.GetType());
+            fresh.Intent = activity.Intent;
+            fresh.caller = activity.caller;
+            fresh.requestCode = activity.requestCode;
+            fresh.pendingResults.AddRange(activity.pendingResults);
+            if (forResult?.caller == activity)
+                forResult = (fresh, forResult.Value.requestCode, forResult.Value.intent);
+            task[task.IndexOf(activity)] = fresh;
+            fresh.PerformCreate(activity.savedState);
+            if (fresh.IsFinishing || stage < Activity.Stage.Started)
+                return;
+            fresh.PerformStart();
+            fresh.PerformRestoreInstanceState(activity.savedState);
+            if (stage == Activity.Stage.Resumed)
+                fresh.PerformResume();
+        });
+
         /// <summary>The phone's app started for a result answers: the caller gets the result and comes back on screen.</summary>
         public static void AnswerForResult(Result resultCode, Intent data)
         {

@@ -47,6 +47,8 @@ namespace Android.OS
         public void PutLong(string key, long value) => values[key] = value;
         public long GetLong(string key) => Get(key, 0L);
         public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
+        public void PutStringArrayList(string key, IList<string> value) => values[key] = value?.ToList();
+        public IList<string> GetStringArrayList(string key) => Get<IList<string>>(key, null);
 
         public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(kv => kv.Key + "=" + kv.Value)) + "}]";
     }

@@ -9,6 +9,7 @@ namespace Android.Views
     [Flags]
     public enum WindowManagerFlags
     {
+        DimBehind = 0x00000002,
         KeepScreenOn = 0x00000080,
     }
 

@@ -23,6 +23,8 @@ namespace AndroidX.Fragment.App
         internal string tag;
         internal bool added;
         internal System.Collections.Generic.Dictionary<int, object> viewState;
+        internal Bundle savedState;
+        internal FragmentManager.SavedState savedChildren;
         internal LifecycleRegistry registry;
 
         public Bundle Arguments { get; set; }
@@ -94,7 +96,7 @@ namespace AndroidX.Fragment.App
         }
 
         /// <summary>Makes the fragment's view (a dialog fragment makes its dialog here too).</summary>
-        internal virtual View PerformCreateView(LayoutInflater inflater, ViewGroup container) => OnCreateView(inflater, container, null);
+        internal virtual View PerformCreateView(LayoutInflater inflater, ViewGroup container) => OnCreateView(inflater, container, savedState);
 
         internal virtual void AfterStart()
         {
@@ -109,6 +111,14 @@ namespace AndroidX.Fragment.App
         }
 
         public override string ToString() => GetType().Name + (tag == null ? "" : " tag=" + tag);
+
+        /// <summary>Thrown when a fragment cannot be made again from its saved state (its class has no public constructor without parameters).</summary>
+        public class InstantiationException : Java.Lang.RuntimeException
+        {
+            public InstantiationException(string message) : base(message)
+            {
+            }
+        }
     }
 
     public class DialogFragment : Fragment
@@ -138,10 +148,10 @@ namespace AndroidX.Fragment.App
 
         internal override View PerformCreateView(LayoutInflater inflater, ViewGroup container)
         {
-            Dialog = OnCreateDialog(null);
+            Dialog = OnCreateDialog(savedState);
             Dialog.SetCancelable(Cancelable);
             Dialog.DismissEvent += (s, e) => Dismiss();
-            var view = OnCreateView(inflater, null, null);
+            var view = OnCreateView(inflater, null, savedState);
             if (view != null)
                 Dialog.SetContentView(view);
             return view;

@@ -1,5 +1,6 @@
 // Stand-in for AndroidX Fragment: FragmentManager, FragmentTransaction and FragmentActivity. Commits and pops run
-// on the main looper as on Android; the back stack keeps replaced fragments (without views) until they are popped.
+// on the main looper as on Android; the back stack keeps replaced fragments (without views) until they are popped;
+// a recreated activity gets its fragments and back stack back from its saved state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -159,10 +160,12 @@ namespace AndroidX.Fragment.App
                     case Fragment.Initializing:
                         f.manager = this;
                         f.childManager = new FragmentManager(activity, f);
+                        f.childManager.Restore(f.savedChildren);
+                        f.savedChildren = null;
                         // A fragment added again gets a new lifecycle before OnCreate can observe it.
                         f.registry = null;
                         f.OnAttach(activity);
-                        f.OnCreate(null);
+                        f.OnCreate(f.savedState);
                         f.state = Fragment.Created;
                         f.Dispatch(Lifecycle.Event.OnCreate);
                         f.childManager.DispatchState(Fragment.Created);
@@ -177,11 +180,12 @@ namespace AndroidX.Fragment.App
                         if (f.View != null)
                         {
                             container?.AddView(f.View);
-                            f.OnViewCreated(f.View, null);
+                            f.OnViewCreated(f.View, f.savedState);
                             if (f.viewState != null)
                                 f.View.RestoreHierarchyState(f.viewState);
                         }
                         f.viewState = null;
+                        f.savedState = null;
                         f.childManager.DispatchState(Fragment.ViewCreated);
                         break;
                     case Fragment.ViewCreated:
@@ -238,12 +242,63 @@ namespace AndroidX.Fragment.App
             }
         }
 
-        internal void SaveInstanceState(Android.OS.Bundle outState)
+        const string StateKey = "android:support:fragments";
+
+        /// <summary>What a manager keeps in its host's saved state: each active fragment (class, arguments, tag, container, own and view state, children), which are added, and the back stack.</summary>
+        internal sealed class SavedState
         {
-            foreach (var f in added)
+            internal readonly List<(Type type, Bundle arguments, string tag, int container, Bundle state, Dictionary<int, object> viewState, SavedState children)> active =
+                new List<(Type, Bundle, string, int, Bundle, Dictionary<int, object>, SavedState)>();
+            internal List<int> added;
+            internal List<(string name, List<(bool added, int fragment, int container)> done)> backStack;
+        }
+
+        internal void SaveInstanceState(Bundle outState) => outState.Put(StateKey, Save());
+
+        SavedState Save()
+        {
+            ExecutePendingTransactions();
+            var saved = new SavedState();
+            foreach (var f in active)
             {
-                f.OnSaveInstanceState(outState);
-                f.childManager?.SaveInstanceState(outState);
+                var state = new Bundle();
+                var viewState = f.viewState;
+                f.OnSaveInstanceState(state);
+                if (f.View != null)
+                    f.View.SaveHierarchyState(viewState = new Dictionary<int, object>());
+                saved.active.Add((f.GetType(), f.Arguments, f.tag, f.containerId, state, viewState, f.childManager?.Save()));
+            }
+            saved.added = added.Select(f => active.IndexOf(f)).ToList();
+            saved.backStack = backStack.Select(t => (t.name, t.done.Select(d => (d.added, active.IndexOf(d.fragment), d.container)).ToList())).ToList();
+            return saved;
+        }
+
+        /// <summary>Makes the saved fragments again (through their public constructor without parameters, as Android does) with their back stack; they follow the host from there.</summary>
+        internal void RestoreInstanceState(Bundle savedInstanceState) => Restore(savedInstanceState?[StateKey] as SavedState);
+
+        void Restore(SavedState saved)
+        {
+            if (saved == null)
+                return;
+            var fragments = new List<Fragment>();
+            foreach (var (type, arguments, tag, container, state, viewState, children) in saved.active)
+            {
+                var f = type.GetConstructor(Type.EmptyTypes)?.Invoke(null) as Fragment
+                    ?? throw new Fragment.InstantiationException("Unable to instantiate fragment " + type.FullName + ": could not find Fragment constructor");
+                (f.Arguments, f.tag, f.containerId, f.savedState, f.viewState, f.savedChildren, f.manager) = (arguments, tag, container, state, viewState, children, this);
+                fragments.Add(f);
+                active.Add(f);
+            }
+            foreach (var i in saved.added)
+            {
+                fragments[i].added = true;
+                added.Add(fragments[i]);
+            }
+            foreach (var (name, done) in saved.backStack)
+            {
+                var t = new FragmentTransaction(this) { name = name, addToBackStack = true };
+                t.done.AddRange(done.Where(d => d.fragment >= 0).Select(d => (d.added, fragments[d.fragment], d.container)));
+                backStack.Add(t);
             }
         }
     }
@@ -314,6 +369,12 @@ namespace AndroidX.Fragment.App
         {
             if (!SupportFragmentManager.PopBackStackImmediate())
                 base.OnBackPressed();
+        }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SupportFragmentManager.RestoreInstanceState(savedInstanceState);
         }
 
         protected override void OnSaveInstanceState(Bundle outState)
