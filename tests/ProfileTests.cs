@@ -1,10 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Android.App;
 using Android.Content;
 using Android.Views;
 using Droid.Activities;
+using Droid.Util;
+using MobileApp.Shared;
 using SkiaSharp;
 
 namespace Tests
@@ -103,6 +107,48 @@ namespace Tests
             Assert.Contains("profile_image ImageView image=" + PhoneSession.Server.BaseUrl + person.PhotoURL.Substring(2), s.Screen);
         }
 
+        /// <summary>
+        /// Recreated by a configuration change with the state picker open, the screen shows the picker again and a
+        /// campus chosen afterwards reaches the form; a photo that cannot be opened, or a save that fails while another
+        /// screen covers this one, is reported to the user.
+        /// </summary>
+        [Fact]
+        public void EditProfile_Recreated_KeepsThePickerAndTakesTheCampus_AnUnreadablePhotoOrAFailureWhileCoveredIsShown()
+        {
+            using var s = SignedIn(PhoneSession.NewAccount("Secret123"));
+            var p = s.Phone;
+            p.StartActivity("EditProfileActivity");
+            p.Tap("state");
+            p.Recreate();
+            p.Tap("PA");
+            Assert.Contains("state TextInputEditText \"PA\"", s.Screen);
+            Assert.DoesNotContain("[dialog]", s.Screen);
+            p.Tap("campus");
+            p.Tap("item_label", 2);
+            Assert.Contains($"campus EditText \"{PhoneSession.Server.Store.Campuses[1].Name}\"", s.Screen);
+
+            // The cropped photo's content is gone by the time the upload opens it.
+            p.Run(() => ((ProfilePictureManager.IListener)p.TopActivity).OnPhotoReady(Android.Net.Uri.Parse("content://church.midaria.mobile.fileprovider/missing.jpg")));
+            Assert.Contains("message TextView \"There was a problem using the selected picture. Please try again.\"", s.Screen);
+            Assert.DoesNotContain("ProgressBar", s.Screen);
+            p.Tap("button1");
+
+            // Save is tapped as another screen opens over this one, and the server cannot be reached.
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            closed.Stop();
+            Environment.SetEnvironmentVariable("MIDARIA_API_URL", $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/");
+            _ = new Settings();
+            p.Run(() =>
+            {
+                Application.Context.StartActivity(new Intent(Application.Context, typeof(DevicePermissionsActivity)).AddFlags(ActivityFlags.NewTask));
+                p.Find<View>("save_button").PerformClick();
+            });
+            p.Back();
+            Assert.Contains("message TextView \"There was a problem saving your profile. Please try again.\"", s.Screen);
+            Assert.DoesNotContain("ProgressBar", s.Screen);
+        }
+
         [Fact]
         public void DevicePermissions_EachEntryOpensItsSettings()
         {
@@ -133,6 +179,9 @@ namespace Tests
                 p.Open(link);
                 Assert.Matches(@"groupWebView WebView https://files.example/filestore/MobileAppWebUI/groupfinderv2/index.html\?d=[\d.]+&primaryAliasGuid=" +
                     person.PrimaryAliasGuid + "&street=5%20Elm%20Rd&city=Lancaster&state=PA&zip=17601\n", s.Screen);
+                // A configuration change recreates the screen: it keeps one page, so back still leaves.
+                p.Recreate();
+                Assert.Contains("groupWebView WebView", s.Screen);
                 p.Back();
                 Assert.StartsWith("[HomeActivity]", s.Screen);
             }

@@ -24,11 +24,16 @@ namespace Droid.Activities
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_campuslocationweb);
 
-            SupportFragmentManager
-                .BeginTransaction()
-                .Replace(Resource.Id.layout_event_fragment_container, CampusLocationWebFragment.NewInstance())
-                .AddToBackStack("CampusLocationWebFragment")
-                .Commit();
+            // After a recreation the fragment manager brings the fragment back, so it is added
+            // only on a fresh start.
+            if (savedInstanceState == null)
+            {
+                SupportFragmentManager
+                    .BeginTransaction()
+                    .Replace(Resource.Id.layout_event_fragment_container, CampusLocationWebFragment.NewInstance())
+                    .AddToBackStack("CampusLocationWebFragment")
+                    .Commit();
+            }
         }
 
         // When only the root fragment is left, the activity finishes instead of popping to an

@@ -54,11 +54,13 @@ namespace Droid.Activities
             if (savedInstanceState != null)
             {
                 // A campus list saved in OnSaveInstanceState skips the network request on
-                // recreation. A missing or blank entry falls back to fetching.
+                // recreation. A missing or blank entry falls back to fetching. The fragment that
+                // OnCampusResult added is restored by the fragment manager and found by its tag.
                 var campusListJson = savedInstanceState.GetString(CAMPUS_LIST_TAG);
                 if (!string.IsNullOrWhiteSpace(campusListJson))
                 {
                     campusList = JsonConvert.DeserializeObject<List<Campus>>(campusListJson);
+                    editProfileFragment = SupportFragmentManager.FindFragmentByTag("EditProfileFragment") as EditProfileFragment;
                     requestNewCampuses = false;
                 }
             }
@@ -250,8 +252,8 @@ namespace Droid.Activities
 
                 try
                 {
-                    // The stream is handed to the upload task. If opening it throws, only a log
-                    // entry is written.
+                    // The stream is handed to the upload task. If opening it throws, the progress
+                    // is hidden and the photo error is shown.
                     var photoStream = ContentResolver.OpenInputStream(photoUri);
 
                     updateProfilePictureTask?.Release();
@@ -261,6 +263,8 @@ namespace Droid.Activities
                 catch (Exception e)
                 {
                     Log.Error("EditProfileActivity", $"Failed to open and upload profile pic, exception: {e.Message}");
+                    HideProgress();
+                    ShowMessage("Photo Error", "There was a problem using the selected picture. Please try again.");
                 }
             }
         }

@@ -23,12 +23,16 @@ namespace Droid.Activities
             SetContentView(Resource.Layout.activity_neighborhoodgroupsearch);
 
             // The first fragment goes on the back stack, so a back-stack count of 1 means that
-            // only this root fragment is showing.
-            SupportFragmentManager
-                .BeginTransaction()
-                .Replace(Resource.Id.layout_event_fragment_container, GroupWebFragment.NewInstance())
-                .AddToBackStack("GroupWebFragment")
-                .Commit();
+            // only this root fragment is showing. After a recreation the fragment manager brings
+            // it back, so it is added only on a fresh start.
+            if (savedInstanceState == null)
+            {
+                SupportFragmentManager
+                    .BeginTransaction()
+                    .Replace(Resource.Id.layout_event_fragment_container, GroupWebFragment.NewInstance())
+                    .AddToBackStack("GroupWebFragment")
+                    .Commit();
+            }
         }
 
         // With only the root fragment left, the activity finishes rather than popping to an empty

@@ -291,8 +291,8 @@ namespace Droid.Fragments
             var baseActivity = (BaseActivity)Activity;
             baseActivity.HideKeyboard();
 
-            // Every field must be present. A missing campus id only logs and the user gets no
-            // message, though the keyboard is already hidden.
+            // Every field must be present. A missing one, such as the campus id, is logged and
+            // the user is told.
             if (FirstName != null &&
                 LastName != null &&
                 Email != null &&
@@ -311,6 +311,7 @@ namespace Droid.Fragments
             else
             {
                 Log.Error("CreateAccount", "Missing a required field for creating account");
+                ShowMessage("Error", "Some of your details are missing. Please go back and fill in every field.");
             }
         }
 

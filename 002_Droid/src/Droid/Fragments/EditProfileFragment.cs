@@ -303,7 +303,7 @@ namespace Droid.Fragments
         public void OnItemClicked(StringPickerFragment stringPicker, string item)
         {
             stateEdit.Text = item;
-            statePicker.Dismiss();
+            stringPicker.Dismiss();
         }
 
         public interface IListener

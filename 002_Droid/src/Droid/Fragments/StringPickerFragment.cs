@@ -18,9 +18,11 @@ namespace Droid.Fragments
     /// </summary>
     public class StringPickerFragment : AndroidX.Fragment.App.DialogFragment
     {
+        private const string ITEMS_KEY = "items-key";
+
         /// <summary>
-        /// Held only in a field and never written to Arguments, so a dialog rebuilt by the system
-        /// through a different constructor would not get these items.
+        /// Also written to Arguments, so a dialog rebuilt by the system through the public
+        /// constructor gets these items back from there.
         /// </summary>
         private readonly List<string> items;
         private IListener listener;
@@ -32,12 +34,20 @@ namespace Droid.Fragments
         }
 
         /// <summary>
-        /// Private so instances come from NewInstance. The empty Arguments bundle holds no items.
+        /// Private so instances come from NewInstance. The Arguments bundle holds the items.
         /// </summary>
         private StringPickerFragment(List<string> items)
         {
             this.items = items;
             Arguments = new Bundle();
+            Arguments.PutStringArrayList(ITEMS_KEY, items);
+        }
+
+        /// <summary>
+        /// For the system, which rebuilds the fragment after a configuration change or a process restore.
+        /// </summary>
+        public StringPickerFragment()
+        {
         }
 
         public override void OnAttach(Context context)
@@ -69,7 +79,7 @@ namespace Droid.Fragments
             // attaches the inflated view.
             View dialogView = Activity.LayoutInflater.Inflate(Resource.Layout.string_picker_fragment, null);
 
-            adapter = new StringPickerAdapater(items);
+            adapter = new StringPickerAdapater(items ?? new List<string>(Arguments.GetStringArrayList(ITEMS_KEY)));
             adapter.ItemClick += (item) =>
             {
                 listener?.OnItemClicked(this, item);
@@ -106,10 +116,12 @@ namespace Droid.Fragments
                 var wm = activity.GetSystemService(Context.WindowService) as IWindowManager;
                 if (wm != null)
                 {
-                    // Reapplies the activity window's current attributes to its decor view once
-                    // the dialog is visible. If the window manager service is unavailable, this
+                    // Clears the dim flag of the dialog's own window once the dialog is visible and
+                    // applies its attributes. If the window manager service is unavailable, this
                     // step is skipped and the dialog still shows.
-                    wm.UpdateViewLayout(activity.Window.DecorView, activity.Window.Attributes);
+                    var window = ((Dialog)dialog).Window;
+                    window.ClearFlags(WindowManagerFlags.DimBehind);
+                    wm.UpdateViewLayout(window.DecorView, window.Attributes);
                 }
             }
         }

@@ -155,9 +155,13 @@ namespace Droid.Task
                     BeginWork();
                     break;
 
+                // Without auto-retry, a failure that arrived while the screen was paused is
+                // delivered on resume, as a stored success is.
                 case State.Failed:
                     if ( this.AutoRetryOnResumeIfFailed )
                         BeginWork();
+                    else
+                        FireResults();
                     break;
 
                 case State.Running:
