@@ -65,6 +65,11 @@ namespace Droid.Task
         protected T resultValue;
 
         /// <summary>
+        /// A failure that arrived while the screen was paused, not yet delivered
+        /// </summary>
+        private bool failurePending;
+
+        /// <summary>
         /// Creates the java lifecycle observer and hooks its events up to this task
         /// </summary>
         /// <param name="lifecycleOwner">The standard object for our lifecycle state and other specifics</param>
@@ -156,12 +161,15 @@ namespace Droid.Task
                     break;
 
                 // Without auto-retry, a failure that arrived while the screen was paused is
-                // delivered on resume, as a stored success is.
+                // delivered once, on the next resume.
                 case State.Failed:
                     if ( this.AutoRetryOnResumeIfFailed )
                         BeginWork();
-                    else
+                    else if ( failurePending )
+                    {
+                        failurePending = false;
                         FireResults();
+                    }
                     break;
 
                 case State.Running:
@@ -197,6 +205,7 @@ namespace Droid.Task
             {
                 this.resultValue = resultValue;
                 state = success ? State.Succeeded : State.Failed;
+                failurePending = !success && !lifecycle.CurrentState.IsAtLeast( Lifecycle.State.Resumed );
 
                 FireResults();
             }
