@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -198,57 +196,29 @@ namespace Tests
         public void CheckIn_HomeTabLeftDuringTheCampusLookup_OffersTheCheckInOnItsReturn()
         {
             var email = PhoneSession.NewAccount("Secret123");
-            using (var leave = new TapWhenSent("/IsOnCampus", Droid.Resource.Id.give_tab))
-            using (var s = SignedIn(email, Campus))
+            // The give tab is tapped as soon as the campus lookup is sent: a user quicker than the network.
+            var tapped = false;
+            Action<HttpRequestMessage> leave = request =>
             {
-                Assert.True(leave.Tapped);
+                if (!tapped && request.RequestUri.AbsolutePath.EndsWith("/IsOnCampus"))
+                {
+                    tapped = true;
+                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => Android.App.ActivityThread.TopActivity.FindViewById(Droid.Resource.Id.give_tab).PerformClick());
+                }
+            };
+            Device.Phone.RequestSent += leave;
+            try
+            {
+                using var s = SignedIn(email, Campus);
+                Assert.True(tapped);
                 Assert.Contains("give_now_button", s.Screen);
                 s.Phone.Tap("home_tab");
                 Assert.Contains("checkInButton", s.Screen);
             }
-        }
-
-        /// <summary>Taps the view once, as soon as the app sends a request to the path: a user quicker than the network.</summary>
-        sealed class TapWhenSent : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>, IDisposable
-        {
-            readonly string path;
-            readonly int viewId;
-            readonly List<IDisposable> subscriptions = new List<IDisposable>();
-
-            public TapWhenSent(string path, int viewId)
+            finally
             {
-                this.path = path;
-                this.viewId = viewId;
-                subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(this));
+                Device.Phone.RequestSent -= leave;
             }
-
-            public bool Tapped { get; private set; }
-
-            public void OnNext(DiagnosticListener listener)
-            {
-                if (listener.Name == "HttpHandlerDiagnosticListener")
-                    subscriptions.Add(listener.Subscribe(this));
-            }
-
-            public void OnNext(KeyValuePair<string, object> e)
-            {
-                if (!Tapped && e.Key == "System.Net.Http.HttpRequestOut.Start" &&
-                    e.Value.GetType().GetProperty("Request")?.GetValue(e.Value) is HttpRequestMessage request && request.RequestUri.AbsolutePath.EndsWith(path))
-                {
-                    Tapped = true;
-                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => Android.App.ActivityThread.TopActivity.FindViewById(viewId).PerformClick());
-                }
-            }
-
-            public void OnCompleted()
-            {
-            }
-
-            public void OnError(Exception error)
-            {
-            }
-
-            public void Dispose() => subscriptions.ForEach(x => x.Dispose());
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using DiagnosticListener = System.Diagnostics.DiagnosticListener;
 using Environment = System.Environment;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -551,6 +552,9 @@ namespace Device
         /// with. A response is read and handed on after its request ends, so the last one counts as awaited
         /// until the main looper gets a message after it (or for a second).
         /// </summary>
+        /// <summary>Raised, off the main looper, as the app sends each HTTP request (a test can act before the answer comes).</summary>
+        public static event Action<HttpRequestMessage> RequestSent;
+
         sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
         {
             static int inFlight;
@@ -583,7 +587,11 @@ namespace Device
             public void OnNext(KeyValuePair<string, object> e)
             {
                 if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+                {
                     Interlocked.Increment(ref inFlight);
+                    if (e.Value.GetType().GetProperty("Request")?.GetValue(e.Value) is HttpRequestMessage request)
+                        RequestSent?.Invoke(request);
+                }
                 else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
                 {
                     lock (typeof(HttpWatch))
