@@ -51,7 +51,7 @@ namespace Com.Cydero.Afaudiolib.Dal
         {
         }
 
-        static Delegate? cb_getAceSetting_;
+        static Delegate? cb_getAceSetting;
 #pragma warning disable 0169
         /// <summary>
         /// The delegate is made once and cached. Its name is the third argument of the Register
@@ -60,9 +60,9 @@ namespace Com.Cydero.Afaudiolib.Dal
         /// </summary>
         static Delegate GetGetAceSettingHandler()
         {
-            if (cb_getAceSetting_ == null)
-                cb_getAceSetting_ = Android.Runtime.JNINativeWrapper.CreateDelegate((Func<IntPtr, IntPtr, int>)n_GetAceSetting);
-            return cb_getAceSetting_;
+            if (cb_getAceSetting == null)
+                cb_getAceSetting = Android.Runtime.JNINativeWrapper.CreateDelegate((Func<IntPtr, IntPtr, int>)n_GetAceSetting);
+            return cb_getAceSetting;
         }
 
         static int n_GetAceSetting(IntPtr jnienv, IntPtr native__this)
@@ -347,24 +347,23 @@ namespace Com.Cydero.Afaudiolib.Dal
             return cb_compareTo_Lcom_cydero_afaudiolib_dal_Apb_;
         }
 
-        static int n_CompareTo_Lcom_cydero_afaudiolib_dal_Apb_(IntPtr jnienv, IntPtr native__this, IntPtr native_lhs)
+        static int n_CompareTo_Lcom_cydero_afaudiolib_dal_Apb_(IntPtr jnienv, IntPtr native__this, IntPtr native_other)
         {
             var __this = global::Java.Lang.Object.GetObject<Apb>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-            // Although named lhs, this is the object compared against this one. The sign of the
-            // result comes from the Java compareTo.
-            var lhs = global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(native_lhs, JniHandleOwnership.DoNotTransfer)!;
-            return __this.CompareTo(lhs);
+            // The sign of the result comes from the Java compareTo.
+            var other = global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(native_other, JniHandleOwnership.DoNotTransfer)!;
+            return __this.CompareTo(other);
         }
 #pragma warning restore 0169
 
         [Register ("compareTo", "(Lcom/cydero/afaudiolib/dal/Apb;)I", "GetCompareTo_Lcom_cydero_afaudiolib_dal_Apb_Handler")]
-        public virtual unsafe int CompareTo(Com.Cydero.Afaudiolib.Dal.Apb? lhs)
+        public virtual unsafe int CompareTo(Com.Cydero.Afaudiolib.Dal.Apb? other)
         {
             const string __id = "compareTo.(Lcom/cydero/afaudiolib/dal/Apb;)I";
             JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-            __args [0] = new JniArgumentValue (lhs);
+            __args [0] = new JniArgumentValue (other);
             var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-            GC.KeepAlive (lhs);
+            GC.KeepAlive (other);
             return __rm;
         }
 

@@ -31,11 +31,11 @@ namespace Com.Cydero.Afaudiolib.Dal
 				// The local reference only carries the list into the field, and Java keeps its own
 				// reference once it is stored. It is deleted in the finally block, even when
 				// SetValue throws.
-				var __arg0 = JavaList.ToLocalJniHandle (value);
+				var native_value = JavaList.ToLocalJniHandle (value);
 				try {
-					_members.StaticFields.SetValue("AllChannels.Ljava/util/ArrayList;", new JniObjectReference (__arg0));
+					_members.StaticFields.SetValue("AllChannels.Ljava/util/ArrayList;", new JniObjectReference (native_value));
 				} finally {
-					JNIEnv.DeleteLocalRef (__arg0);
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 		}
@@ -81,11 +81,11 @@ namespace Com.Cydero.Afaudiolib.Dal
 				return JavaList.FromJniHandle (_members.InstanceFields.GetObjectValue ("apbs.Ljava/util/ArrayList;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __arg0 = JavaList.ToLocalJniHandle (value);
+				var native_value = JavaList.ToLocalJniHandle (value);
 				try {
-					_members.InstanceFields.SetValue ("apbs.Ljava/util/ArrayList;", this, new JniObjectReference (__arg0));
+					_members.InstanceFields.SetValue ("apbs.Ljava/util/ArrayList;", this, new JniObjectReference (native_value));
 				} finally {
-					JNIEnv.DeleteLocalRef (__arg0);
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 		}
@@ -131,11 +131,11 @@ namespace Com.Cydero.Afaudiolib.Dal
 				return JNIEnv.GetString (_members.InstanceFields.GetObjectValue ("name.Ljava/lang/String;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __arg0 = JNIEnv.NewString (value);
+				var native_value = JNIEnv.NewString (value);
 				try {
-					_members.InstanceFields.SetValue ("name.Ljava/lang/String;", this, new JniObjectReference (__arg0));
+					_members.InstanceFields.SetValue ("name.Ljava/lang/String;", this, new JniObjectReference (native_value));
 				} finally {
-					JNIEnv.DeleteLocalRef (__arg0);
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 		}
@@ -149,11 +149,11 @@ namespace Com.Cydero.Afaudiolib.Dal
 				return GetObject<global::Java.Lang.Integer> (_members.InstanceFields.GetObjectValue ("nameInt.Ljava/lang/Integer;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __arg0 = JNIEnv.ToLocalJniHandle (value);
+				var native_value = JNIEnv.ToLocalJniHandle (value);
 				try {
-					_members.InstanceFields.SetValue ("nameInt.Ljava/lang/Integer;", this, new JniObjectReference (__arg0));
+					_members.InstanceFields.SetValue ("nameInt.Ljava/lang/Integer;", this, new JniObjectReference (native_value));
 				} finally {
-					JNIEnv.DeleteLocalRef (__arg0);
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 		}
@@ -263,13 +263,13 @@ namespace Com.Cydero.Afaudiolib.Dal
 			if (Handle != IntPtr.Zero)
 				return;
 
-			var __arg2 = JNIEnv.NewString (name);
+			var native_name = JNIEnv.NewString (name);
 			const string __id = "(IILjava/lang/String;)V";
 			try {
 				var __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (apbChannel);
 				__args [1] = new JniArgumentValue (channel);
-				__args [2] = new JniArgumentValue (__arg2);
+				__args [2] = new JniArgumentValue (native_name);
 				// The handle is attached between StartCreateInstance and FinishCreateInstance, so
 				// that for a managed subclass the Java constructor's calls into overridden members
 				// already find this instance. Moving SetHandle after FinishCreateInstance would
@@ -280,7 +280,7 @@ namespace Com.Cydero.Afaudiolib.Dal
 			} finally {
 				// The name string is only needed during the constructor call, so its local
 				// reference is freed even when construction throws.
-				JNIEnv.DeleteLocalRef (__arg2);
+				JNIEnv.DeleteLocalRef (native_name);
 			}
 		}
 
@@ -304,19 +304,19 @@ namespace Com.Cydero.Afaudiolib.Dal
 			if (Handle != IntPtr.Zero)
 				return;
 
-			var __arg2 = JNIEnv.NewString (name);
+			var native_name = JNIEnv.NewString (name);
 			const string __id = "(IILjava/lang/String;Z)V";
 			try {
 				var __args = stackalloc JniArgumentValue [4];
 				__args [0] = new JniArgumentValue (apbChannel);
 				__args [1] = new JniArgumentValue (channel);
-				__args [2] = new JniArgumentValue (__arg2);
+				__args [2] = new JniArgumentValue (native_name);
 				__args [3] = new JniArgumentValue (isMissing);
 				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
-				JNIEnv.DeleteLocalRef (__arg2);
+				JNIEnv.DeleteLocalRef (native_name);
 			}
 		}
 
@@ -324,20 +324,20 @@ namespace Com.Cydero.Afaudiolib.Dal
 		[Register ("GetChannelFor", "(IILjava/lang/String;ZLcom/cydero/afaudiolib/dal/Apb;)Lcom/cydero/afaudiolib/dal/Channel;", "")]
 		public static unsafe global::Com.Cydero.Afaudiolib.Dal.Channel GetChannelFor (int baseChannel, int apbChannel, string chName, bool isMissing, global::Com.Cydero.Afaudiolib.Dal.Apb apb)
 		{
-			var __arg2 = JNIEnv.NewString (chName);
+			var native_chName = JNIEnv.NewString (chName);
 			const string __id = "GetChannelFor.(IILjava/lang/String;ZLcom/cydero/afaudiolib/dal/Apb;)Lcom/cydero/afaudiolib/dal/Channel;";
 			try {
 				var __args = stackalloc JniArgumentValue [5];
 				__args [0] = new JniArgumentValue (baseChannel);
 				__args [1] = new JniArgumentValue (apbChannel);
-				__args [2] = new JniArgumentValue (__arg2);
+				__args [2] = new JniArgumentValue (native_chName);
 				__args [3] = new JniArgumentValue (isMissing);
 				// A null apb is passed to Java as a null reference.
 				__args [4] = new JniArgumentValue (apb == null ? IntPtr.Zero : ((global::Java.Lang.Object) apb).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				return GetObject<Com.Cydero.Afaudiolib.Dal.Channel> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				JNIEnv.DeleteLocalRef (__arg2);
+				JNIEnv.DeleteLocalRef (native_chName);
 				// KeepAlive holds the apb wrapper until the JNI call returns. Without it, the
 				// wrapper could be finalized and its handle released while Java still reads it.
 				GC.KeepAlive (apb);
