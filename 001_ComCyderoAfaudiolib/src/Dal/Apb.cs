@@ -172,8 +172,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 var __rm = _members.StaticMethods.InvokeObjectMethod ("findApbByIp.(Ljava/lang/String;[Lcom/cydero/afaudiolib/dal/Apb;)Lcom/cydero/afaudiolib/dal/Apb;", __args);
                 // TransferLocalRef hands the returned local reference to the wrapper, which releases
                 // it. A Java null comes back as null.
-                var __retval = global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
-                return __retval;
+                return global::Java.Lang.Object.GetObject<Com.Cydero.Afaudiolib.Dal.Apb>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             } finally {
                 // Runs also when the Java method throws, so the local references are released.
                 Android.Runtime.JNIEnv.DeleteLocalRef (native_ip);
@@ -589,8 +588,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 // reference is released straight after the store.
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -649,8 +647,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "gateway.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -668,8 +665,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "ipaddress.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -687,8 +683,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "mac.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -710,8 +705,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 // reference is released after the field takes the value.
                 var native_value = Android.Runtime.JavaDictionary.ToLocalJniHandle (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.StaticFields.SetValue (__id, __v);
+                    _members.StaticFields.SetValue (__id, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -729,8 +723,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "name.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -748,8 +741,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "netmask.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -767,8 +759,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "proxyaddress.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -828,8 +819,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 // temporary local reference.
                 IntPtr native_value = Android.Runtime.JavaArray<Com.Cydero.Afaudiolib.Dal.Channel>.ToLocalJniHandle (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -876,8 +866,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "waioMode.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
@@ -895,8 +884,7 @@ namespace Com.Cydero.Afaudiolib.Dal
                 const string __id = "waioSerialNumber.Ljava/lang/String;";
                 var native_value = Android.Runtime.JNIEnv.NewString (value);
                 try {
-                    JniObjectReference __v = new JniObjectReference (native_value);
-                    _members.InstanceFields.SetValue (__id, this, __v);
+                    _members.InstanceFields.SetValue (__id, this, new JniObjectReference (native_value));
                 } finally {
                     Android.Runtime.JNIEnv.DeleteLocalRef (native_value);
                 }
