@@ -1295,7 +1295,7 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues {
 		[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/colleagues/NativeController$OnDiscoveryFinishedListener", "", "Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController/IOnDiscoveryFinishedListenerInvoker")]
 		public interface IOnDiscoveryFinishedListener : IJavaObject, IJavaPeerable {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues']/class[@name='NativeController']/method[@name='onDiscoveryFinished' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-			[Register ("onDiscoveryFinished", "(Ljava/lang/String;)V", "GetOnDiscoveryFinished_Ljava_lang_String_Handler:Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController/IOnDiscoveryFinishedListenerInvoker, IxraTor")]
+			[Register ("onDiscoveryFinished", "(Ljava/lang/String;)V", "GetOnDiscoveryFinished_Ljava_lang_String_Handler:Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController/IOnDiscoveryFinishedListenerInvoker, ComCyderoAfaudiolib")]
 			void OnDiscoveryFinished (string? p0);
 
 		}
