@@ -48,7 +48,7 @@ class Program
         Console.WriteLine("Finding the audio boxes:");
         var finished = new ManualResetEventSlim();
         string answer = null;
-        nc.NativeDiscoveryFinished += (sender, e) => { answer = e.P0; finished.Set(); };
+        nc.NativeDiscoveryFinished += (sender, e) => { answer = e.ApbHostJsonArray; finished.Set(); };
         Show("StartDiscovery()", nc.StartDiscovery());
         Show("HasDiscoveryFinished", nc.HasDiscoveryFinished);
         finished.Wait(TimeSpan.FromSeconds(10));

@@ -1193,31 +1193,31 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues {
 				return cb_onDiscoveryFinished_Ljava_lang_String_;
 			}
 
-			static void n_OnDiscoveryFinished_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+			static void n_OnDiscoveryFinished_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_apbHostJsonArray)
 			{
 				global::Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController.IOnDiscoveryFinishedListener __this = global::Java.Lang.Object.GetObject<global::Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController.IOnDiscoveryFinishedListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-				// DoNotTransfer is used because the JNI frame owns native_p0. The string is
-				// copied, and the reference is left for JNI to release when the call returns.
-				string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
-				__this.OnDiscoveryFinished (p0);
+				// DoNotTransfer is used because the JNI frame owns native_apbHostJsonArray. The string
+				// is copied, and the reference is left for JNI to release when the call returns.
+				string? apbHostJsonArray = JNIEnv.GetString (native_apbHostJsonArray, JniHandleOwnership.DoNotTransfer)!;
+				__this.OnDiscoveryFinished (apbHostJsonArray);
 			}
 #pragma warning restore 0169
 
 			IntPtr id_onDiscoveryFinished_Ljava_lang_String_;
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues']/interface[@name='NativeController.OnDiscoveryFinishedListener']/method[@name='onDiscoveryFinished' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-			public unsafe void OnDiscoveryFinished (string? p0)
+			public unsafe void OnDiscoveryFinished (string? apbHostJsonArray)
 			{
 				// The method ID is resolved against the object's own class_ref and cached per
 				// invoker instance, not in a static field. Invokers for different implementing
 				// classes therefore never share an ID.
 				if (id_onDiscoveryFinished_Ljava_lang_String_ == IntPtr.Zero)
 					id_onDiscoveryFinished_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onDiscoveryFinished", "(Ljava/lang/String;)V");
-				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_apbHostJsonArray = JNIEnv.NewString (apbHostJsonArray);
 				JValue* __args = stackalloc JValue [1];
-				__args [0] = new JValue (native_p0);
+				__args [0] = new JValue (native_apbHostJsonArray);
 				JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onDiscoveryFinished_Ljava_lang_String_, __args);
-				// The local reference for p0 is released once the Java call returns.
-				JNIEnv.DeleteLocalRef (native_p0);
+				// The local reference for apbHostJsonArray is released once the Java call returns.
+				JNIEnv.DeleteLocalRef (native_apbHostJsonArray);
 			}
 
 			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/cydero/afaudiolib/bll/colleagues/NativeController$OnDiscoveryFinishedListener", typeof (IOnDiscoveryFinishedListenerInvoker));
@@ -1246,13 +1246,13 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues {
 				this.sender = sender;
 			}
 
-			public void OnDiscoveryFinished (string? p0)
+			public void OnDiscoveryFinished (string? apbHostJsonArray)
 			{
 				// Handler is copied to a local before the null check. A remove on another thread
 				// between the check and the call then cannot cause a null dereference.
 				var __h = Handler;
 				if (__h != null)
-					__h (sender, new DiscoveryFinishedEventArgs (p0));
+					__h (sender, new DiscoveryFinishedEventArgs (apbHostJsonArray));
 			}
 
 #pragma warning disable 0649
@@ -1275,15 +1275,16 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues {
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues']/class[@name='NativeController']/method[@name='setOnNativeDiscoveryFinishedListener' and count(parameter)=1 and parameter[1][@type='com.cydero.afaudiolib.bll.colleagues.NativeController.OnDiscoveryFinishedListener']]"
 		public class DiscoveryFinishedEventArgs : global::System.EventArgs {
-			public DiscoveryFinishedEventArgs (string? p0)
+			public DiscoveryFinishedEventArgs (string? apbHostJsonArray)
 			{
-				// p0 is passed straight from Java and may be null. Handlers must accept a null P0.
-				this.p0 = p0;
+				// apbHostJsonArray is passed straight from Java and may be null. Handlers must accept
+				// a null ApbHostJsonArray.
+				this.apbHostJsonArray = apbHostJsonArray;
 			}
 
-			string? p0;
-			public string? P0 {
-				get { return p0; }
+			string? apbHostJsonArray;
+			public string? ApbHostJsonArray {
+				get { return apbHostJsonArray; }
 			}
 		}
 
@@ -1294,9 +1295,9 @@ namespace Com.Cydero.Afaudiolib.Bll.Colleagues {
 		/// </summary>
 		[global::Android.Runtime.Register ("com/cydero/afaudiolib/bll/colleagues/NativeController$OnDiscoveryFinishedListener", "", "Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController/IOnDiscoveryFinishedListenerInvoker")]
 		public interface IOnDiscoveryFinishedListener : IJavaObject, IJavaPeerable {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues']/class[@name='NativeController']/method[@name='onDiscoveryFinished' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.cydero.afaudiolib.bll.colleagues']/interface[@name='NativeController.OnDiscoveryFinishedListener']/method[@name='onDiscoveryFinished' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 			[Register ("onDiscoveryFinished", "(Ljava/lang/String;)V", "GetOnDiscoveryFinished_Ljava_lang_String_Handler:Com.Cydero.Afaudiolib.Bll.Colleagues.NativeController/IOnDiscoveryFinishedListenerInvoker, ComCyderoAfaudiolib")]
-			void OnDiscoveryFinished (string? p0);
+			void OnDiscoveryFinished (string? apbHostJsonArray);
 
 		}
 
