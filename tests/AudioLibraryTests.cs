@@ -59,7 +59,7 @@ namespace Tests
             Assert.Same(Looper.MainLooper.Thread, callbackThread);
             Assert.Equal(new[] { "192.0.2.1", "192.0.2.2" }, Apb.GetApbsFromJson(nc.DiscoveredApbs).Select(a => a.Ipaddress));
 
-            Assert.True(nc.StartNativeAudio(44100, 512));
+            Assert.True(nc.StartNativeAudio(ControllerBase.NativeDefaultSampleRate, ControllerBase.NativeDefaultBufferSize));
             Assert.Equal(ControllerBase.StatePlaying, nc.AudioStatus);
             Assert.Equal("192.0.2.1", nc.ConnectedApbIp);
 

@@ -60,7 +60,7 @@ class Program
         Show("Apb.GetApbsFromJson(DiscoveredApbs).Length", boxes.Length);
         foreach (var apb in boxes)
             Console.WriteLine($"    box {apb.ApbIndex}: {apb.Name} {apb.Ipaddress} serial {apb.WaioSerialNumber}, mode {apb.AudioMode} ({apb.WaioMode}), " +
-                $"{apb.TotalUsersConnected} listening, channels [{string.Join(", ", apb.WaioChannels.Select(c => c.Name))}], ACE buffer for 75 ms: {apb.GetAceBufferSetting(75)}");
+                $"{apb.TotalUsersConnected} listening, channels [{string.Join(", ", apb.WaioChannels.Select(c => c.Name))}], ACE buffer for 75 ms: {apb.GetAceBufferSetting(ControllerBase.PrefBufferSizeMsDefault)}");
         var last = boxes.LastOrDefault();
         Show("Apb.FindApbByIp(" + (last == null ? "null" : "\"" + last.Ipaddress + "\"") + ", boxes).Name", Apb.FindApbByIp(last?.Ipaddress, boxes)?.Name);
 
@@ -73,10 +73,10 @@ class Program
         Show("the first channel ending in _E", english?.Name);
 
         Console.WriteLine("Playing:");
-        Show("StartNativeAudio(44100, 512)", nc.StartNativeAudio(44100, 512));
+        Show("StartNativeAudio(44100, 512)", nc.StartNativeAudio(ControllerBase.NativeDefaultSampleRate, ControllerBase.NativeDefaultBufferSize));
         Show("AudioStatus (1 = playing)", nc.AudioStatus);
         Show("ConnectedApbIp", nc.ConnectedApbIp);
-        Show("SetBufferSize(75).BufferSize (the box's ACE setting applied)", nc.SetBufferSize(75).BufferSize);
+        Show("SetBufferSize(75).BufferSize (the box's ACE setting applied)", nc.SetBufferSize(ControllerBase.PrefBufferSizeMsDefault).BufferSize);
 
         if (english != null)
         {
