@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Adapters;
 using Droid.Services;
 using Droid.Task;

@@ -31,7 +31,7 @@ namespace Droid.Activities
             mFamilyLayout = FindViewById<LinearLayout>(Resource.Id.family_layout);
             mFamilyLabel = FindViewById<View>(Resource.Id.family_label);
 
-            mGlide = new GlideHelper(BumpTech.GlideLib.Glide.With(this));
+            mGlide = new GlideHelper(Bumptech.Glide.Glide.With(this));
 
             DisplayFamily();
         }

@@ -6,7 +6,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Adapters;
 using Droid.Task;
 using MobileApp.Shared.Analytics;

@@ -4,7 +4,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Adapters;
 using Droid.Task;
 using Droid.Util;

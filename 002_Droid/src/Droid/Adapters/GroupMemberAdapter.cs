@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.DTO;
 using Droid.Util;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Util;
 using MobileApp.Shared.Network.API.Model;
 
@@ -38,7 +38,7 @@ namespace Droid.Adapters
                 bookHolder.Title.Text = resource.Title;
                 bookHolder.Description.Text = resource.Author;
                 glide.Load(resource.ImageURL)
-                    .Apply(BumpTech.GlideLib.Requests.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
+                    .Apply(Bumptech.Glide.Request.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
                     .Into(bookHolder.Thumbnail); ;
             }
             else if (holder is ResourceLinkViewHolder linkHolder)

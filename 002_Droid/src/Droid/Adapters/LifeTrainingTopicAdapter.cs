@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Util;
 using MobileApp.Shared.Network.API.Model;
 
@@ -35,7 +35,7 @@ namespace Droid.Adapters
             var item = TopicList[position];
             viewHolder.Title.Text = item.Title;
             glide.Load(item.ImageURL)
-                .Apply(BumpTech.GlideLib.Requests.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
+                .Apply(Bumptech.Glide.Request.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
                 .Into(viewHolder.Thumbnail);
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Util;
 using MobileApp.Shared.Network.API.Model;
 
@@ -70,7 +70,7 @@ namespace Droid.Adapters
 
                 // The thumbnail shown for each note is the series image, not a per-note image.
                 glide.Load(message.SeriesImageURL)
-                    .Apply(BumpTech.GlideLib.Requests.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
+                    .Apply(Bumptech.Glide.Request.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
                     .Into(messageHolder.Thumbnail);
             }
         }

@@ -6,8 +6,8 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ViewPager.Widget;
-using BumpTech.GlideLib;
-using BumpTech.GlideLib.Requests;
+using Bumptech.Glide;
+using Bumptech.Glide.Request;
 using Droid.Util;
 using MobileApp.Shared.Network.API.Model;
 

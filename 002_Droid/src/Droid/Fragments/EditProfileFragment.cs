@@ -10,7 +10,7 @@ using Android.Widget;
 
 using MobileApp.Shared;
 using MobileApp.Shared.Network;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Core.UI;
 
 using Core.Graphics;

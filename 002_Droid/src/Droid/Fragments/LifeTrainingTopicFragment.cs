@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Android.OS;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using Droid.Adapters;
 using Droid.Task;
 using MobileApp.Shared.Network.API.Model;

@@ -10,7 +10,7 @@ using AndroidX.Fragment.App;
 using Droid.Util;
 using MobileApp.Shared;
 using MobileApp.Shared.Network;
-using BumpTech.GlideLib;
+using Bumptech.Glide;
 using AndroidX.ConstraintLayout.Widget;
 using MobileApp.Shared.Analytics;
 using MobileApp.Shared.Network.API.Model;

@@ -1,7 +1,7 @@
 using Android.Graphics;
 using Android.Renderscripts;
-using BumpTech.GlideLib.Load.Engine.BitmapRecycle;
-using BumpTech.GlideLib.Load.Resource.Bitmap;
+using Bumptech.Glide.Load.Engine.BitmapRecycle;
+using Bumptech.Glide.Load.Resource.Bitmap;
 
 namespace Droid.Util
 {

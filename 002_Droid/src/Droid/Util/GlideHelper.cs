@@ -1,6 +1,6 @@
 using Android.Widget;
-using BumpTech.GlideLib;
-using BumpTech.GlideLib.Requests;
+using Bumptech.Glide;
+using Bumptech.Glide.Request;
 
 namespace Droid.Util
 {

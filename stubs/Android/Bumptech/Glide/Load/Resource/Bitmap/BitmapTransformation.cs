@@ -1,22 +1,22 @@
 // Stand-in for Glide (com.bumptech.glide): the bitmap transformation base and its helpers; the stand-in decodes no images,
 // so it never runs a transformation itself.
-namespace BumpTech.GlideLib.Load
+namespace Bumptech.Glide.Load
 {
     public interface ITransformation : Android.Runtime.IJavaObject
     {
     }
 }
 
-namespace BumpTech.GlideLib.Load.Engine.BitmapRecycle
+namespace Bumptech.Glide.Load.Engine.BitmapRecycle
 {
     public interface IBitmapPool : Android.Runtime.IJavaObject
     {
     }
 }
 
-namespace BumpTech.GlideLib.Load.Resource.Bitmap
+namespace Bumptech.Glide.Load.Resource.Bitmap
 {
-    using BumpTech.GlideLib.Load.Engine.BitmapRecycle;
+    using Bumptech.Glide.Load.Engine.BitmapRecycle;
 
     public abstract class BitmapTransformation : Java.Lang.Object, ITransformation
     {

@@ -1,7 +1,7 @@
 // Stand-in for Glide (com.bumptech.glide): request options (transformations are kept by name only, placeholder and error drawables).
-using BumpTech.GlideLib.Load;
+using Bumptech.Glide.Load;
 
-namespace BumpTech.GlideLib.Requests
+namespace Bumptech.Glide.Request
 {
     public class BaseRequestOptions : Java.Lang.Object
     {

@@ -2,9 +2,9 @@
 // Into records the image's address on the ImageView (the phone prints it).
 using Android.Content;
 using Android.Widget;
-using BumpTech.GlideLib.Requests;
+using Bumptech.Glide.Request;
 
-namespace BumpTech.GlideLib
+namespace Bumptech.Glide
 {
     public class Glide : Java.Lang.Object
     {
