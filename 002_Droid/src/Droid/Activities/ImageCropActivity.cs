@@ -572,7 +572,7 @@ namespace Droid.Activities
 				(percent, value) => {
 					ImageView.Alpha = (float)value;
 					CropView.Alpha = (float)value;
-					CroppedImageView.Alpha = (float)(1 - (float)value);
+					CroppedImageView.Alpha = 1 - (float)value;
 				},
 				() => {
 
@@ -606,10 +606,10 @@ namespace Droid.Activities
 
 			var animator = new SimpleAnimator_Float(0, 1.0f, duration, 
 				(percent, value) => {
-					imageView.SetX(startPos.X + (xDelta * (float)percent));
-					imageView.SetY(startPos.Y + (yDelta * (float)percent));
-					imageView.LayoutParameters.Width = (int)(startSize.Width + (deltaWidth * (float)percent));
-					imageView.LayoutParameters.Height = (int)(startSize.Height + (deltaHeight * (float)percent));
+					imageView.SetX(startPos.X + (xDelta * percent));
+					imageView.SetY(startPos.Y + (yDelta * percent));
+					imageView.LayoutParameters.Width = (int)(startSize.Width + (deltaWidth * percent));
+					imageView.LayoutParameters.Height = (int)(startSize.Height + (deltaHeight * percent));
 					imageView.RequestLayout();
 				}, 
 				() => {
@@ -642,8 +642,8 @@ namespace Droid.Activities
 		{
 			float cropX = cropDimension.X * CanvasToImageScalar;
 			float cropY = cropDimension.Y * CanvasToImageScalar;
-			float cropWidth = (float)cropDimension.Width * CanvasToImageScalar;
-			float cropHeight = (float)cropDimension.Height * CanvasToImageScalar;
+			float cropWidth = cropDimension.Width * CanvasToImageScalar;
+			float cropHeight = cropDimension.Height * CanvasToImageScalar;
 
 			Bitmap croppedImage = Bitmap.CreateBitmap(image, (int)cropX, (int)cropY, (int)cropWidth, (int)cropHeight);
 			return croppedImage;

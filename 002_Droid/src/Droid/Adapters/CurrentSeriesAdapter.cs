@@ -53,7 +53,7 @@ namespace Droid.Adapters
             // placeholder image.
             title.Text = message?.Name;
             BaseRequestOptions options = RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.replacement);
-            (glide.Load(message?.ImageURL).Apply(options) as RequestBuilder).Into(thumbnail);
+            glide.Load(message?.ImageURL).Apply(options).Into(thumbnail);
 
             root.Click += (sender, e) =>
             {

@@ -39,7 +39,7 @@ namespace Droid.Adapters
                 bookHolder.Description.Text = resource.Author;
                 glide.Load(resource.ImageURL)
                     .Apply(Bumptech.Glide.Request.RequestOptions.CenterCropTransform().Placeholder(Droid.Resource.Drawable.RoundedCornersPlaceholder))
-                    .Into(bookHolder.Thumbnail); ;
+                    .Into(bookHolder.Thumbnail);
             }
             else if (holder is ResourceLinkViewHolder linkHolder)
             {

@@ -72,7 +72,7 @@ namespace Droid.Adapters
             takeNotes.Visibility = (App.Shared.Utils.NotesHelper.HasUserNotes(message.NoteURL) ? ViewStates.Visible : ViewStates.Gone);
             
             BaseRequestOptions options = RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.replacement);
-            (glide.Load(message.ImageURL).Apply(options) as RequestBuilder).Into(thumbnail);
+            glide.Load(message.ImageURL).Apply(options).Into(thumbnail);
 
 
             long progr = messageInfo.GetProgress(message);

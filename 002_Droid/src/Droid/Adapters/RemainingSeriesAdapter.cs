@@ -117,7 +117,7 @@ namespace Droid.Adapters
                 }
 
                 BaseRequestOptions options = RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.replacement);
-                (glide.Load(message.ImageURL).Apply(options) as RequestBuilder).Into(thumbnail);
+                glide.Load(message.ImageURL).Apply(options).Into(thumbnail);
             }
         }
     }

@@ -94,7 +94,7 @@ namespace Droid.Adapters
                 studyGuideView.Visibility = ViewStates.Gone;
             }
 
-            ( glide.Load( messageItem?.ImageURL ).Apply( RequestOptions.CenterCropTransform().Placeholder( Resource.Drawable.gradient_rounded_bg ) ) as RequestBuilder ).Into( image );
+            glide.Load( messageItem?.ImageURL ).Apply( RequestOptions.CenterCropTransform().Placeholder( Resource.Drawable.gradient_rounded_bg ) ).Into( image );
             // Handlers capture this page's message, so each click reports its own item even after
             // the pager recycles positions.
             view.Click += ( object sender, EventArgs e ) => MessageClicked?.Invoke( messageItem );

@@ -234,8 +234,8 @@ namespace Droid.Fragments
             // backdrop and the profile photo.
             RequestManager rm = Glide.With(this);
 
-            (rm.Load(photoUrl)
-            .Apply(RequestOptions.BitmapTransform(blurAndCenterCropTransform).Placeholder(Resource.Drawable.ic_group_member_placeholder)) as RequestBuilder)
+            rm.Load(photoUrl)
+            .Apply(RequestOptions.BitmapTransform(blurAndCenterCropTransform).Placeholder(Resource.Drawable.ic_group_member_placeholder))
             .Into(backgroundImage);
 
             new GlideHelper(rm).LoadProfilePhoto(childImage, photoUrl);
@@ -311,9 +311,9 @@ namespace Droid.Fragments
                 atMidariaDate.Text = DateHelper.FormattedDate(childContent.AtMIDARIA_Date);
                 atMidariaDescription.Text = childContent.AtMIDARIA_Content;
 
-                (Glide.With(this)
+                Glide.With(this)
                 .Load(childContent.AtMIDARIA_ImageURL)
-                .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.ic_group_member_placeholder)) as RequestBuilder)
+                .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.ic_group_member_placeholder))
                 .Into(atMidariaImage);
             }
             else atMidaria.Visibility = Android.Views.ViewStates.Gone;

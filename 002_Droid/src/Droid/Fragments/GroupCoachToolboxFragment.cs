@@ -223,8 +223,8 @@ namespace Droid.Fragments
                 if (!string.IsNullOrEmpty(toolboxContent.APBoardContent.VideoURL))
                 {
                     var requestOptions = RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.background);
-                    (requestManager.Load(toolboxContent.APBoardContent.VideoThumbnailURL)
-                        .Apply(requestOptions) as RequestBuilder)
+                    requestManager.Load(toolboxContent.APBoardContent.VideoThumbnailURL)
+                        .Apply(requestOptions)
                         .Into(videoThumbnail);
                     videoDate.Text = DateHelper.FormattedDate(toolboxContent.APBoardContent.VideoDate);
                     videoName.Text = toolboxContent.APBoardContent.VideoName;

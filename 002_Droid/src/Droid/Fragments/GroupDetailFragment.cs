@@ -162,9 +162,9 @@ namespace Droid.Fragments
                 view.FindViewById(Resource.Id.address_label).Visibility = ViewStates.Gone;
                 view.FindViewById(Resource.Id.addressDivider).Visibility = ViewStates.Gone;
             }
-            ((RequestBuilder)Glide.With(this)
+            Glide.With(this)
                  .Load(group.PhotoUrl)
-                 .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.gradient)))
+                 .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.gradient))
                  .Into(image);
             
             var glide = Glide.With(this);

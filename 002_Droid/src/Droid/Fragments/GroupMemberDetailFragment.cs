@@ -247,8 +247,8 @@ namespace Droid.Fragments
         {
             var requestManager = Glide.With(this);
             var requestOptions = RequestOptions.BitmapTransform(blurAndCenterCropTransform).Placeholder(Resource.Drawable.background);
-            (requestManager.Load(groupMember.PhotoUrl)
-                .Apply(requestOptions) as RequestBuilder)
+            requestManager.Load(groupMember.PhotoUrl)
+                .Apply(requestOptions)
                 .Into(backgroundImage);
             GlideHelper glideHelper = new GlideHelper(requestManager);
             glideHelper.LoadProfilePhoto(groupMemberImage, groupMember.PhotoUrl);
@@ -260,7 +260,7 @@ namespace Droid.Fragments
         /// </summary>
         private void UpdateStep(ImageView step, bool? state)
         {
-            step.Alpha = state != null ? 1 : (float)0.25;
+            step.Alpha = state != null ? 1 : 0.25f;
             step.SetBackgroundResource(state.GetValueOrDefault() ? Resource.Drawable.step_complete : Resource.Drawable.step_incomplete);
         }
 

@@ -175,9 +175,9 @@ namespace Droid.Fragments
 
                     titleLabel.Text = item.Title;
 
-                    (fragment.glide
+                    fragment.glide
                         .Glide.Load(item.ThumbnailImageURL)
-                        .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.featured_default)) as RequestBuilder)
+                        .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Drawable.featured_default))
                         .Into(imageView);
 
                     container.AddView(view, new FrameLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
@@ -628,9 +628,9 @@ namespace Droid.Fragments
                 options = options.Placeholder(Resource.Drawable.image_group_placeholder);
                 options = options.Error(Resource.Drawable.image_group_placeholder);
 
-                (glide.Glide
+                glide.Glide
                     .Load(group.ThumbnailPhotoURL)
-                    .Apply(options) as RequestBuilder)
+                    .Apply(options)
                     .Into(convertView.FindViewById<ImageView>(Resource.Id.photoImageView));
 
                 groupLayout.AddView(convertView);

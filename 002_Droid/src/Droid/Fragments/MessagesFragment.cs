@@ -184,9 +184,9 @@ namespace Droid.Fragments
             watchLiveBanner.Title.Text = lastMessage?.Name;
             watchLiveBanner.Subtitle.Text = lastMessage?.Speaker;
             
-            (Glide.With(Context)
+            Glide.With(Context)
                  .Load(lastMessage?.ImageURL)
-                 .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Mipmap.about_mipmap)) as RequestBuilder)
+                 .Apply(RequestOptions.CenterCropTransform().Placeholder(Resource.Mipmap.about_mipmap))
                  .Into(watchLiveBanner.Thumbnail);
         }
 

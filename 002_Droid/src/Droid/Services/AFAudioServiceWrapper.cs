@@ -290,7 +290,7 @@ namespace Droid.Services
                     {
                         // Synthetic channels: with 3 entries the indexes are 0..2 and the numbers
                         // and names are 1..3.
-                        Channel channel = new Channel(i, (int)i + 1, Convert.ToString((int)i + 1));
+                        Channel channel = new Channel(i, i + 1, Convert.ToString(i + 1));
                         mChannels.Add(channel);
                     }
                 }

@@ -82,8 +82,8 @@ namespace Droid.Views
             this.drawRect.Right = this.Width - halfStroke;
             this.drawRect.Bottom = this.Height - halfStroke;
 
-            canvas.DrawArc(this.drawRect, 360 - (float)sweep, MAX_DEGREE, false, this.incompletePaint);
-            canvas.DrawArc(this.drawRect, VERTICAL_DEGREE, (float)sweep, false, this.completePaint);
+            canvas.DrawArc(this.drawRect, MAX_DEGREE - sweep, MAX_DEGREE, false, this.incompletePaint);
+            canvas.DrawArc(this.drawRect, VERTICAL_DEGREE, sweep, false, this.completePaint);
         }
     }
 }
