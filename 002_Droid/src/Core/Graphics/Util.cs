@@ -18,19 +18,19 @@ namespace Core.Graphics {
         /// DivideByZeroException.
         /// </summary>
         public static uint ScaleRGBAColor(uint color, uint scale, bool scaleAlpha) {
-            uint a, r, g, b;
-            a = (color & 0xFF000000) >> 24;
-            r = (color & 0x00FF0000) >> 16;
-            g = (color & 0x0000FF00) >> 8;
-            b = (color & 0x000000FF);
+            uint r, g, b, a;
+            r = (color & 0xFF000000) >> 24;
+            g = (color & 0x00FF0000) >> 16;
+            b = (color & 0x0000FF00) >> 8;
+            a = (color & 0x000000FF);
 
-            a = a / scale;
             r = r / scale;
             g = g / scale;
+            b = b / scale;
             if ( scaleAlpha ) {
-                b = b / scale;
+                a = a / scale;
             }
-            return (a << 24) | (r << 16) | (g << 8) | b;
+            return (r << 24) | (g << 16) | (b << 8) | a;
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Core.Media {
     class ImagePickerActivity : Activity {
         const string IMAGE_URI = "image-uri";
         const string RESULT_CODE = "result-code";
-        const int TAKE_PICTURE_REQUEST_CODE = 0;
+        const int PICK_IMAGE_REQUEST_CODE = 0;
 
         Android.Net.Uri ImageUri;
         Result ResultCode;
@@ -35,7 +35,7 @@ namespace Core.Media {
                 var intent = new Intent(Intent.ActionOpenDocument);
                 intent.AddCategory(Intent.CategoryOpenable);
                 intent.SetType("image/*");
-                StartActivityForResult(intent, TAKE_PICTURE_REQUEST_CODE);
+                StartActivityForResult(intent, PICK_IMAGE_REQUEST_CODE);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Core.Media {
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data) {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            if (requestCode == TAKE_PICTURE_REQUEST_CODE) {
+            if (requestCode == PICK_IMAGE_REQUEST_CODE) {
                 // Cancelling or picking nothing leaves Data null; the result code is still passed
                 // on with a null Uri.
                 if (data?.Data == null) {

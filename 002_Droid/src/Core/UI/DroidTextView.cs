@@ -182,8 +182,8 @@ namespace Core.UI
 			// The whole packed color is scaled against the largest uint, so the top bits decide:
 			// 0xFF000000 gives about 0.996 and picks TextColorCursor, while 0x00FFFFFF gives about
 			// 0.004 and picks the inverse.
-			var a = backgroundColor * 1.0f / 0xffffffff;
-			if (a > 0.5f)
+			var colorFraction = backgroundColor * 1.0f / 0xffffffff;
+			if (colorFraction > 0.5f)
 				CursorResource.Set (TextView, Core.UI.Droid.Resource.Drawable.TextColorCursor);
 			else
 				CursorResource.Set (TextView, Core.UI.Droid.Resource.Drawable.TextColorCursorInverse);

@@ -141,12 +141,12 @@ namespace Droid.Activities
 
             try
             {
-                var inputStreamWithPrimer = ContentResolver.OpenInputStream(photoUri);
+                var photoStream = ContentResolver.OpenInputStream(photoUri);
 
                 // Any earlier upload task is released before it is replaced, so only one is
                 // tracked.
                 updateProfilePictureTask?.Release();
-                updateProfilePictureTask = new UpdateProfilePictureTask(inputStreamWithPrimer, childPrimaryAliasGuid, this, OnUpdateProfilePictureComplete);
+                updateProfilePictureTask = new UpdateProfilePictureTask(photoStream, childPrimaryAliasGuid, this, OnUpdateProfilePictureComplete);
                 updateProfilePictureTask.Start();
             }
             catch (FileNotFoundException e)

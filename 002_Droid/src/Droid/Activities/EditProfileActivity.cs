@@ -28,7 +28,7 @@ namespace Droid.Activities
         /// call below is forwarded to it so it can follow whichever instance is current.
         /// </summary>
         private static readonly ProfilePictureManager profilePictureManager = new ProfilePictureManager();
-        private const string CAMPUS_LIST_TAG = "campus-list";
+        private const string CAMPUS_LIST_KEY = "campus-list";
 
         private UpdateProfileTask updateProfileTask;
         private UpdateProfilePictureTask updateProfilePictureTask;
@@ -56,7 +56,7 @@ namespace Droid.Activities
                 // A campus list saved in OnSaveInstanceState skips the network request on
                 // recreation. A missing or blank entry falls back to fetching. The fragment that
                 // OnCampusResult added is restored by the fragment manager and found by its tag.
-                var campusListJson = savedInstanceState.GetString(CAMPUS_LIST_TAG);
+                var campusListJson = savedInstanceState.GetString(CAMPUS_LIST_KEY);
                 if (!string.IsNullOrWhiteSpace(campusListJson))
                 {
                     campusList = JsonConvert.DeserializeObject<List<Campus>>(campusListJson);
@@ -87,7 +87,7 @@ namespace Droid.Activities
             if (campusList != null)
             {
                 var campusListJson = JsonConvert.SerializeObject(campusList);
-                outState.PutString(CAMPUS_LIST_TAG, campusListJson);
+                outState.PutString(CAMPUS_LIST_KEY, campusListJson);
             }
         }
 

@@ -405,8 +405,7 @@ namespace Droid.Activities
 				if(CroppedImage.Width > FinalImageWidth)
 				{
 					// The crop is square, so the height equals FinalImageWidth.
-					var alpha = (float)1;
-					var imageHeight = (int)(alpha * FinalImageWidth);
+					var imageHeight = (int)(CropAspectRatio * FinalImageWidth);
 					var resizedCroppedImage = Bitmap.CreateScaledBitmap(CroppedImage, FinalImageWidth, imageHeight, true);
 					resizedCroppedImage.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
 					resizedCroppedImage.Dispose();

@@ -40,7 +40,7 @@ namespace Droid.Activities
         // empty list, which hides both the label and the layout.
         private void DisplayFamily()
         {
-            LayoutInflater i = LayoutInflater.From(this);
+            LayoutInflater inflater = LayoutInflater.From(this);
 
             int separatorHeight = Resources.GetDimensionPixelSize(Resource.Dimension.familydetail_separator_height);
             bool hasPrevious = false;
@@ -61,7 +61,7 @@ namespace Droid.Activities
 
                     hasPrevious = true;
 
-                    var child = i.Inflate(Resource.Layout.myfamily_kid, mFamilyLayout, false);
+                    var child = inflater.Inflate(Resource.Layout.myfamily_kid, mFamilyLayout, false);
 
                     child.FindViewById<TextView>(Resource.Id.childname_text).Text = string.Format("{0} {1}", fm.FirstName, fm.LastName);
                     child.FindViewById<TextView>(Resource.Id.age_text).Text = fm.DisplayAge ?? "";

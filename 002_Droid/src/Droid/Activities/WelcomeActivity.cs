@@ -251,7 +251,7 @@ namespace Droid.Activities
             }
         }
 
-        public void GetPersonDataComplete( object arg1, bool success )
+        public void GetPersonDataComplete( object value, bool success )
         {
             personDataTask?.Release();
             personDataTask = null;
@@ -268,7 +268,7 @@ namespace Droid.Activities
             }
         }
 
-        public void RefreshLoginComplete( object arg1, bool success )
+        public void RefreshLoginComplete( object value, bool success )
         {
             refreshLoginTask?.Release();
             refreshLoginTask = null;

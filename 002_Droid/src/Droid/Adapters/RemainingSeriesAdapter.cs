@@ -49,8 +49,8 @@ namespace Droid.Adapters
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            var item = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.RemainingSeriesAdapter, parent, false);
-            var vh = new ViewHolder(item, messageInfo);
+            var itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.RemainingSeriesAdapter, parent, false);
+            var vh = new ViewHolder(itemView, messageInfo);
 
             // Click handlers are attached once per created holder, not per bind, so recycled rows
             // do not gather duplicates.

@@ -101,10 +101,10 @@ namespace Droid.Fragments
 
             // A null list serialises to "null", which is not blank, so deserialising gives back
             // null and the list is fetched on the next campus tap.
-            var tempCampusList = Arguments.GetString(CAMPUS_LIST_KEY);
-            if (!string.IsNullOrWhiteSpace(tempCampusList))
+            var campusListJson = Arguments.GetString(CAMPUS_LIST_KEY);
+            if (!string.IsNullOrWhiteSpace(campusListJson))
             {
-                campusList = JsonConvert.DeserializeObject<List<Campus>>(tempCampusList);
+                campusList = JsonConvert.DeserializeObject<List<Campus>>(campusListJson);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Droid.Fragments
 
         #endregion CreateAccountFirstFragment.IListener
 
-        #region IListDialogFragment
+        #region ListDialogFragment.ICallback
 
         int ListDialogFragment.ICallback.GetCount(ListDialogFragment dialog)
         {
@@ -189,7 +189,7 @@ namespace Droid.Fragments
             fragment?.OnCampusSelected(item);
         }
 
-        #endregion IListDialogFragment
+        #endregion ListDialogFragment.ICallback
 
         #region CreateAccountSecondFragment.IListener
 

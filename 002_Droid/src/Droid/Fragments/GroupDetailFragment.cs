@@ -85,7 +85,7 @@ namespace Droid.Fragments
             associatePastorName = view.FindViewById<TextView>(Resource.Id.associate_pastor_name);
             associatePastorLabel = view.FindViewById<TextView>(Resource.Id.associate_pastor_label);
             callAssociatePastor = view.FindViewById<ImageView>(Resource.Id.associate_pastor_call);
-            emailAssociateProfessor = view.FindViewById<ImageView>(Resource.Id.associate_pastor_email);
+            emailAssociatePastor = view.FindViewById<ImageView>(Resource.Id.associate_pastor_email);
             associatePastorHorizontalRule = view.FindViewById<View>(Resource.Id.associate_pastor_horizontal_rule);
             coachImage = view.FindViewById<ImageView>(Resource.Id.coach_image);
             coachName = view.FindViewById<TextView>(Resource.Id.coach_name);
@@ -186,11 +186,11 @@ namespace Droid.Fragments
                 }
                 if (!string.IsNullOrEmpty(associatePastor.Email))
                 {
-                    emailAssociateProfessor.Click += (sender, e) => listener?.OnEmailGroupMemberClicked(this, associatePastor);
+                    emailAssociatePastor.Click += (sender, e) => listener?.OnEmailGroupMemberClicked(this, associatePastor);
                 }
                 else
                 {
-                    emailAssociateProfessor.Visibility = ViewStates.Gone;
+                    emailAssociatePastor.Visibility = ViewStates.Gone;
                 }
             }
             else
@@ -200,7 +200,7 @@ namespace Droid.Fragments
                 associatePastorImage.Visibility = ViewStates.Gone;
                 associatePastorHorizontalRule.Visibility = ViewStates.Gone;
                 callAssociatePastor.Visibility = ViewStates.Gone;
-                emailAssociateProfessor.Visibility = ViewStates.Gone;
+                emailAssociatePastor.Visibility = ViewStates.Gone;
             }
 
             if (coach != null)
@@ -360,7 +360,7 @@ namespace Droid.Fragments
         TextView associatePastorName;
         TextView associatePastorLabel;
         ImageView callAssociatePastor;
-        ImageView emailAssociateProfessor;
+        ImageView emailAssociatePastor;
         View associatePastorHorizontalRule;
         ImageView coachImage;
         TextView coachName;

@@ -39,7 +39,7 @@ namespace Droid.Fragments
         public interface IListener
         {
             void OnBackArrowClicked(LifeTrainingTopicDetailFragment fragment);
-            void OnResourceClicked(LifeTrainingTopicDetailFragment fragment, LifeTrainingResource topic);
+            void OnResourceClicked(LifeTrainingTopicDetailFragment fragment, LifeTrainingResource resource);
             void OnTalkToSomeoneClicked(LifeTrainingTopicDetailFragment fragment, string lifeTrainingTitle);
         }
 

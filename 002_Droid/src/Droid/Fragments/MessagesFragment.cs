@@ -141,11 +141,11 @@ namespace Droid.Fragments
             {
                 AnalyticsEngine.Log(AnalyticsType.Watch.Message, message.Name);
 
-                Intent returnIntent = new Intent(Context, typeof(Droid.Activities.MessagePlayerActivity));
-                returnIntent.PutExtra("series-id-key", series.Id);
-                returnIntent.PutExtra("message-id-key", message.Id);
+                Intent intent = new Intent(Context, typeof(Droid.Activities.MessagePlayerActivity));
+                intent.PutExtra("series-id-key", series.Id);
+                intent.PutExtra("message-id-key", message.Id);
 
-                StartActivity(returnIntent);
+                StartActivity(intent);
             }
         }
 

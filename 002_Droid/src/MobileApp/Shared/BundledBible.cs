@@ -52,13 +52,13 @@ namespace MobileApp.Shared
                         bool valid = false;
                         if (!string.IsNullOrWhiteSpace(book) && !string.IsNullOrWhiteSpace(chapter))
                         {
-                            var flagChecks = chapter.Split('#');
+                            var chapterAndVerses = chapter.Split('#');
                             // The verse list is optional. With two or more '#', the chapter keeps
                             // a '#' and fails the numeric check.
-                            if (flagChecks.Length == 2)
+                            if (chapterAndVerses.Length == 2)
                             {
-                                chapter = flagChecks[0];
-                                verseArr = flagChecks[1].Split(',');
+                                chapter = chapterAndVerses[0];
+                                verseArr = chapterAndVerses[1].Split(',');
                             }
                             bool passNumericCheckForVerses = true;
                             if (verseArr != null)
@@ -267,16 +267,16 @@ namespace MobileApp.Shared
             }
 
             /// <summary>
-            /// bookName is the id prefix from NameAsHtmlId, not the display name.
+            /// bookHtmlId is the book's id prefix from NameAsHtmlId.
             /// </summary>
-            public string GetHTML(string bookName)
+            public string GetHTML(string bookHtmlId)
             {
                 string html = string.Empty;
                 foreach (var verse in Verses)
                 {
                     // Verse text is inserted unescaped, so any markup in the asset renders as
                     // HTML.
-                    html += "<p id=\"" + bookName + "-" + this.Number.ToString() + "-" + verse.Number.ToString() + "\"><strong>" + verse.Number.ToString() + " </strong>" + verse.Text + "</p>";
+                    html += "<p id=\"" + bookHtmlId + "-" + this.Number.ToString() + "-" + verse.Number.ToString() + "\"><strong>" + verse.Number.ToString() + " </strong>" + verse.Text + "</p>";
                 }
                 return html;
             }

@@ -87,8 +87,8 @@ namespace App.Shared.Utils
         {
             // From October on, this year's summer has passed, so one fewer remains: age 12 gives 6
             // in July and 5 in October. Ages at or past majority give zero or a negative number.
-            int asMonth = DateTime.Now.Month > 9 ? 17 : 18;
-            return asMonth - age;
+            int adjustedAgeOfMajority = DateTime.Now.Month > 9 ? 17 : 18;
+            return adjustedAgeOfMajority - age;
         }
 
         public static string SummersUntilAgeOfMajorityString(int age)

@@ -57,10 +57,10 @@ namespace App.Shared.Utils
 
             if (jsonUserNote != null)
             {
-                var untaintedNote = (jsonUserNote["simn"] as JValue)?.Value?.ToString();
+                var hasUserNotesText = (jsonUserNote["simn"] as JValue)?.Value?.ToString();
                 // "simn" may hold a bool or text. TryParse ignores case, so "True" and "true" both
                 // pass; anything else leaves false.
-                bool.TryParse(untaintedNote, out hasUserNotes);
+                bool.TryParse(hasUserNotesText, out hasUserNotes);
             }
             return hasUserNotes;
         }
