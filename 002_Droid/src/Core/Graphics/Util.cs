@@ -39,8 +39,7 @@ namespace Core.Graphics {
         /// </summary>
         public static float UnitToPx(float unit) {
             var metrics = Global.Resources.DisplayMetrics;
-            var conversion = Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, unit, metrics);
-            return conversion;
+            return Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, unit, metrics);
         }
     }
 }

@@ -62,8 +62,7 @@ namespace Core.Media {
         /// carries the image Uri.
         /// </summary>
         public void CameraResult(Result resultCode, Android.Net.Uri imageUri) {
-            var key = resultCode;
-            switch (key) {
+            switch (resultCode) {
                 case Result.Ok:
                     CaptureImageEventDelegate(this, new CaptureImageEventArgs(true, imageUri));
                     break;

@@ -162,8 +162,7 @@ namespace Core.UI
 				// The size is taken in density-independent pixels.
 				TextView.SetTextSize (Android.Util.ComplexUnitType.Dip, fontSize);
 			} catch {
-				System.Exception ex = new System.Exception (string.Format ("Unable to load font: {0}", fontName));
-				throw ex;
+				throw new System.Exception (string.Format ("Unable to load font: {0}", fontName));
 			}
 		}
 

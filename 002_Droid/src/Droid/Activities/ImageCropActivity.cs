@@ -644,8 +644,7 @@ namespace Droid.Activities
 			float cropWidth = cropDimension.Width * CanvasToImageScalar;
 			float cropHeight = cropDimension.Height * CanvasToImageScalar;
 
-			Bitmap croppedImage = Bitmap.CreateBitmap(image, (int)cropX, (int)cropY, (int)cropWidth, (int)cropHeight);
-			return croppedImage;
+			return Bitmap.CreateBitmap(image, (int)cropX, (int)cropY, (int)cropWidth, (int)cropHeight);
 		}
 	}
 }

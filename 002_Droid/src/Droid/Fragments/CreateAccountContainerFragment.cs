@@ -300,7 +300,6 @@ namespace Droid.Fragments
                 CampusId.HasValue &&
                 Password != null)
             {
-                Password = Password;
                 baseActivity.ShowProgress();
 
                 registerNewUserTask?.Release();

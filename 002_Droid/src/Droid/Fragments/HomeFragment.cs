@@ -766,14 +766,13 @@ namespace Droid.Fragments
                         {
                             checkInButton.Visibility = ViewStates.Gone;
 
-                            string tag = CHECK_IN_SUCCESS_TAG;
                             // The success dialog is shown and its timer started only while the
                             // fragment is attached and no dialog with this tag already exists, so
                             // repeated successes do not stack dialogs.
-                            if (IsAdded && ChildFragmentManager.FindFragmentByTag(tag) == null)
+                            if (IsAdded && ChildFragmentManager.FindFragmentByTag(CHECK_IN_SUCCESS_TAG) == null)
                             {
                                 SimpleDialogFragment frag = SimpleDialogFragment.NewInstance(Resource.Layout.check_in_successful);
-                                frag.Show(ChildFragmentManager, tag);
+                                frag.Show(ChildFragmentManager, CHECK_IN_SUCCESS_TAG);
                                 checkInSuccessTimer.Start(this);
                             }
                             break;

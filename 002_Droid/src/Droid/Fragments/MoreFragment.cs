@@ -115,8 +115,7 @@ namespace Droid.Fragments
             // TryToggleDeveloperMode returns true, and a restart is needed to see the change.
             profilePhoto.Click += (e, o) =>
             {
-                bool result = Settings.Instance.TryToggleDeveloperMode();
-                if (result == true)
+                if (Settings.Instance.TryToggleDeveloperMode())
                 {
                     ShowMessage("Developer", Settings.Instance.DeveloperModeEnabled ? "You're a developer! Restart the app to see changes." : "You're no longer a developer. Restart the app to see changes.");
                 }

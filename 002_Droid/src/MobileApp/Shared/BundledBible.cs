@@ -86,10 +86,7 @@ namespace MobileApp.Shared
             }
             catch { }
 
-            
-            {
-                return false;
-            }
+            return false;
         }
 
         /// <summary>
@@ -175,14 +172,14 @@ namespace MobileApp.Shared
             {
                 switch (reader.NodeType)
                 {
-                    case (XmlNodeType.Element):
+                    case XmlNodeType.Element:
                         if (reader.Name == "c")
                         {
                             var chapter = ParseChapter(reader);
                             chapterList.Add(chapter);
                         }
                         break;
-                    case (XmlNodeType.EndElement):
+                    case XmlNodeType.EndElement:
                         done = true;
                         break;
                     default:
@@ -207,14 +204,14 @@ namespace MobileApp.Shared
             {
                 switch (reader.NodeType)
                 {
-                    case (XmlNodeType.Element):
+                    case XmlNodeType.Element:
                         if (reader.Name == "v")
                         {
                             var verse = ParseVerse(reader);
                             chapterOnDeck.Verses.Add(verse);
                         }
                         break;
-                    case (XmlNodeType.EndElement):
+                    case XmlNodeType.EndElement:
                         done = true;
                         break;
                     default:
@@ -237,12 +234,12 @@ namespace MobileApp.Shared
             {
                 switch (reader.NodeType)
                 {
-                    case (XmlNodeType.Text):
+                    case XmlNodeType.Text:
                         // Only the last text node is kept, so text split by child elements keeps
                         // just its final piece.
                         verseOnDeck.Text = reader.Value;
                         break;
-                    case (XmlNodeType.EndElement):
+                    case XmlNodeType.EndElement:
                         done = true;
                         break;
                     default:

@@ -46,7 +46,7 @@ namespace App.Shared.Utils
         /// A null flag counts as not complete.
         /// </summary>
         public static bool IsComplete(this Step step, MobileAppPerson person) {
-            bool complete = step switch {
+            return step switch {
                 Step.Baptism => person.IsBaptised.GetValueOrDefault(),
                 Step.Worship => person.IsWorshipping.GetValueOrDefault(),
                 Step.Connect => person.IsConnected.GetValueOrDefault(),
@@ -56,7 +56,6 @@ namespace App.Shared.Utils
                 Step.Coach => person.IsCoaching.GetValueOrDefault(),
                 _ => false,
             };
-            return complete;
         }
 
         /// <summary>
@@ -64,7 +63,7 @@ namespace App.Shared.Utils
         /// </summary>
         public static bool IsEnabled(this Step step, MobileAppPerson person)
         {
-            bool enabled = step switch
+            return step switch
             {
                 Step.Baptism => person.IsBaptised != null,
                 Step.Worship => person.IsWorshipping != null,
@@ -75,7 +74,6 @@ namespace App.Shared.Utils
                 Step.Coach => person.IsCoaching != null,
                 _ => false,
             };
-            return enabled;
         }
 
         /// <summary>

@@ -149,7 +149,6 @@ namespace MobileApp.Shared.Analytics
 							Console.WriteLine("Failed to upload analytics. Will try again and will NOT clear Upload Buffer. Error code: {0}", statusCode);
 						}
 						timeCheck.Change(AnalyticsEngine.TimerRateMS, -1);
-						return;
 					});
 				}
 				else
