@@ -112,8 +112,8 @@ namespace Droid.Activities
 					throw new InvalidOperationException("Missing source image Uri");
 
 				// Final images wider than this are scaled down on save. If the caller gives no
-				// width, 400 is used.
-				FinalImageWidth = Intent.GetIntExtra(FINAL_IMAGE_WIDTH, 400);
+				// width, the profile picture's MaxWidth is used.
+				FinalImageWidth = Intent.GetIntExtra(FINAL_IMAGE_WIDTH, (int)MobileApp.Shared.ProfilePictureConfig.MaxWidth);
 
 				var imageUri = Android.Net.Uri.Parse(sourceImageUri);
 				// Bounds the decoded bitmap's longer side to about 2048 pixels to limit memory

@@ -264,7 +264,7 @@ namespace Droid.Fragments
             // or over shows the birthdate in that field instead.
             if (child.Age is int ageVal)
             {
-                if (ageVal < 18)
+                if (ageVal < MobileApp.Shared.LegalConfig.AgeOfMajority)
                 {
                     summersUntilAdulthood.Text = DateHelper.SummersUntilAgeOfMajorityString(ageVal);
                 }

@@ -156,7 +156,7 @@ namespace Droid.Fragments
                     dateView.Init(initialDate.Year, initialDate.Month - 1, initialDate.Day, this);
 
                     Dialog editDateDialog = new Dialog(Activity);
-                    editDateDialog.AddContentView(dateView, new ViewGroup.LayoutParams(-1, -1));
+                    editDateDialog.AddContentView(dateView, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
                     editDateDialog.Show();
                 };
 

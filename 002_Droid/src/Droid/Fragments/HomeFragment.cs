@@ -514,7 +514,7 @@ namespace Droid.Fragments
                 requestingPersonalizedContent = true;
                 // Requests up to 10 personalized items. The developer-mode setting is passed
                 // through to the content API.
-                ContentController.PersonalizedContent(10, Settings.Instance.DeveloperModeEnabled, PersonalizedContentReceived);
+                ContentController.PersonalizedContent(ForYouConfig.NumItems, Settings.Instance.DeveloperModeEnabled, PersonalizedContentReceived);
             }
 
             // Promotions

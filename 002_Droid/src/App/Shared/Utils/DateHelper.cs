@@ -87,7 +87,7 @@ namespace App.Shared.Utils
         {
             // From October on, this year's summer has passed, so one fewer remains: age 12 gives 6
             // in July and 5 in October. Ages at or past majority give zero or a negative number.
-            int adjustedAgeOfMajority = DateTime.Now.Month > 9 ? 17 : 18;
+            int adjustedAgeOfMajority = DateTime.Now.Month > 9 ? MobileApp.Shared.LegalConfig.AgeOfMajority - 1 : MobileApp.Shared.LegalConfig.AgeOfMajority;
             return adjustedAgeOfMajority - age;
         }
 
