@@ -51,7 +51,7 @@ namespace Core.Media {
                 CaptureImageEventDelegate = callback;
 
                 var intent = new Intent(activity, typeof(CameraActivity));
-                intent.PutExtra("image-file-name", (string)imageDest);
+                intent.PutExtra(CameraActivity.IMAGE_FILENAME, (string)imageDest);
                 activity.StartActivity(intent);
             }
             else throw new Exception("PlatformContext must be of type Activity.");

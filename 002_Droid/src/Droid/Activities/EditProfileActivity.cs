@@ -60,7 +60,7 @@ namespace Droid.Activities
                 if (!string.IsNullOrWhiteSpace(campusListJson))
                 {
                     campusList = JsonConvert.DeserializeObject<List<Campus>>(campusListJson);
-                    editProfileFragment = SupportFragmentManager.FindFragmentByTag("EditProfileFragment") as EditProfileFragment;
+                    editProfileFragment = SupportFragmentManager.FindFragmentByTag(EditProfileFragment.TAG) as EditProfileFragment;
                     requestNewCampuses = false;
                 }
             }
@@ -132,7 +132,7 @@ namespace Droid.Activities
                 editProfileFragment = EditProfileFragment.NewInstance(campusName);
                 SupportFragmentManager
                     .BeginTransaction()
-                    .Replace(Resource.Id.fragmentHost, editProfileFragment, "EditProfileFragment")
+                    .Replace(Resource.Id.fragmentHost, editProfileFragment, EditProfileFragment.TAG)
                     .Commit();
             }
             else

@@ -48,8 +48,8 @@ namespace Droid.Activities
         internal static void ShowNotes(Context context, MobileAppMessage message)
         {
             Intent intent = new Intent(context, typeof(NotesActivity));
-            intent.PutExtra("note-url", message.NoteURL);
-            intent.PutExtra("note-name", message.Name);
+            intent.PutExtra(NotesActivity.NOTE_URL, message.NoteURL);
+            intent.PutExtra(NotesActivity.NOTE_NAME, message.Name);
             context.StartActivity(intent);
         }
 

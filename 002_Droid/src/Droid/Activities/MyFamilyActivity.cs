@@ -90,7 +90,7 @@ namespace Droid.Activities
             using (Intent intent = new Intent(this, typeof(ChildDetailActivity)))
             {
                 // The child detail screen is keyed by the member's group member guid.
-                intent.PutExtra("child-familymember-guid", familyMember.GroupMemberGuid);
+                intent.PutExtra(ChildDetailActivity.CHILD_FAMILYMEMBER_GUID, familyMember.GroupMemberGuid);
 
                 StartActivity(intent);
             }

@@ -57,8 +57,8 @@ namespace Droid.Activities
             {
                 // open the Notes activity to show the note at that URL, passing it the title
                 var intent = new Intent(this, typeof(NotesActivity));
-                intent.PutExtra("note-url", noteUrl);
-                intent.PutExtra("note-name", noteName);
+                intent.PutExtra(NotesActivity.NOTE_URL, noteUrl);
+                intent.PutExtra(NotesActivity.NOTE_NAME, noteName);
                 StartActivity(intent);
             }
         }

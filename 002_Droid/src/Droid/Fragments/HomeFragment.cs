@@ -733,8 +733,8 @@ namespace Droid.Fragments
             if (noteUrl != null && name != null)
             {
                 Intent intent = new Intent(Context, typeof(NotesActivity));
-                intent.PutExtra("note-url", noteUrl);
-                intent.PutExtra("note-name", name);
+                intent.PutExtra(NotesActivity.NOTE_URL, noteUrl);
+                intent.PutExtra(NotesActivity.NOTE_NAME, name);
                 StartActivity(intent);
             }
         }

@@ -142,8 +142,8 @@ namespace Droid.Fragments
                 AnalyticsEngine.Log(AnalyticsType.Watch.Message, message.Name);
 
                 Intent intent = new Intent(Context, typeof(Droid.Activities.MessagePlayerActivity));
-                intent.PutExtra("series-id-key", series.Id);
-                intent.PutExtra("message-id-key", message.Id);
+                intent.PutExtra(Droid.Activities.MessagePlayerActivity.SERIES_ID_KEY, series.Id);
+                intent.PutExtra(Droid.Activities.MessagePlayerActivity.MESSAGE_ID_KEY, message.Id);
 
                 StartActivity(intent);
             }
@@ -152,8 +152,8 @@ namespace Droid.Fragments
         void ShowNotes(MobileAppMessage message)
         {
             Intent intent = new Intent(Context, typeof(Droid.Activities.NotesActivity));
-            intent.PutExtra("note-url", message.NoteURL);
-            intent.PutExtra("note-name", message.Name);
+            intent.PutExtra(Droid.Activities.NotesActivity.NOTE_URL, message.NoteURL);
+            intent.PutExtra(Droid.Activities.NotesActivity.NOTE_NAME, message.Name);
 
             StartActivity(intent);
         }
@@ -163,7 +163,7 @@ namespace Droid.Fragments
             if (series != null)
             {
                 Intent intent = new Intent(Context, typeof(Droid.Activities.SeriesDetailActivity));
-                intent.PutExtra("series-id-key", series.Id);
+                intent.PutExtra(Droid.Activities.MessagePlayerActivity.SERIES_ID_KEY, series.Id);
 
                 StartActivity(intent);
             }

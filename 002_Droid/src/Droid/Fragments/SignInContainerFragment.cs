@@ -144,14 +144,14 @@ namespace Droid.Fragments
                 var activity = Activity as Activities.BaseActivity;
                 activity?.HideProgress();
                 
-                ChildFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, ConfirmAccountFragment.NewInstance(), "ConfirmAccountFragment").AddToBackStack("ConfirmAccountFragment").Commit();
+                ChildFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, ConfirmAccountFragment.NewInstance(), ConfirmAccountFragment.TAG).AddToBackStack("ConfirmAccountFragment").Commit();
             }
             else if (responseEnum == MobileApp.Shared.Network.API.CoreController.LoginResponse.AccountPasswordChangeRequired)
             {
                 var activity = Activity as Activities.BaseActivity;
                 activity?.HideProgress();
 
-                ChildFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, ResetPasswordFragment.NewInstance(), "ResetPasswordFragment").AddToBackStack("ResetPasswordFragment").Commit();
+                ChildFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, ResetPasswordFragment.NewInstance(), ResetPasswordFragment.TAG).AddToBackStack("ResetPasswordFragment").Commit();
             }
             else
             {

@@ -252,8 +252,8 @@ namespace Droid.Services
             var intent = new Intent(this, typeof(MessagePlayerActivity));
             // The ids let the player activity reopen the message; 0 is passed when nothing is
             // tracked.
-            intent.PutExtra("message-id-key", currentMessage?.Id ?? 0);
-            intent.PutExtra("series-id-key", currentSeries?.Id ?? 0);
+            intent.PutExtra(MessagePlayerActivity.MESSAGE_ID_KEY, currentMessage?.Id ?? 0);
+            intent.PutExtra(MessagePlayerActivity.SERIES_ID_KEY, currentSeries?.Id ?? 0);
             // CancelCurrent replaces an earlier intent so the extras hold the current message ids.
             const PendingIntentFlags flags = PendingIntentFlags.CancelCurrent | PendingIntentFlags.Immutable;
             var pendingIntent = PendingIntent.GetActivity(this, 0, intent, flags);

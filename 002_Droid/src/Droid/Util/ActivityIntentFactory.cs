@@ -67,9 +67,9 @@ namespace Droid.Util
                         else
                         {
                             intent = new Intent(context, typeof(WebViewActivity));
-                            intent.PutExtra("url-key", completeUrl);
-                            intent.PutExtra("webviewclient-key", webClientType);
-                            intent.PutExtra("disableidletimer-key", disableIdleTimer);
+                            intent.PutExtra(WebViewActivity.URL_KEY, completeUrl);
+                            intent.PutExtra(WebViewActivity.WEBVIEWCLIENT_KEY, webClientType);
+                            intent.PutExtra(WebViewActivity.DISABLEIDLETIMER_KEY, disableIdleTimer);
                         }
 
                         // Don't return intnt if the target activity doesn't exist.
@@ -91,8 +91,8 @@ namespace Droid.Util
                     else
                     {
                         intent = new Intent(context, typeof(WebViewActivity));
-                        intent.PutExtra("url-key", completeUrl);
-                        intent.PutExtra("disableidletimer-key", disableIdleTimer);
+                        intent.PutExtra(WebViewActivity.URL_KEY, completeUrl);
+                        intent.PutExtra(WebViewActivity.DISABLEIDLETIMER_KEY, disableIdleTimer);
                     }
 
                     // Don't return intnt if the target activity doesn't exist.
